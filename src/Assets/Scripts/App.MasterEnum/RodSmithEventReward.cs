@@ -1,0 +1,7 @@
+namespace App.MasterEnum
+{
+	public enum RodSmithEventReward
+	{
+		MaxNum = 4,
+	}
+}

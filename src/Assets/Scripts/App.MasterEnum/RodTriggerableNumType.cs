@@ -1,0 +1,10 @@
+namespace App.MasterEnum
+{
+	public enum RodTriggerableNumType
+	{
+		None = 0,
+		OnceBattle,
+		OnceRound,
+		MaxNum,
+	}
+}

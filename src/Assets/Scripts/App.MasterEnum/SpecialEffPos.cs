@@ -1,0 +1,9 @@
+namespace App.MasterEnum
+{
+	public enum SpecialEffPos
+	{
+		EnemyBody = 0,
+		MyMouth = 1,
+		MaxNum,
+	}
+}

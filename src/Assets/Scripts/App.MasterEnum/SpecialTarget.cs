@@ -1,0 +1,10 @@
+namespace App.MasterEnum
+{
+	public enum SpecialTarget
+	{
+		None = 0,
+		Enemy,
+		MySelf,
+		MaxNum,
+	}
+}

@@ -1,0 +1,14 @@
+using StorySystem;
+using App.MasterData;
+
+namespace App {
+    public class EventContextSubStory : EventContext {
+        public EventContextSubStory() {
+        }
+        
+        public override void Terminate() {
+            base.Terminate();
+            _happenEvent.consume = true;
+        }
+    }
+}

@@ -1,0 +1,254 @@
+namespace App
+{
+    using App.MasterData;
+    using DG.Tweening;
+    using System.Collections;
+    using UnityEngine;
+    using UnityEngine.Events;
+    using UnityEngine.UI;
+    using LTX = LanguageTextData;
+
+    public class FooterUICtrl : SingletoneMonoBehaviour<FooterUICtrl>
+    {
+        private Text _breederLevelText;
+        private Image _breederLevelGuage;
+        private Text _moneyText;
+        private Text _turnText;
+        private Tween _moneyTween;
+        private Sequence _turnTextSeq;
+        private string _turnTextStr1;
+        private string _turnTextStr2;
+        [SerializeField]
+        private Sprite[] _activeSceneButtonSprites;
+        private UIAnimator _uiAnimator;
+        private ButtonProxy[] _menuButtons = new ButtonProxy[4];
+        private Image[] _menuExlamMarks = new Image[4];
+        private Sprite[] _nonActiveSceneButtonSprites = new Sprite[4];
+
+        protected override void Awake()
+        {
+            base.Awake();
+            Transform transform1 = this.transform.Find("UIRoot/Canvas");
+            Transform transform2 = transform1.Find("Mover");
+            this._uiAnimator = transform2.GetComponent<UIAnimator>();
+            this._breederLevelText = transform2.Find("BLevel/lv_base/value").GetComponent<Text>();
+            this._breederLevelGuage = transform2.Find("BLevel/lv_base/guage/front").GetComponent<Image>();
+            this._moneyText = transform2.Find("Gold/value").GetComponent<Text>();
+            this._turnText = transform2.Find("Turn/value").GetComponent<Text>();
+            UnityAction action1 = new UnityAction(this.OnClickGardenButton);
+            UnityAction action2 = new UnityAction(this.OnClickAdventureButton);
+            UnityAction action3 = new UnityAction(this.OnClickBattleButton);
+            UnityAction action4 = new UnityAction(this.OnClickMISCButton);
+            UnityAction[] unityActionArray = new UnityAction[4]
+            {
+                action1,
+                action2,
+                action3,
+                action4
+            };
+            string[] strArray = new string[4]
+            {
+                LTX.Footer_Garden,
+                LTX.Footer_ADV,
+                LTX.Footer_Areana,
+                LTX.Footer_MISC
+            };
+            Transform transform3 = transform2.Find(string.Format("Buttons"));
+            for(int index = 0; index < transform3.childCount; ++index)
+            {
+                Transform transform4 = transform3.Find("ui_mode_button_0" + (object)(index + 1));
+                this._menuButtons[index] = new ButtonProxy(transform4, unityActionArray[index], strArray[index]);
+                this._menuExlamMarks[index] = transform4.Find("Exclam").GetComponent<Image>();
+                this._nonActiveSceneButtonSprites[index] = this._menuButtons[index]._button.image.sprite;
+            }
+            this.SetMenuExclamation(FooterMenu._All, false);
+            this.SetVisibility(false);
+        }
+
+        protected override void OnSystemReady()
+        {
+            this.UpdateBLevelDisplay();
+            this.UpdateMoneyDisplay(false);
+            this.UpdateTurnDisplay();
+        }
+
+        public void UpdateBLevelDisplay()
+        {
+            this._breederLevelText.text = GameData.current.breederData.level.ToString();
+            this._breederLevelGuage.fillAmount = GameData.current.breederData.NextLevelNeedRate();
+        }
+
+        public void UpdateMoneyDisplay(bool withAnimation = true)
+        {
+            if(withAnimation)
+            {
+                if(this._moneyTween != null)
+                {
+                    this._moneyTween.Kill();
+                    this._moneyTween = (Tween)null;
+                }
+                int num1 = Utility.ParseMoneyTextToInt(this._moneyText.text);
+                long money = GameData.current.GetMoney();
+                this._moneyTween = (Tween)DOTween.To((DOSetter<float>)(x => this._moneyText.text = Mathf.RoundToInt(x).ToString("#,0")), (float)num1, (float)money, 0.8f).SetUpdate<Tweener>(UpdateType.Fixed, true).SetEase<Tweener>(Ease.Linear);
+                if(num1 >= money)
+                    return;
+                this.StartCoroutine(this.CoCountUpSE(0.8f));
+            }
+            else
+                this._moneyText.text = GameData.current.GetMoney().ToString("#,0");
+        }
+
+        private IEnumerator CoCountUpSE(float Duration)
+        {
+            var t = Duration;
+            var step = 0.1f;
+            while(t >= 0f)
+            {
+                SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.CountUp);
+                yield return new WaitForSecondsRealtime(step);
+                t -= step;
+            }
+        }
+
+        public void UpdateTurnDisplay()
+        {
+            if(this._turnTextSeq != null)
+            {
+                this._turnTextSeq.Kill();
+                this._turnTextSeq = (Sequence)null;
+            }
+            if(GameData.current.currentDragon == null)
+            {
+                this._turnText.text = "---";
+                this._turnTextStr1 = (string)null;
+                this._turnTextStr2 = (string)null;
+            }
+            else
+            {
+                DragonData currentDragon = GameData.current.currentDragon;
+                this._turnTextStr1 = Utility.MakeRemainContractTurnText(currentDragon);
+                this._turnTextStr2 = Utility.MakeContractTurnProgressText(currentDragon);
+                if(this._turnTextSeq != null)
+                    return;
+                this._turnText.text = this._turnTextStr1;
+                this._turnText.color = Color.white.SetAlpha(0.0f);
+                this._turnTextSeq = DOTween.Sequence();
+                this._turnTextSeq.Append((Tween)this._turnText.DOFade(1f, 0.3f));
+                this._turnTextSeq.AppendInterval(3f);
+                this._turnTextSeq.Append((Tween)this._turnText.DOFade(0.0f, 0.3f));
+                this._turnTextSeq.AppendCallback((TweenCallback)(() => this._turnText.text = this._turnTextStr2));
+                this._turnTextSeq.Append((Tween)this._turnText.DOFade(1f, 0.3f));
+                this._turnTextSeq.AppendInterval(3f);
+                this._turnTextSeq.Append((Tween)this._turnText.DOFade(0.0f, 0.3f));
+                this._turnTextSeq.AppendCallback((TweenCallback)(() => this._turnText.text = this._turnTextStr1));
+                this._turnTextSeq.SetLoops<Sequence>(-1, LoopType.Restart);
+            }
+        }
+
+        public void SetVisibility(bool visible) => this.gameObject.SetActive(visible);
+
+        public void SetInteractable(FooterMenu interactableButtons)
+        {
+            for(int index = 0; index < 4; ++index)
+                this._menuButtons[index].SetInteractiveWithColor((interactableButtons & (FooterMenu)(1 << index)) != FooterMenu._None);
+        }
+
+        public void OpenWithAnim() => this._uiAnimator.Open();
+
+        public void CloseWithAnim() => this._uiAnimator.Close();
+
+        public void SetActiveSceneButton(FooterMenu button)
+        {
+            for(int index = 0; index < 4; ++index)
+            {
+                bool flag = button == (FooterMenu)(1 << index);
+                this._menuButtons[index]._button.image.sprite = flag ? this._activeSceneButtonSprites[index] : this._nonActiveSceneButtonSprites[index];
+            }
+        }
+
+        public UIButton GetMenuButton(FooterMenu button)
+        {
+            for(int index = 0; index < 4; ++index)
+            {
+                if(button == (FooterMenu)(1 << index))
+                    return this._menuButtons[index]._button;
+            }
+            return (UIButton)null;
+        }
+
+        public void SetMenuExclamation(FooterMenu button, bool active)
+        {
+            for(int index = 0; index < 4; ++index)
+            {
+                if((button & (FooterMenu)(1 << index)) != FooterMenu._None)
+                    this._menuExlamMarks[index].enabled = active;
+            }
+        }
+
+        public FooterMenu GetActiveMenuExclamation()
+        {
+            FooterMenu footerMenu = FooterMenu._None;
+            for(int index = 0; index < 4; ++index)
+            {
+                if(this._menuExlamMarks[index].enabled)
+                    footerMenu |= (FooterMenu)(1 << index);
+            }
+            return footerMenu;
+        }
+
+        private void OnClickGardenButton()
+        {
+            if(SceneSystem.GetCurrentSceneName() == SceneName.Garden)
+            {
+                UICtrl uiCtrl = SceneSystem.GetCurrent<SceneCtrl>().uiCtrl;
+                if(!uiCtrl.currentLayer.CanChangeToDefault())
+                    return;
+                uiCtrl.Change(uiCtrl.defaultUILayerName, false);
+            }
+            else
+                SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(SceneName.Garden, true);
+        }
+
+        private void OnClickBattleButton()
+        {
+            if(SceneSystem.GetCurrentSceneName() == SceneName.Areana)
+            {
+                UICtrl uiCtrl = SceneSystem.GetCurrent<SceneCtrl>().uiCtrl;
+                if(!uiCtrl.currentLayer.CanChangeToDefault())
+                    return;
+                uiCtrl.Change(uiCtrl.defaultUILayerName, false);
+            }
+            else
+                SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(SceneName.Areana, true);
+        }
+
+        private void OnClickAdventureButton()
+        {
+            if(GameData.current.currentDragon == null)
+                return;
+            SceneName self = !GameData.current.advData.IsGoingDestination() ? SceneName.AdvEntrance : SceneName.AdvField;
+            if(SceneSystem.GetCurrentSceneName() == self)
+            {
+                UICtrl uiCtrl = SceneSystem.GetCurrent<SceneCtrl>().uiCtrl;
+                if(!uiCtrl.currentLayer.CanChangeToDefault())
+                    return;
+                uiCtrl.Change(uiCtrl.defaultUILayerName, false);
+            }
+            else
+                SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(self, true);
+        }
+
+        private void OnClickMISCButton()
+        {
+            if(SceneSystem.GetCurrentSceneName() == SceneName.MISC)
+            {
+                UICtrl uiCtrl = SceneSystem.GetCurrent<SceneCtrl>().uiCtrl;
+                if(!uiCtrl.currentLayer.CanChangeToDefault())
+                    return;
+                uiCtrl.Change(uiCtrl.defaultUILayerName, false);
+            }
+            else
+                SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(SceneName.MISC, true);
+        }
+    }
+}

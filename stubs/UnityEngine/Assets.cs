@@ -1,17 +1,28 @@
-// Stands in for UnityEngine's assets: Sprite, Texture2D, ScriptableObject; they keep their values only.
+// Stands in for UnityEngine's assets: Texture2D, RenderTexture, Sprite, SpriteAtlas, AudioClip, Material, TextAsset,
+// ScriptableObject; they keep their values only (missing art and sound are blank).
 using System;
 
 namespace UnityEngine
 {
     public class Texture : Object
     {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
+        public int width { get; protected set; }
+        public int height { get; protected set; }
     }
 
     public sealed class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
+    }
+
+    public enum RenderTextureFormat { Default }
+
+    public sealed class RenderTexture : Texture
+    {
+        public RenderTexture(int width, int height, int depth, RenderTextureFormat format) { this.width = width; this.height = height; }
+        public bool useMipMap { get; set; }
+        public int antiAliasing { get; set; }
+        public bool enableRandomWrite { get; set; }
     }
 
     public sealed class Sprite : Object
@@ -25,9 +36,34 @@ namespace UnityEngine
         }
     }
 
+    public sealed class AudioClip : Object
+    {
+        public float length { get; private set; }
+    }
+
+    public sealed class Material : Object
+    {
+        public void SetTextureOffset(int nameID, Vector2 value) { }
+    }
+
+    public sealed class TextAsset : Object
+    {
+        public string text { get; internal set; } = "";
+        public byte[] bytes { get; internal set; } = new byte[0];
+    }
+
     public class ScriptableObject : Object
     {
         public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
         public static ScriptableObject CreateInstance(Type type) { return (ScriptableObject)Activator.CreateInstance(type, true); }
+    }
+}
+
+namespace UnityEngine.U2D
+{
+    public sealed class SpriteAtlas : Object
+    {
+        // A blank atlas hands out a blank sprite for each name.
+        public Sprite GetSprite(string name) { return new Sprite { name = name }; }
     }
 }

@@ -13,6 +13,6 @@ namespace UnityEngine
         public static void LogError(object message) { Log("Error: " + message); }
         public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
         public static void LogException(Exception exception) { LogError(exception); }
-        public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
+        public static void Assert(bool condition, object message) { if (!condition) LogError("Assertion failed: " + message); }
     }
 }

@@ -25,11 +25,19 @@ namespace UnityEngine
 
         // True once Application.Quit was called.
         public static bool quitting { get; internal set; }
+        // The save folder (Application.persistentDataPath) and the game's Resources folder.
+        public static string dataPath = "data";
+        public static string resourcesPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
+
+        // The player's hand: a touch on the screen, a key released (Escape is the back key).
+        public static void Touch(float x, float y) { Input.AddTouch(new Vector2(x, y)); }
+        public static void KeyUp(KeyCode key) { Input.AddKeyUp(key); }
 
         // Runs one frame.
         public static void Frame()
         {
             Time.Advance();
+            Input.NextFrame();
             SceneManager.RunPending();
             foreach (var mb in starts.ToArray())
             {

@@ -58,7 +58,11 @@ namespace UnityEngine
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            var c = GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+            return c == null && blank ? GetComponent<T>() : c;
+        }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {

@@ -1,0 +1,100 @@
+// Stands in for UnityEngine's built-in components (renderers, canvas, camera, audio, animation, particles):
+// they keep their state only; nothing is drawn or heard.
+namespace UnityEngine
+{
+    public class Renderer : Component
+    {
+        public bool enabled { get; set; } = true;
+        public int sortingOrder { get; set; }
+        public int sortingLayerID { get; set; }
+        public Material material { get; set; } = new Material();
+    }
+
+    public sealed class SpriteRenderer : Renderer
+    {
+        public Sprite sprite { get; set; }
+        public Color color { get; set; } = Color.white;
+        public bool flipX { get; set; }
+        public bool flipY { get; set; }
+    }
+
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+
+    public sealed class Canvas : Behaviour
+    {
+        public RenderMode renderMode { get; set; }
+        public Camera worldCamera { get; set; }
+    }
+
+    public sealed class CanvasGroup : Behaviour
+    {
+        public float alpha { get; set; } = 1f;
+        public bool interactable { get; set; } = true;
+        public bool blocksRaycasts { get; set; } = true;
+    }
+
+    public sealed class CanvasRenderer : Component
+    {
+        float a = 1f;
+        public void SetAlpha(float alpha) { a = alpha; }
+        public float GetAlpha() { return a; }
+    }
+
+    public sealed class Camera : Behaviour
+    {
+        public float orthographicSize { get; set; } = 5f;
+        public RenderTexture targetTexture { get; set; }
+        public static Camera main
+        {
+            get { var all = FindObjectsOfType<Camera>(); return System.Array.Find(all, c => c.tag == "MainCamera") ?? (all.Length > 0 ? all[0] : null); }
+        }
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            var unit = orthographicSize * 2f / Screen.height;
+            return transform.position + new Vector3((position.x - Screen.width / 2f) * unit, (position.y - Screen.height / 2f) * unit, position.z);
+        }
+    }
+
+    public sealed class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public float pitch { get; set; } = 1f;
+        public bool loop { get; set; }
+        public bool mute { get; set; }
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = clip != null; }
+        public void Stop() { isPlaying = false; }
+        public void Pause() { isPlaying = false; }
+        public void UnPause() { isPlaying = clip != null; }
+    }
+
+    public sealed class Animation : Behaviour
+    {
+        string playing;
+        public bool isPlaying { get { return playing != null; } }
+        public bool Play(string animation) { playing = animation; return true; }
+        public bool IsPlaying(string name) { return playing == name; }
+    }
+
+    public enum ParticleSystemStopBehavior { StopEmittingAndClear, StopEmitting }
+
+    public sealed class ParticleSystem : Component
+    {
+        public struct MainModule
+        {
+            public bool useUnscaledTime { get; set; }
+        }
+
+        public float time { get; set; }
+        public bool isPlaying { get; private set; }
+        public MainModule main { get { return new MainModule(); } }
+        public void Play() { isPlaying = true; }
+        public void Play(bool withChildren) { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
+        public void Stop(bool withChildren, ParticleSystemStopBehavior stopBehavior) { isPlaying = false; }
+        public bool IsAlive() { return isPlaying; }
+    }
+
+    public sealed class ParticleSystemRenderer : Renderer { }
+}

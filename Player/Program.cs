@@ -1,14 +1,183 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace Player
 {
     // The Unity player's part: fills the scene table, loads Boot, runs frames and feeds the player's input.
     public static class Program
     {
+        // What each scene file holds: "path of a GameObject:component class" (a class not in the build yet is skipped).
+        static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
+        {
+            { "Boot", new[] {
+                "SystemObject:SystemObject", "SystemObject/AntiCheatSystem:AntiCheatSystem", "SystemObject/AudioManager:AudioManager",
+                "SystemObject/GameDataManager:GameDataManager", "SystemObject/SceneSystem:SceneSystem",
+                "SystemObject/ScreenFadeSystem:ScreenFadeSystem", "SystemObject/AppTicker:AppTicker", "SystemObject/AppCoroutine:AppCoroutine",
+                "SystemObject/EffectManager:EffectManager", "SystemObject/SpriteManager:SpriteManager", "SystemObject/StorySystem:StorySystem",
+                "SystemObject/IAPManager:IAPManager", "SystemObject/NotificationSystem:NotificationSystem",
+                "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "BootScene:BootScene" } },
+            { "CommonUI", new[] {
+                "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
+                "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl",
+                "InfoMessageUI:InfoMessageUICtrl", "NotificationUI:NotificationUICtrl", "TurnIndicator:TurnIndicatorCtrl",
+                "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" } },
+            { "Debug", new[] { "DebugMenu:DebugMenu" } },
+            { "Dummy", new string[0] },
+            { "Blank", new[] { "Blank:BlankScene" } },
+            { "Garden", new[] { "Garden:GardenCtrl", "Garden/Dragon:GardenDragonCtrl", "Garden/BreederSkillDialog:BreederSkillDialog" } },
+            { "World", new[] { "World:WorldCtrl" } },
+            { "ADV", new[] { "ADV:ADVCtrl" } },
+            { "Areana", new[] { "Areana:AreanaCtrl" } },
+            { "Battle", new[] { "Battle:BattleCtrl", "Battle/PauseDialog:PauseDialogWindow" } },
+            { "BattlePrepare", new[] { "BattlePrepare:BattlePrepareCtrl" } },
+            { "AutoBattlePrepare", new[] { "AutoBattlePrepare:AutoBattlePrepareCtrl" } },
+            { "Result", new[] { "Result:ResultCtrl" } },
+            { "MISC", new[] { "MISC:MISCCtrl" } },
+            { "Prologue", new string[0] },
+            { "VersionUpGuide", new string[0] },
+        };
+
+        const int FramesPerSecond = 30;
+
         public static int Main(string[] args)
         {
-            Console.WriteLine("Player: engine stand-in not joined yet");
+            return Run(args, Console.In);
+        }
+
+        // Runs the game with the player's input lines read from input.
+        public static int Run(string[] args, TextReader input)
+        {
+            var data = args.SkipWhile(a => a != "--data").Skip(1).FirstOrDefault();
+            Engine.dataPath = data ?? Path.Combine(Directory.GetCurrentDirectory(), "data");
+            foreach (var scene in Scenes)
+            {
+                var content = scene.Value;
+                SceneManager.builders[scene.Key] = () => Build(content);
+            }
+            SceneManager.LoadScene("Boot");
+            Frames(10 * FramesPerSecond);
+            var shown = new Dictionary<string, string>();
+            Show(shown);
+            string line;
+            while (!Engine.quitting && (line = input.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0) continue;
+                Console.WriteLine("> " + line);
+                Frames(Act(line) * FramesPerSecond);
+                Show(shown);
+            }
+            if (!Engine.quitting) Frames(FramesPerSecond);
             return 0;
+        }
+
+        static void Frames(float count)
+        {
+            for (var i = 0; i < count && !Engine.quitting; i++) Engine.Frame();
+        }
+
+        // Carries out one input line; returns the seconds to let pass after it.
+        static float Act(string line)
+        {
+            var parts = line.Split(new[] { ' ' }, 2);
+            var rest = parts.Length > 1 ? parts[1] : "";
+            float f, g;
+            switch (parts[0])
+            {
+                case "wait":
+                    return float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : 1f;
+                case "touch":
+                    var xy = rest.Split(' ');
+                    if (xy.Length == 2 && float.TryParse(xy[0], out f) && float.TryParse(xy[1], out g)) Engine.Touch(f, g);
+                    else Console.WriteLine("touch <x> <y>");
+                    return 1f;
+                case "back":
+                    Engine.KeyUp(KeyCode.Escape);
+                    return 1f;
+                case "tap":
+                    Tap(rest);
+                    return 1f;
+                case "type":
+                    var words = rest.Split(new[] { ' ' }, 2);
+                    Type(words[0], words.Length > 1 ? words[1] : "");
+                    return 1f;
+            }
+            Console.WriteLine("Input lines: tap <path>, type <path> <text>, touch <x> <y>, wait <seconds>, back");
+            return 0f;
+        }
+
+        // Clicks the button on the GameObject at path (as a pointer click would).
+        static void Tap(string path)
+        {
+            var go = GameObject.Find(path);
+            var handler = go == null ? null : go.GetComponents<Component>()
+                .Select(c => new { c, m = c.GetType().GetMethod("OnPointerClick") })
+                .FirstOrDefault(x => x.m != null && x.m.GetParameters().Length == 1);
+            if (handler == null) { Console.WriteLine("Nothing to tap at " + path); return; }
+            var eventData = Activator.CreateInstance(handler.m.GetParameters()[0].ParameterType, new object[] { null });
+            handler.m.Invoke(handler.c, new[] { eventData });
+        }
+
+        // Fills the InputField at path with text and ends editing.
+        static void Type(string path, string text)
+        {
+            var go = GameObject.Find(path);
+            var field = go == null ? null : go.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == "InputField");
+            if (field == null) { Console.WriteLine("No InputField at " + path); return; }
+            field.GetType().GetProperty("text").SetValue(field, text);
+            var onEndEdit = field.GetType().GetProperty("onEndEdit").GetValue(field);
+            onEndEdit.GetType().GetMethod("Invoke").Invoke(onEndEdit, new object[] { text });
+        }
+
+        // Prints the texts on screen that changed since the last look.
+        static void Show(Dictionary<string, string> shown)
+        {
+            foreach (var c in UnityEngine.Object.FindObjectsOfType<Component>().Where(x => x.GetType().Name == "Text"))
+            {
+                var text = c.GetType().GetProperty("text").GetValue(c) as string;
+                var path = PathOf(c.transform);
+                string before;
+                if (string.IsNullOrEmpty(text) || (shown.TryGetValue(path, out before) && before == text)) continue;
+                shown[path] = text;
+                Console.WriteLine("[" + path + "] " + text.Replace("\n", " "));
+            }
+        }
+
+        static string PathOf(Transform t)
+        {
+            return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+        }
+
+        // Builds a scene from its table entries: the objects along each path, each with its component.
+        static void Build(string[] content)
+        {
+            var roots = new Dictionary<string, GameObject>();
+            foreach (var entry in content)
+            {
+                var colon = entry.LastIndexOf(':');
+                var path = entry.Substring(0, colon).Split('/');
+                GameObject root;
+                if (!roots.TryGetValue(path[0], out root)) roots[path[0]] = root = new GameObject(path[0]);
+                var go = path.Length == 1 ? root : root.transform.Find(string.Join("/", path.Skip(1))).gameObject;
+                var type = ComponentType(entry.Substring(colon + 1));
+                if (type == null) Console.WriteLine("Player: " + entry.Substring(colon + 1) + " is not in the build yet; skipped");
+                else go.AddComponent(type);
+            }
+        }
+
+        static Type ComponentType(string name)
+        {
+            var engine = typeof(GameObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && t.Namespace == "UnityEngine");
+            if (engine != null) return engine;
+            Assembly game;
+            try { game = Assembly.Load("Assembly-CSharp"); }
+            catch (FileNotFoundException) { return null; }
+            return game.GetTypes().FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace Tests
@@ -7,7 +8,8 @@ namespace Tests
         [Fact]
         public void PlayerStarts()
         {
-            Assert.Equal(0, Player.Program.Main(new string[0]));
+            var data = Path.Combine(Path.GetTempPath(), "player-test-" + Path.GetRandomFileName());
+            Assert.Equal(0, Player.Program.Run(new[] { "--data", data }, new StringReader("")));
         }
     }
 }

@@ -244,7 +244,7 @@ namespace UnityEngine
                     else if (t == typeof(string)) value = "";
                     else if (typeof(ScriptableObject).IsAssignableFrom(t) && !t.IsAbstract) value = ScriptableObject.CreateInstance(t);
                     else if (typeof(Object).IsAssignableFrom(t) && !t.IsAbstract) value = Activator.CreateInstance(t, true);
-                    else if (t.IsClass && t.IsSerializable && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null) value = Activator.CreateInstance(t);
+                    else if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null) value = Activator.CreateInstance(t);
                     if (value != null) f.SetValue(c, value);
                 }
             }
@@ -257,7 +257,7 @@ namespace UnityEngine
             for (var t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(ScriptableObject) && t != typeof(object); t = t.BaseType)
                 foreach (var f in t.GetFields(Instance | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
                     if (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) yield return f;
                 }
         }
@@ -400,7 +400,7 @@ namespace UnityEngine
                 foreach (var item in (IList)v) list.Add(CopyValue(item, map, depth + 1));
                 return list;
             }
-            if (type.IsValueType || !type.IsSerializable || depth > 6) return v;
+            if (type.IsValueType || !type.IsDefined(typeof(SerializableAttribute), false) || depth > 6) return v;
             var copy = Activator.CreateInstance(type, true);
             foreach (var f in SerializedFields(type)) f.SetValue(copy, CopyValue(f.GetValue(v), map, depth + 1));
             return copy;
@@ -436,6 +436,7 @@ namespace UnityEngine
             foreach (var co in coroutines.ToArray())
             {
                 if (co.done || (co.waitingFor is WaitForEndOfFrame) != endOfFrame) continue;
+                if (!endOfFrame && co.frame == Time.frameCount) continue;
                 var w = co.waitingFor;
                 if (w is float && (float)w > Time.time) continue;
                 var y = w as YieldInstruction;
@@ -462,13 +463,20 @@ namespace UnityEngine
                 if (!more)
                 {
                     if (co.stack.Count > 0) co.stack.Pop();
-                    if (co.stack.Count == 0) { co.done = true; coroutines.Remove(co); return; }
+                    if (co.stack.Count == 0)
+                    {
+                        co.done = true;
+                        coroutines.Remove(co);
+                        foreach (var waiting in coroutines.Where(c => c.waitingFor == co).ToList()) Step(waiting);
+                        return;
+                    }
                     continue;
                 }
                 var y = top.Current;
                 var seconds = y as WaitForSeconds;
                 if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
                 co.waitingFor = seconds != null ? (object)(Time.time + seconds.seconds) : y;
+                co.frame = Time.frameCount;
                 return;
             }
         }

@@ -111,16 +111,29 @@ namespace Player
             return 0f;
         }
 
-        // Clicks the button on the GameObject at path (as a pointer click would).
+        // Clicks the GameObject at path as a pointer would: the nearest click handler on it or above it gets the click,
+        // unless the EventSystem is off or a CanvasGroup above lets touches through.
         static void Tap(string path)
         {
             var go = GameObject.Find(path);
-            var handler = go == null ? null : go.GetComponents<Component>()
-                .Select(c => new { c, m = c.GetType().GetMethod("OnPointerClick") })
-                .FirstOrDefault(x => x.m != null && x.m.GetParameters().Length == 1);
-            if (handler == null) { Console.WriteLine("Nothing to tap at " + path); return; }
-            var eventData = Activator.CreateInstance(handler.m.GetParameters()[0].ParameterType, new object[] { null });
-            handler.m.Invoke(handler.c, new[] { eventData });
+            if (go == null) { Console.WriteLine("Nothing to tap at " + path); return; }
+            var systems = UnityEngine.Object.FindObjectsOfType<Behaviour>().Where(b => b.GetType().Name == "EventSystem").ToList();
+            var above = new List<Transform>();
+            for (var t = go.transform; t != null; t = t.parent) above.Add(t);
+            if ((systems.Count > 0 && !systems.Any(s => s.enabled)) || above.Any(t => t.GetComponents<CanvasGroup>().Any(g => !g.blocksRaycasts)))
+            {
+                Console.WriteLine("Input is blocked");
+                return;
+            }
+            foreach (var c in above.SelectMany(t => t.GetComponents<Component>()))
+            {
+                var click = c.GetType().GetMethod("OnPointerClick");
+                if (click == null || click.GetParameters().Length != 1) continue;
+                var ctor = click.GetParameters()[0].ParameterType.GetConstructors().OrderBy(x => x.GetParameters().Length).First();
+                click.Invoke(c, new[] { ctor.Invoke(new object[ctor.GetParameters().Length]) });
+                return;
+            }
+            Console.WriteLine("Nothing to tap at " + path);
         }
 
         // Fills the InputField at path with text and ends editing.

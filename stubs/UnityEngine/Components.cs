@@ -1,4 +1,4 @@
-// Stands in for UnityEngine's built-in components (renderers, canvas, camera, audio, animation, particles):
+// Stands in for UnityEngine's built-in components (renderers, canvas, camera, audio, animation, particles, collider):
 // they keep their state only; nothing is drawn or heard.
 namespace UnityEngine
 {
@@ -97,4 +97,11 @@ namespace UnityEngine
     }
 
     public sealed class ParticleSystemRenderer : Renderer { }
+
+    public sealed class PolygonCollider2D : Behaviour
+    {
+        Vector2[] path = new Vector2[0];
+        public Vector2[] points { get { return (Vector2[])path.Clone(); } }
+        public void SetPath(int index, Vector2[] points) { path = (Vector2[])points.Clone(); }
+    }
 }

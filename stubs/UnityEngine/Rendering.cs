@@ -1,4 +1,4 @@
-// Stands in for UnityEngine's drawing calls (Graphics, GUIUtility, Gizmos, Shader, Screen): nothing is drawn;
+// Stands in for UnityEngine's drawing calls (Graphics, GUIUtility, Gizmos, Shader, SortingLayer, Screen): nothing is drawn;
 // the screen is a 1080x1920 portrait phone.
 using System.Collections.Generic;
 
@@ -25,14 +25,27 @@ namespace UnityEngine
         public static void DrawWireSphere(Vector3 center, float radius) { }
     }
 
-    public static class Shader
+    // Numbers names in the order they are first asked for.
+    sealed class NameIds
     {
-        static readonly List<string> names = new List<string>();
-        public static int PropertyToID(string name)
+        readonly List<string> names = new List<string>();
+        internal int Of(string name)
         {
             if (!names.Contains(name)) names.Add(name);
             return names.IndexOf(name);
         }
+    }
+
+    public static class Shader
+    {
+        static readonly NameIds ids = new NameIds();
+        public static int PropertyToID(string name) { return ids.Of(name); }
+    }
+
+    public static class SortingLayer
+    {
+        static readonly NameIds ids = new NameIds();
+        public static int NameToID(string name) { return ids.Of(name); }
     }
 
     public static class ColorUtility

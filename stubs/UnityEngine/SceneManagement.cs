@@ -56,7 +56,11 @@ namespace UnityEngine.SceneManagement
                 var previous = active;
                 active = data;
                 Action builder;
-                if (builders.TryGetValue(sceneName, out builder)) Engine.Build(builder);
+                if (builders.TryGetValue(sceneName, out builder))
+                {
+                    try { Engine.Build(builder); }
+                    catch (Exception e) { Debug.LogException(e); }
+                }
                 else Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings");
                 if (mode == LoadSceneMode.Additive && previous.loaded) active = previous;
             });

@@ -68,6 +68,7 @@ namespace UnityEngine
         }
         public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
 
+        public void SetPositionAndRotation(Vector3 position, Quaternion rotation) { this.position = position; this.rotation = rotation; }
         public void Translate(Vector3 translation) { localPosition += translation; }
         public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
         public void Rotate(Vector3 eulers) { localEulerAngles += eulers; }

@@ -1,4 +1,5 @@
-// Stands in for UnityEngine's value types: Vector2, Vector3, Vector4, Quaternion (Euler angles kept as given), Color, Rect.
+// Stands in for UnityEngine's value types: Vector2, Vector3, Vector4, Quaternion (Euler angles kept as given), Color,
+// Color32, Rect.
 using System;
 
 namespace UnityEngine
@@ -8,6 +9,7 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
+        public void Set(float newX, float newY) { x = newX; y = newY; }
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
         public static Vector2 one { get { return new Vector2(1f, 1f); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
@@ -111,6 +113,14 @@ namespace UnityEngine
         public override bool Equals(object o) { return o is Color && this == (Color)o; }
         public override int GetHashCode() { return r.GetHashCode() ^ g.GetHashCode() << 2 ^ b.GetHashCode() >> 2 ^ a.GetHashCode() >> 1; }
         public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
+    }
+
+    public struct Color32
+    {
+        public byte r, g, b, a;
+        public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        static byte Byte(float f) { return (byte)Math.Round(Mathf.Clamp01(f) * 255f); }
+        public static implicit operator Color32(Color c) { return new Color32(Byte(c.r), Byte(c.g), Byte(c.b), Byte(c.a)); }
     }
 
     [Serializable]

@@ -55,18 +55,21 @@ namespace UnityEngine
         }
     }
 
+    // Plays for the clip's length (a blank clip has none) unless it loops.
     public sealed class AudioSource : Behaviour
     {
+        bool playing;
+        float end, left;
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = clip != null; }
-        public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void UnPause() { isPlaying = clip != null; }
+        public bool isPlaying { get { return playing && clip != null && (loop || Time.time < end); } }
+        public void Play() { playing = true; end = Time.time + (clip != null ? clip.length : 0f); }
+        public void Stop() { playing = false; }
+        public void Pause() { left = end - Time.time; playing = false; }
+        public void UnPause() { playing = true; end = Time.time + left; }
     }
 
     public sealed class Animation : Behaviour

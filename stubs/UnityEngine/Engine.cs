@@ -129,8 +129,8 @@ namespace UnityEngine
 
         internal static void EnabledChanged(MonoBehaviour mb)
         {
-            if (!mb.awoken) Wake(mb);
-            else if (mb.enabled && !mb.enableCalled) Enable(mb);
+            if (!mb.awoken) return;
+            if (mb.enabled && !mb.enableCalled) Enable(mb);
             else if (!mb.enabled && mb.enableCalled) Disable(mb);
         }
 

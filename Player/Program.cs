@@ -111,28 +111,20 @@ namespace Player
             return 0f;
         }
 
-        // Clicks the GameObject at path as a pointer would: the nearest click handler on it or above it gets the click,
-        // unless the EventSystem is off or a CanvasGroup above lets touches through.
+        // Clicks the GameObject at path as a pointer would: the nearest click handler on it or above it gets the click
+        // (the control itself decides whether it takes it).
         static void Tap(string path)
         {
             var go = GameObject.Find(path);
-            if (go == null) { Console.WriteLine("Nothing to tap at " + path); return; }
-            var systems = UnityEngine.Object.FindObjectsOfType<Behaviour>().Where(b => b.GetType().Name == "EventSystem").ToList();
-            var above = new List<Transform>();
-            for (var t = go.transform; t != null; t = t.parent) above.Add(t);
-            if ((systems.Count > 0 && !systems.Any(s => s.enabled)) || above.Any(t => t.GetComponents<CanvasGroup>().Any(g => !g.blocksRaycasts)))
-            {
-                Console.WriteLine("Input is blocked");
-                return;
-            }
-            foreach (var c in above.SelectMany(t => t.GetComponents<Component>()))
-            {
-                var click = c.GetType().GetMethod("OnPointerClick");
-                if (click == null || click.GetParameters().Length != 1) continue;
-                var ctor = click.GetParameters()[0].ParameterType.GetConstructors().OrderBy(x => x.GetParameters().Length).First();
-                click.Invoke(c, new[] { ctor.Invoke(new object[ctor.GetParameters().Length]) });
-                return;
-            }
+            for (var t = go == null ? null : go.transform; t != null; t = t.parent)
+                foreach (var c in t.GetComponents<Component>())
+                {
+                    var click = c.GetType().GetMethod("OnPointerClick");
+                    if (click == null || click.GetParameters().Length != 1) continue;
+                    var ctor = click.GetParameters()[0].ParameterType.GetConstructors().OrderBy(x => x.GetParameters().Length).First();
+                    click.Invoke(c, new[] { ctor.Invoke(new object[ctor.GetParameters().Length]) });
+                    return;
+                }
             Console.WriteLine("Nothing to tap at " + path);
         }
 

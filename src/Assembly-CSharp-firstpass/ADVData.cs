@@ -256,7 +256,7 @@ namespace App
 						for (int i = 0; i < currentDragon.specials.Length; i++)
 						{
 							MasterEnum.Special special = currentDragon.specials[i];
-							if (special != MasterEnum.Special.Special_None)
+							if (special != MasterEnum.Special.None)
 							{
 								Special special2 = Special.Select(special);
 								if (special2.level != 3)
@@ -279,7 +279,7 @@ namespace App
 						for (int j = 0; j < currentDragon2.abilities.Length; j++)
 						{
 							DragonData.AbilityData abilityData = currentDragon2.abilities[j];
-							if (abilityData.ID != MasterEnum.Ability.Ability_None)
+							if (abilityData.ID != MasterEnum.Ability.None)
 							{
 								if (abilityData.data.level != 3)
 								{
@@ -339,7 +339,7 @@ namespace App
 					bool flag = true;
 					for (int n = 0; n < specials.Length; n++)
 					{
-						if (specials[n] != MasterEnum.Special.Special_None)
+						if (specials[n] != MasterEnum.Special.None)
 						{
 							if (specials.mstAry[n].kind == newNum.kind)
 							{
@@ -395,7 +395,7 @@ namespace App
 					bool flag2 = true;
 					for (int num7 = 0; num7 < abilities.Length; num7++)
 					{
-						if (abilities[num7].ID != MasterEnum.Ability.Ability_None)
+						if (abilities[num7].ID != MasterEnum.Ability.None)
 						{
 							if (abilities[num7].data.kind == newAbi.kind)
 							{
@@ -460,7 +460,7 @@ namespace App
 				for (int j = 0; j < currentDragon.specials.Length; j++)
 				{
 					MasterEnum.Special special = currentDragon.specials[j];
-					if (special != MasterEnum.Special.Special_None)
+					if (special != MasterEnum.Special.None)
 					{
 						Special special2 = Special.Select(special);
 						if (special2.level != 3)
@@ -490,12 +490,12 @@ namespace App
 						Special special3 = Special.Select(specialLearningTable.special);
 						for (int l = 0; l < specials.Length; l++)
 						{
-							if (specials[l] != MasterEnum.Special.Special_None)
+							if (specials[l] != MasterEnum.Special.None)
 							{
 								if (specials.mstAry[l].kind == special3.kind)
 								{
 									int num2;
-									if (aDVResult.levelupSpecial != MasterEnum.Special.Special_None && aDVResult.levelupSpecial == specials[l])
+									if (aDVResult.levelupSpecial != MasterEnum.Special.None && aDVResult.levelupSpecial == specials[l])
 									{
 										num2 = 1;
 									}
@@ -544,7 +544,7 @@ namespace App
 				for (int n = 0; n < currentDragon2.abilities.Length; n++)
 				{
 					DragonData.AbilityData abilityData = currentDragon2.abilities[n];
-					if (abilityData.ID != MasterEnum.Ability.Ability_None)
+					if (abilityData.ID != MasterEnum.Ability.None)
 					{
 						if (abilityData.data.level != 3)
 						{
@@ -573,12 +573,12 @@ namespace App
 						Ability ability = Ability.Select(abilityLearningTable.ability);
 						for (int num8 = 0; num8 < abilities.Length; num8++)
 						{
-							if (abilities[num8].ID != MasterEnum.Ability.Ability_None)
+							if (abilities[num8].ID != MasterEnum.Ability.None)
 							{
 								if (abilities[num8].data.kind == ability.kind)
 								{
 									int num2;
-									if (aDVResult.levelupAbility != MasterEnum.Ability.Ability_None && aDVResult.levelupAbility == abilities[num8].ID)
+									if (aDVResult.levelupAbility != MasterEnum.Ability.None && aDVResult.levelupAbility == abilities[num8].ID)
 									{
 										num2 = 1;
 									}
@@ -832,7 +832,7 @@ namespace App
 
 			public bool IsCave()
 			{
-				if (this.advID != MasterEnum.ADV.ADV_None)
+				if (this.advID != MasterEnum.ADV.None)
 				{
 					ADV aDV = ADV.Select(this.advID);
 					return AppConst.IsRareADVDestCave(aDV.location);

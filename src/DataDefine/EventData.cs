@@ -369,7 +369,7 @@ namespace App
                         continue;
                     }
                     var next = MasterData.Episode.Select(open.nextEpisode);
-                    if (next.cond != EpiPlayCond.EpiPlayCond_None)
+                    if (next.cond != EpiPlayCond.None)
                     {
                         continue;
                     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using UnityEngine;
 
 using App.MasterEnum;
 
@@ -72,14 +71,14 @@ namespace App.MasterData
             int value_,                 //【DBM】
             int ratio_,                 //【DBM】                    確率
             int category_,              //【DBM】                    カテゴリ
-            RodTriggerType triggerType_,//【DBM】                    RodTriggerType 発動条件
+            MasterEnum.RodTriggerType triggerType_,//【DBM】                    MasterEnum.RodTriggerType 発動条件
             int power_,                 //【DBM】
             float fPower_,              //【DBM】
-            RodTarget target_,          //【DBM】                    RodTarget 対象
-            RodFeature rodFeature_,     //【DBM】                    RodFeature 特殊形態剣のフラグ
-            Special special_,           //【DBM】                    Special スペシャルが有るかどうか
+            MasterEnum.RodTarget target_,          //【DBM】                    MasterEnum.RodTarget 対象
+            MasterEnum.RodFeature rodFeature_,     //【DBM】                    MasterEnum.RodFeature 特殊形態剣のフラグ
+            MasterEnum.Special special_,           //【DBM】                    MasterEnum.Special スペシャルが有るかどうか
 
-            StatusEffect[] statusEffect_, //【DBM】                    StatusEffect[] ステータス効果
+            MasterEnum.StatusEffect[] statusEffect_, //【DBM】                    MasterEnum.StatusEffect[] ステータス効果
             string text_)               // 説明文       一行の説明文
 		//【DBM】= Data Base Manager 
 
@@ -120,20 +119,20 @@ namespace App.MasterData
 
         public int category { get; private set; }  ///< 【DBM】  カテゴリ
 
-        public RodTriggerType triggerType { get; private set; }  ///< 【DBM】  発動条件
+        public MasterEnum.RodTriggerType triggerType { get; private set; }  ///< 【DBM】  発動条件
 
         public int power { get; private set; }  ///<【DBM】
 
         public float fPower { get; private set; }  ///<【DBM】
 
-        public RodTarget target { get; private set; }  ///<【DBM】     対象
+        public MasterEnum.RodTarget target { get; private set; }  ///<【DBM】     対象
 
-        public RodFeature rodFeature { get; private set; }  ///< 【DBM】 特殊形態剣のフラグ
+        public MasterEnum.RodFeature rodFeature { get; private set; }  ///< 【DBM】 特殊形態剣のフラグ
 
-        public Special special { get; private set; }  ///< 【DBM】 スペシャルが有るかどうか
+        public MasterEnum.Special special { get; private set; }  ///< 【DBM】 スペシャルが有るかどうか
 
 
-        public StatusEffect[] statusEffect { get; private set; }  ///< 【DBM】 ステータス効果
+        public MasterEnum.StatusEffect[] statusEffect { get; private set; }  ///< 【DBM】 ステータス効果
 
         public string text { get; private set; }  ///< 説明文       一行の説明文
 
@@ -143,288 +142,288 @@ namespace App.MasterData
             _recoards = new RodEffect[] {
 
 
-                new RodEffect(MasterEnum.RodEffect.None, 0000,0,0,            RodTriggerType.None,                00, 00.0f, RodTarget.None,      RodFeature.None,       Special.None
-				, new StatusEffect[]{}, string.Empty)
+                new RodEffect(MasterEnum.RodEffect.None, 0000,0,0,            MasterEnum.RodTriggerType.None,                00, 00.0f, MasterEnum.RodTarget.None,      MasterEnum.RodFeature.None,       MasterEnum.Special.None
+				, new MasterEnum.StatusEffect[]{}, string.Empty)
                 
                 //instant                                                                                          
                                                                                                                                                                                                                                                                                                       
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0001, 0001,1,1, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.Special_0350
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0001, 0001,1,1, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.Special_0350
                 
-				, new StatusEffect[]{} ,"通过治愈之力 回复微量HP"
+				, new MasterEnum.StatusEffect[]{} ,"通过治愈之力 回复微量HP"
 				)
 				                                
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0002, 0002,1,1, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.Special_0351
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0002, 0002,1,1, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.Special_0351
 						
-                , new StatusEffect[]{} ,"通过治愈之力 回复少量HP"
+                , new MasterEnum.StatusEffect[]{} ,"通过治愈之力 回复少量HP"
 				)
 				                                
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0003, 0003,1,1, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.Special_0352
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0003, 0003,1,1, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.Special_0352
 						
-                , new StatusEffect[]{} ,"通过治愈之力 回复中量HP"
+                , new MasterEnum.StatusEffect[]{} ,"通过治愈之力 回复中量HP"
 				)
 				                                
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0004, 0004,1,1, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.Special_0353
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0004, 0004,1,1, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.Special_0353
                 
-				, new StatusEffect[]{} ,"通过治愈之力 回复大量HP"
+				, new MasterEnum.StatusEffect[]{} ,"通过治愈之力 回复大量HP"
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0005, 0005,1,2, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0005, 0005,1,2, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-                , new StatusEffect[]{StatusEffect.Regen_1} ,"一定时间内 持续回复少量HP"
+                , new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.Regen_1} ,"一定时间内 持续回复少量HP"
 				)
     			                                
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0006, 0006,1,2, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0006, 0006,1,2, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-                , new StatusEffect[]{StatusEffect.Regen_2} ,"一定时间内 持续回复中量HP"
+                , new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.Regen_2} ,"一定时间内 持续回复中量HP"
 					
 				)
     			                                
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0007, 0007,1,2, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0007, 0007,1,2, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-                , new StatusEffect[]{StatusEffect.Regen_3} ,"一定时间内 持续回复大量HP"
+                , new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.Regen_3} ,"一定时间内 持续回复大量HP"
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0008, 0008,1,3, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0008, 0008,1,3, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
                 
-				, new StatusEffect[]{StatusEffect.BstPOW_1} ,"一定时间内 攻击提升1阶段"
+				, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstPOW_1} ,"一定时间内 攻击提升1阶段"
 					
 				)
 
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0009, 0009,1,3, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0009, 0009,1,3, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-                , new StatusEffect[]{StatusEffect.BstPOW_2} ,"一定时间内 攻击提升2阶段"
+                , new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstPOW_2} ,"一定时间内 攻击提升2阶段"
 					
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0010, 0010,1,4, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0010, 0010,1,4, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-				, new StatusEffect[]{StatusEffect.BstHIT_1} ,"一定时间内 连击提升1阶段"	
+				, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstHIT_1} ,"一定时间内 连击提升1阶段"	
 					
 				)
 
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0011, 0011,1,4, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0011, 0011,1,4, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.BstHIT_2} ,"一定时间内 连击提升2阶段"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstHIT_2} ,"一定时间内 连击提升2阶段"
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0012, 0012,1,5, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0012, 0012,1,5, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.BstDEF_1} ,"一定时间内 防御提升1阶段"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstDEF_1} ,"一定时间内 防御提升1阶段"
 				)
 
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0013, 0013,1,5, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0013, 0013,1,5, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.BstDEF_2} ,"一定时间内 防御提升2阶段"	
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstDEF_2} ,"一定时间内 防御提升2阶段"	
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0014, 0014,1,6, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0014, 0014,1,6, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
                 
-				, new StatusEffect[]{StatusEffect.BstAVO_1} ,"一定时间内 回避提升1阶段"
+				, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstAVO_1} ,"一定时间内 回避提升1阶段"
 					
 				)
 
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0015, 0015,1,6, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0015, 0015,1,6, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.BstAVO_2} ,"一定时间内 回避提升2阶段"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstAVO_2} ,"一定时间内 回避提升2阶段"
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0016, 0016,1,7, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0016, 0016,1,7, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-                , new StatusEffect[]{StatusEffect.BstSPD_1} ,"一定时间内 敏捷提升1阶段"
+                , new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstSPD_1} ,"一定时间内 敏捷提升1阶段"
 					
 				)
 
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0017, 0017,1,7, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0017, 0017,1,7, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-                , new StatusEffect[]{StatusEffect.BstSPD_2} ,"一定时间内 敏捷提升2阶段"
+                , new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstSPD_2} ,"一定时间内 敏捷提升2阶段"
 					
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0018, 0018,1,8, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0018, 0018,1,8, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-                , new StatusEffect[]{StatusEffect.BstPOW_1, StatusEffect.BstHIT_1} ,"一定时间内 攻击/连击提升1阶段"
+                , new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstPOW_1, MasterEnum.StatusEffect.BstHIT_1} ,"一定时间内 攻击/连击提升1阶段"
 					
 				)
 
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0019, 0019,1,8, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0019, 0019,1,8, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.BstPOW_2, StatusEffect.BstHIT_2} ,"一定时间内 攻击/连击提升2阶段"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstPOW_2, MasterEnum.StatusEffect.BstHIT_2} ,"一定时间内 攻击/连击提升2阶段"
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0020, 0020,1,9, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0020, 0020,1,9, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
                 
-				, new StatusEffect[]{StatusEffect.BstDEF_1, StatusEffect.BstAVO_1} ,"一定时间内 防御/回避提升1阶段"
+				, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstDEF_1, MasterEnum.StatusEffect.BstAVO_1} ,"一定时间内 防御/回避提升1阶段"
 					
 				)
 
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0021, 0021,1,9, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0021, 0021,1,9, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-                , new StatusEffect[]{StatusEffect.BstDEF_2, StatusEffect.BstAVO_2} ,"一定时间内 防御/回避提升2阶段"
+                , new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstDEF_2, MasterEnum.StatusEffect.BstAVO_2} ,"一定时间内 防御/回避提升2阶段"
 					
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0022, 0022,1,10, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0022, 0022,1,10, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.BstHIT_1,StatusEffect.BstSPD_1} ,"一定时间内 连击/敏捷提升1阶段"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstHIT_1,MasterEnum.StatusEffect.BstSPD_1} ,"一定时间内 连击/敏捷提升1阶段"
 				)
 
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0023, 0023,1,10, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0023, 0023,1,10, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.BstHIT_2,StatusEffect.BstSPD_2} ,"一定时间内 连击/敏捷提升2阶段"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstHIT_2,MasterEnum.StatusEffect.BstSPD_2} ,"一定时间内 连击/敏捷提升2阶段"
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0024, 0024,1,11, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0024, 0024,1,11, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{
-						StatusEffect.BstPOW_1, StatusEffect.BstHIT_1, StatusEffect.BstDEF_1,
-						StatusEffect.BstAVO_1, StatusEffect.BstSPD_1
+					, new MasterEnum.StatusEffect[]{
+						MasterEnum.StatusEffect.BstPOW_1, MasterEnum.StatusEffect.BstHIT_1, MasterEnum.StatusEffect.BstDEF_1,
+						MasterEnum.StatusEffect.BstAVO_1, MasterEnum.StatusEffect.BstSPD_1
 						} ,"一定时间内 全能力值提升1阶段"
 				)
 
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0025, 0025,1,11, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0025, 0025,1,11, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{
-						StatusEffect.BstPOW_2,  StatusEffect.BstHIT_2, StatusEffect.BstDEF_2,
-						StatusEffect.BstAVO_2, StatusEffect.BstSPD_2} ,"一定时间内 全能力值提升2阶段"
+					, new MasterEnum.StatusEffect[]{
+						MasterEnum.StatusEffect.BstPOW_2,  MasterEnum.StatusEffect.BstHIT_2, MasterEnum.StatusEffect.BstDEF_2,
+						MasterEnum.StatusEffect.BstAVO_2, MasterEnum.StatusEffect.BstSPD_2} ,"一定时间内 全能力值提升2阶段"
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0026, 0026,1,12, RodTriggerType.Instant,00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0026, 0026,1,12, MasterEnum.RodTriggerType.Instant,00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
                 
-				, new StatusEffect[]{StatusEffect.BstCRI_1} ,"一定时间内 会心率提升1阶段"
+				, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstCRI_1} ,"一定时间内 会心率提升1阶段"
 					
 				)
 
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0027, 0027,1,12, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0027, 0027,1,12, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.BstCRI_2} ,"一定时间内 会心率提升2阶段"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstCRI_2} ,"一定时间内 会心率提升2阶段"
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0028, 0028,1,13, RodTriggerType.Instant,  00, 00.0f, RodTarget.Enemy,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0028, 0028,1,13, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.Enemy,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-                , new StatusEffect[]{StatusEffect.CureDown_1} ,"一定时间内 对方的回复量降至1/4"
-					
-				)
-				//＊＊＊＊＊＊
-				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0029, 0029,1,14, RodTriggerType.Instant,  50, 00.5f, RodTarget.MySelf, 
-								RodFeature.Random,Special.None, new StatusEffect[]{} ,"HP全回复 或者 双方获得治疗效果下降效果"
+                , new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.CureDown_1} ,"一定时间内 对方的回复量降至1/4"
 					
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0030, 0030,1,15, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
-
-                , new StatusEffect[]{StatusEffect.BstBreath_1} ,"一定时间内 吐息系必杀技威力变为1.5倍"
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0029, 0029,1,14, MasterEnum.RodTriggerType.Instant,  50, 00.5f, MasterEnum.RodTarget.MySelf, 
+								MasterEnum.RodFeature.Random,MasterEnum.Special.None, new MasterEnum.StatusEffect[]{} ,"HP全回复 或者 双方获得治疗效果下降效果"
 					
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0031, 0031,1,16, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0030, 0030,1,15, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.BstFang_1} ,"一定时间内 噬咬系必杀技威力变为1.5倍"
+                , new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstBreath_1} ,"一定时间内 吐息系必杀技威力变为1.5倍"
+					
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0032, 0032,1,17, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.SkillGuageFull, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0031, 0031,1,16, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-				, new StatusEffect[]{}	,"所有必杀技的蓄力量上升"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstFang_1} ,"一定时间内 噬咬系必杀技威力变为1.5倍"
 				)
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0033, 0033,1,18, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0032, 0032,1,17, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.SkillGuageFull, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.SureHIT} ,"一定时间内 攻击必然会命中"	
+				, new MasterEnum.StatusEffect[]{}	,"所有必杀技的蓄力量上升"
+				)
+				//＊＊＊＊＊＊
+				//＊＊＊＊＊＊
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0033, 0033,1,18, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
+
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.SureHIT} ,"一定时间内 攻击必然会命中"	
 				)
 
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0034, 0034,1,19, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0034, 0034,1,19, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.Veil} ,"一定时间内 必杀技无效化 只限一次"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.Veil} ,"一定时间内 必杀技无效化 只限一次"
 				)
 
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0035, 0035,1,20, RodTriggerType.Instant,  00, 00.0f, RodTarget.Enemy,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0035, 0035,1,20, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.Enemy,   MasterEnum.RodFeature.None, MasterEnum.Special.None
                 
-				, new StatusEffect[]{StatusEffect.ClearBuff} ,"消除对方所有的 增益效果"
+				, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.ClearBuff} ,"消除对方所有的 增益效果"
 					
 				)
 
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0036, 0036,1,21, RodTriggerType.Instant,  00, 00.0f, RodTarget.Enemy,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0036, 0036,1,21, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.Enemy,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.Seal} ,"一定时间内 封印对方的必杀技"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.Seal} ,"一定时间内 封印对方的必杀技"
 				)
 
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0037, 0037,1,22, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf, 
-								RodFeature.None,Special.None, new StatusEffect[]{StatusEffect.MaximumCombo_1} ,"一定时间内 连击数变为5HIT"
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0037, 0037,1,22, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf, 
+								MasterEnum.RodFeature.None,MasterEnum.Special.None, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.MaximumCombo_1} ,"一定时间内 连击数变为5HIT"
 								)
 								
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0038, 0038,1,23, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0038, 0038,1,23, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.BstMultiBeat_1} ,"一定时间内 HIT额外伤害变为1.5倍"	
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.BstMultiBeat_1} ,"一定时间内 HIT额外伤害变为1.5倍"	
 					
 				)
 
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0039, 0039,1,24, RodTriggerType.Instant,  00, 00.0f, RodTarget.Enemy,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0039, 0039,1,24, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.Enemy,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.Sleep_1} ,"一定时间内 使对方陷入睡眠状态 毫无防备"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.Sleep_1} ,"一定时间内 使对方陷入睡眠状态 毫无防备"
 				)
 					
 
 				//＊＊＊＊＊＊
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0040, 0040,1,25, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0040, 0040,1,25, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.AvoidCounter_1} ,"一定时间内 回避对方的攻击并进行反击"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.AvoidCounter_1} ,"一定时间内 回避对方的攻击并进行反击"
 				)
 					
                 //dead
 				                                                                                       
 
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0041, 0041,1,26, RodTriggerType.Dead,    50, 00.5f, RodTarget.MySelf,    
-								RodFeature.Revive, Special.None, new StatusEffect[]{} ,"无法战斗时 以HP50%的状态复活"
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0041, 0041,1,26, MasterEnum.RodTriggerType.Dead,    50, 00.5f, MasterEnum.RodTarget.MySelf,    
+								MasterEnum.RodFeature.Revive, MasterEnum.Special.None, new MasterEnum.StatusEffect[]{} ,"无法战斗时 以HP50%的状态复活"
 					
 				)
 
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0042, 0042,1,27, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0042, 0042,1,27, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-                , new StatusEffect[]{StatusEffect.Invinsible_1} ,"一定时间内 进入无敌状态 免疫一切伤害"
+                , new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.Invinsible_1} ,"一定时间内 进入无敌状态 免疫一切伤害"
 					
 				)
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0043, 0043,1,28, RodTriggerType.Instant,  00, 00.0f,RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0043, 0043,1,28, MasterEnum.RodTriggerType.Instant,  00, 00.0f,MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.Healthy} ,"很长一段时间内 免疫减益效果"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.Healthy} ,"很长一段时间内 免疫减益效果"
 				)
 				//＊＊＊＊＊＊
-				,new RodEffect(MasterEnum.RodEffect.RodEffect_0044, 0044,1,29, RodTriggerType.Instant,  00, 00.0f, RodTarget.MySelf,   RodFeature.None, Special.None
+				,new RodEffect(MasterEnum.RodEffect.RodEffect_0044, 0044,1,29, MasterEnum.RodTriggerType.Instant,  00, 00.0f, MasterEnum.RodTarget.MySelf,   MasterEnum.RodFeature.None, MasterEnum.Special.None
 
-					, new StatusEffect[]{StatusEffect.ClearDebuff} ,"清除减益效果"
+					, new MasterEnum.StatusEffect[]{MasterEnum.StatusEffect.ClearDebuff} ,"清除减益效果"
 				)
 				
 				//＊＊＊＊＊＊

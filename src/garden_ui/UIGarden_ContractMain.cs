@@ -127,9 +127,9 @@ namespace App.Garden
             for (var raceIndex = 0; raceIndex < raceTable.Length; raceIndex++)
             {
                 var race = raceTable[raceIndex];
-                if (race.id == RaceId.NoRace)
+                if (race.id == MasterEnum.DragonRace.None)
                     continue;
-                if (race.contractItem != Item.NullItem && GameData.current.inventory.GetItemNum(race.contractItem) == 0)
+                if (race.contractItem != Item.None && GameData.current.inventory.GetItemNum(race.contractItem) == 0)
                     continue;
                 if (page == null || page.category != race.category)
                 {

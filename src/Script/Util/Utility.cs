@@ -37,7 +37,7 @@ namespace App
 
 		public static App.MasterEnum.Person GetPlayerPerson(Sex sex)
 		{
-			return (sex == Sex.M) ? App.MasterEnum.Person.Player_M : App.MasterEnum.Person.Player_F;
+			return (sex == Sex.M) ? App.MasterEnum.Person.Person_001 : App.MasterEnum.Person.Person_002;
 		}
 
 		public static string MakeHierarchyPath(Transform trans)

@@ -6,7 +6,6 @@ namespace App
     using UnityEngine;
     using UnityEngine.Events;
     using UnityEngine.UI;
-    using LTX = LanguageTextData;
 
     public class UIDropRodSelect : SingletoneMonoBehaviour<UIDropRodSelect>
     {

@@ -3,7 +3,6 @@ namespace App
     namespace MasterData
     {
         using System.Collections.Generic;
-        using LTX = LanguageTextData;
 
         public class MapCategory
         {

@@ -7,7 +7,7 @@ namespace App.MasterData
 	/// </summary>
 	public class AICond
 	{
-		public AICond(bool reverse_, AICondSubject subject_, AICondKey key_, int intParam_, StatusEffect SEParam_, StatusEffectKind SEKParam_, AICondOp condOp_, AILogicalOp nextOp_)
+		public AICond(bool reverse_, MasterEnum.AICondSubject subject_, MasterEnum.AICondKey key_, int intParam_, MasterEnum.StatusEffect SEParam_, MasterEnum.StatusEffectKind SEKParam_, MasterEnum.AICondOp condOp_, MasterEnum.AILogicalOp nextOp_)
 		{
 			this.reverse    = reverse_;
 			this.subject    = subject_;
@@ -20,13 +20,13 @@ namespace App.MasterData
 		}
 
 		public bool reverse { get; private set; }
-		public AICondSubject subject { get; private set; }
-		public AICondKey key { get; private set; }
+		public MasterEnum.AICondSubject subject { get; private set; }
+		public MasterEnum.AICondKey key { get; private set; }
 		public int intParam { get; private set; }
-		public StatusEffect SEParam { get; private set; }
-		public StatusEffectKind SEKParam { get; private set; }
-		public AICondOp condOp { get; private set; }
-		public AILogicalOp nextOp { get; private set; }
+		public MasterEnum.StatusEffect SEParam { get; private set; }
+		public MasterEnum.StatusEffectKind SEKParam { get; private set; }
+		public MasterEnum.AICondOp condOp { get; private set; }
+		public MasterEnum.AILogicalOp nextOp { get; private set; }
 
 		private static readonly AICond[] _recoards = new AICond[]{
 		};

@@ -173,7 +173,7 @@ namespace App.Header {
 			AchievementData achievementData = GameData.current.achievementData;
 			foreach (var mstAchievementKind in MasterData.AchievementKind.displayOrderedRecords) {
 				var kind = mstAchievementKind.id;
-				if (kind == MasterEnum.AchievementKind.Null) {
+				if (kind == MasterEnum.AchievementKind.None) {
 					continue;
 				}
 

@@ -5,7 +5,6 @@ namespace App
     using System.Collections;
     using UnityEngine;
     using UnityEngine.UI;
-    using LTX = LanguageTextData;
 
     public class ItemGetDialog : SingletoneMonoBehaviour<ItemGetDialog>
     {

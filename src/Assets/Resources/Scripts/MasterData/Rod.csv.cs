@@ -31,9 +31,19 @@ public class RodSmithEventReward
 	public static RodSmithEventReward[] recoards { get { return _recoards; } }
 
 	static readonly RodSmithEventReward[] _recoards = new RodSmithEventReward[]{
+		 new RodSmithEventReward(MasterEnum.RodSmithEventReward.RodSmithEventReward_0000, 0, MasterEnum.Rod.Rod_0010, 1000, 0)
+		,new RodSmithEventReward(MasterEnum.RodSmithEventReward.RodSmithEventReward_0001, 1, MasterEnum.Rod.Rod_0011, 2000, 0)
+		,new RodSmithEventReward(MasterEnum.RodSmithEventReward.RodSmithEventReward_0002, 2, MasterEnum.Rod.Rod_0012, 3000, 0)
+		,new RodSmithEventReward(MasterEnum.RodSmithEventReward.RodSmithEventReward_0003, 3, MasterEnum.Rod.None, 5000, 0)
 	};
 
-	static readonly Dictionary<int, RodSmithEventReward> _keymap = new Dictionary<int, RodSmithEventReward>();
+	static readonly Dictionary<int, RodSmithEventReward> _keymap = new Dictionary<int, RodSmithEventReward>()
+	{
+		 {0, _recoards[0]}
+		,{1, _recoards[1]}
+		,{2, _recoards[2]}
+		,{3, _recoards[3]}
+	};
 	public static RodSmithEventReward Select(MasterEnum.RodSmithEventReward id_)
 	{
 		RodSmithEventReward result;

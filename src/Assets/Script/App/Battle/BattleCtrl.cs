@@ -532,7 +532,7 @@ namespace App.Battle
 				{
 					case BattleSequence.Initial:
 						// [NOTE] フェーダーに隠れて再生
-						var	bgm	= (_roundOfFinal > 0) ? MasterEnum.BGM.Battle_Normal : MasterEnum.BGM.BattleBoss;
+						var	bgm	= (_roundOfFinal > 0) ? MasterEnum.BGM.Battle : MasterEnum.BGM.BattleClimax;
 						SingletoneMonoBehaviour<AudioManager>.instance.PlayBGM(bgm);
 						SingletoneMonoBehaviour<ScreenFadeSystem>.instance.IN();
 

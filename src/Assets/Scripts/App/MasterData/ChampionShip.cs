@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 using App.MasterEnum;
 
 namespace App.MasterData {
@@ -197,7 +196,7 @@ namespace App.MasterData {
 			return null;
 		}
 
-		public static List<ChampionShip> SelectByCategory(DragonRaceCategory category) {
+		public static List<ChampionShip> SelectByCategory(MasterEnum.DragonRaceCategory category) {
 			return SelectByCategory((int)category);
 		}
 		public static List<ChampionShip> SelectByCategory(int category) {

@@ -58,7 +58,7 @@ namespace App.World {
 				MasterEnum.ADVLocation locID = advLocMst.id;
 				
 				// idが0のマスタはguiIndexもid1の0指定となってしまいいプレイエリアアイコンなどをいじってしまうため除く
-				if (locID == MasterEnum.ADVLocation.Null) {
+				if (locID == MasterEnum.ADVLocation.None) {
 					uiItemList.Add(null);
 					continue;
 				}
@@ -140,7 +140,7 @@ namespace App.World {
 				MasterData.ADVLocation mstADVLoc;
 				mstADVLoc = MasterData.ADVLocation.recoards[i];
 
-				if (mstADVLoc.id == MasterEnum.ADVLocation.Null) {
+				if (mstADVLoc.id == MasterEnum.ADVLocation.None) {
 					continue;
 				}
 			
@@ -275,7 +275,7 @@ namespace App.World {
                 {
                     MasterEnum.ADV advID = MasterData.ADV.recoards[i].id;
 
-					if (advID == MasterEnum.ADV.Null) {
+					if (advID == MasterEnum.ADV.None) {
 						continue;
 					}
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 using App.MasterEnum;
 
 namespace App.MasterData
@@ -93,7 +92,7 @@ namespace App.MasterData
             {
                 Item i_data = recoards[i];
 
-                if (i_data.id == App.MasterEnum.Item.HERO_ITEM_NONE_ID)
+                if (i_data.id == App.MasterEnum.Item.None)
                 {
                     continue;
                 }
@@ -146,7 +145,7 @@ namespace App.MasterData
         public static bool IsAccessoryID(App.MasterEnum.Item itemID)
         {
             var accessoryID = ConvertToAcceID(itemID);
-            return (accessoryID > App.MasterEnum.Accessory.Accessory_NONE) && (accessoryID <= App.MasterEnum.Accessory.Accessory_BILLION_RING);
+            return (accessoryID > App.MasterEnum.Accessory.None) && (accessoryID <= App.MasterEnum.Accessory.Accessory_0040);
         }
         #endregion
         // ----------------------------------------------------------------

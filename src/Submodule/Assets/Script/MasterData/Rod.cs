@@ -1,6 +1,5 @@
 using System.Text;
 using System.Collections.Generic;
-using LTX = LTXUtility.LTXUtility;
 using MasterEnum = App.MasterEnum;
 
 namespace App.MasterData

@@ -1,0 +1,11 @@
+namespace App.MasterEnum
+{
+	/// <summary>
+	/// システムフラグ
+	/// </summary>
+	public enum SystemFlag
+	{
+		None = 0,
+		SystemFlag_GameInit = 1,
+	}
+}

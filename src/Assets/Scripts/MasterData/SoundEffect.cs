@@ -1,0 +1,237 @@
+using System.Collections.Generic;
+
+namespace App.MasterData
+{
+	/// <summary>
+	/// マスターデータ; 効果音
+	/// </summary>
+	public class SoundEffect
+	{
+		private enum RIDX
+		{
+			_0, _1, _2, _3, _4, _5, _6, _7, _8, _9, _10, _11, _12, _13, _14, _15, _16, _17, _18, _19, _20, _21, _22, _23, _24, _25, _26, _27, _28, _29, _30, _31, _32, _33, _34, _35, _36, _37, _38, _39, _40, _41, _42, _43, _44, _45, _46, _47, _48, _49, _50, _51, _52, _53, _54, _55, _56, _57, _58, _59, _60, _61, _62, _63, _64, _65, _66, _67, _68, _69, _70, _71, _72, _73, _74, _75, _76, _77, _78, _79, _80, _81, _82, _83, _84, _85, _86, _87, _88, _89, _90, _91, _92, _93, _94,
+		}
+		private static readonly SoundEffect[] _recoards = {
+			new SoundEffect(MasterEnum.SoundEffect.None, 0, "", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Decide, 1, "Decide", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Back, 2, "Back", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Text, 3, "Text", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.PageNext, 4, "PageNext", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.BuyItem, 5, "BuyItem", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.UseItem, 6, "UseItem", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.BoxFallOff, 7, "BoxFallOff", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.BoxLanding, 8, "BoxLanding", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.CountUp, 9, "CountUp", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.CountDown, 10, "CountDown", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonLanding, 11, "DragonLanding", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonLandingWing, 12, "DragonLandingWing", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Attack1, 13, "Attack1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Attack2, 14, "Attack2", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Attack3, 15, "Attack3", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.SpecialReadyToUse, 16, "SpecialReadyToUse", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.SpecialPerform, 17, "SpecialPerform", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.AbilityPerform, 18, "AbilityPerform", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.RodPerform, 19, "RodPerform", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.GoodStatusEffect, 20, "GoodStatusEffect", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.BadStatusEffect, 21, "BadStatusEffect", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.HPHeal, 22, "HPHeal", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.GuardAttack, 23, "GuardAttack", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.CriticalHit, 24, "CriticalHit", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Audience, 25, "Audience", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.TODOME, 26, "TODOME", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.BattleStart, 27, "BattleStart", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.BattleClear, 28, "BattleClear", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.BattleDeathLightIn, 29, "BattleDeathLightIn", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.BattleDeathLightOut, 30, "BattleDeathLightOut", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Special1, 31, "Special1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Special2, 32, "Special2", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Special3, 33, "Special3", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Special4, 34, "Special4", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Special5, 35, "Special5", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.Special6, 36, "Special6", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice1_1, 37, "DragonVoice1_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice1_2, 38, "DragonVoice1_2", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice1_3, 39, "DragonVoice1_3", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice2_1, 40, "DragonVoice2_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice2_2, 41, "DragonVoice2_2", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice2_3, 42, "DragonVoice2_3", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice3_1, 43, "DragonVoice3_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice3_2, 44, "DragonVoice3_2", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice3_3, 45, "DragonVoice3_3", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice4_1, 46, "DragonVoice4_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice5_1, 47, "DragonVoice5_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice5_2, 48, "DragonVoice5_2", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice5_3, 49, "DragonVoice5_3", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice6_1, 50, "DragonVoice6_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice6_2, 51, "DragonVoice6_2", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice6_3, 52, "DragonVoice6_3", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice7_1, 53, "DragonVoice7_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice7_2, 54, "DragonVoice7_2", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice7_3, 55, "DragonVoice7_3", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice8_1, 56, "DragonVoice8_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice9_1, 57, "DragonVoice9_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice9_2, 58, "DragonVoice9_2", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice9_3, 59, "DragonVoice9_3", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice10_1, 60, "DragonVoice10_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice10_2, 61, "DragonVoice10_2", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice10_3, 62, "DragonVoice10_3", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice11_1, 63, "DragonVoice11_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice11_2, 64, "DragonVoice11_2", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice11_3, 65, "DragonVoice11_3", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice12_1, 66, "DragonVoice12_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice13_1, 67, "DragonVoice13_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice14_1, 68, "DragonVoice14_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.DragonVoice15_1, 69, "DragonVoice15_1", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleADVFinish, 70, "JingleADVFinish", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleGetContractItem, 71, "JingleGetContractItem", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleEventOpen, 72, "JingleEventOpen", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleMedalGet, 73, "JingleMedalGet", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleBreederLevelUp, 74, "JingleBreederLevelUp", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleAbiLevelUp, 75, "JingleAbiLevelUp", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleSpLevelUp, 76, "JingleSpLevelUp", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleAreanaRankUp, 77, "JingleAreanaRankUp", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleAbiLearn, 78, "JingleAbiLearn", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleSpLearn, 79, "JingleSpLearn", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleGetItemDialog, 80, "JingleGetItemDialog", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleGetItemUI, 81, "JingleGetItemUI", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleFoodLimitDialog, 82, "JingleFoodLimitDialog", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleNewDestDialog, 83, "JingleNewDestDialog", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.ADVTap, 84, "ADVTap", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.ADVBalloonBurst, 85, "ADVBalloonBurst", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.OpenRareADVDest, 86, "OpenRareADVDest", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.BSkillLevelUP, 87, "BSkillLevelUP", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.ItemEquip, 88, "ItemEquip", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.UseADVItem, 89, "UseADVItem", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.EventTitleAppear, 90, "EventTitleAppear", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.SwayBack, 91, "SwayBack", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.BalloonAppear, 92, "BalloonAppear", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.JingleStoryDialog, 93, "JingleStoryDialog", 1f, 1f, false, 0),
+			new SoundEffect(MasterEnum.SoundEffect.TreasureBoxBounds, 94, "TreasureBoxBounds", 1f, 1f, false, 0),
+		};
+		private static readonly Dictionary<int, SoundEffect> _keymap = new Dictionary<int, SoundEffect>()
+		{
+			{0, _recoards[(int)RIDX._0]},
+			{1, _recoards[(int)RIDX._1]},
+			{2, _recoards[(int)RIDX._2]},
+			{3, _recoards[(int)RIDX._3]},
+			{4, _recoards[(int)RIDX._4]},
+			{5, _recoards[(int)RIDX._5]},
+			{6, _recoards[(int)RIDX._6]},
+			{7, _recoards[(int)RIDX._7]},
+			{8, _recoards[(int)RIDX._8]},
+			{9, _recoards[(int)RIDX._9]},
+			{10, _recoards[(int)RIDX._10]},
+			{11, _recoards[(int)RIDX._11]},
+			{12, _recoards[(int)RIDX._12]},
+			{13, _recoards[(int)RIDX._13]},
+			{14, _recoards[(int)RIDX._14]},
+			{15, _recoards[(int)RIDX._15]},
+			{16, _recoards[(int)RIDX._16]},
+			{17, _recoards[(int)RIDX._17]},
+			{18, _recoards[(int)RIDX._18]},
+			{19, _recoards[(int)RIDX._19]},
+			{20, _recoards[(int)RIDX._20]},
+			{21, _recoards[(int)RIDX._21]},
+			{22, _recoards[(int)RIDX._22]},
+			{23, _recoards[(int)RIDX._23]},
+			{24, _recoards[(int)RIDX._24]},
+			{25, _recoards[(int)RIDX._25]},
+			{26, _recoards[(int)RIDX._26]},
+			{27, _recoards[(int)RIDX._27]},
+			{28, _recoards[(int)RIDX._28]},
+			{29, _recoards[(int)RIDX._29]},
+			{30, _recoards[(int)RIDX._30]},
+			{31, _recoards[(int)RIDX._31]},
+			{32, _recoards[(int)RIDX._32]},
+			{33, _recoards[(int)RIDX._33]},
+			{34, _recoards[(int)RIDX._34]},
+			{35, _recoards[(int)RIDX._35]},
+			{36, _recoards[(int)RIDX._36]},
+			{37, _recoards[(int)RIDX._37]},
+			{38, _recoards[(int)RIDX._38]},
+			{39, _recoards[(int)RIDX._39]},
+			{40, _recoards[(int)RIDX._40]},
+			{41, _recoards[(int)RIDX._41]},
+			{42, _recoards[(int)RIDX._42]},
+			{43, _recoards[(int)RIDX._43]},
+			{44, _recoards[(int)RIDX._44]},
+			{45, _recoards[(int)RIDX._45]},
+			{46, _recoards[(int)RIDX._46]},
+			{47, _recoards[(int)RIDX._47]},
+			{48, _recoards[(int)RIDX._48]},
+			{49, _recoards[(int)RIDX._49]},
+			{50, _recoards[(int)RIDX._50]},
+			{51, _recoards[(int)RIDX._51]},
+			{52, _recoards[(int)RIDX._52]},
+			{53, _recoards[(int)RIDX._53]},
+			{54, _recoards[(int)RIDX._54]},
+			{55, _recoards[(int)RIDX._55]},
+			{56, _recoards[(int)RIDX._56]},
+			{57, _recoards[(int)RIDX._57]},
+			{58, _recoards[(int)RIDX._58]},
+			{59, _recoards[(int)RIDX._59]},
+			{60, _recoards[(int)RIDX._60]},
+			{61, _recoards[(int)RIDX._61]},
+			{62, _recoards[(int)RIDX._62]},
+			{63, _recoards[(int)RIDX._63]},
+			{64, _recoards[(int)RIDX._64]},
+			{65, _recoards[(int)RIDX._65]},
+			{66, _recoards[(int)RIDX._66]},
+			{67, _recoards[(int)RIDX._67]},
+			{68, _recoards[(int)RIDX._68]},
+			{69, _recoards[(int)RIDX._69]},
+			{70, _recoards[(int)RIDX._70]},
+			{71, _recoards[(int)RIDX._71]},
+			{72, _recoards[(int)RIDX._72]},
+			{73, _recoards[(int)RIDX._73]},
+			{74, _recoards[(int)RIDX._74]},
+			{75, _recoards[(int)RIDX._75]},
+			{76, _recoards[(int)RIDX._76]},
+			{77, _recoards[(int)RIDX._77]},
+			{78, _recoards[(int)RIDX._78]},
+			{79, _recoards[(int)RIDX._79]},
+			{80, _recoards[(int)RIDX._80]},
+			{81, _recoards[(int)RIDX._81]},
+			{82, _recoards[(int)RIDX._82]},
+			{83, _recoards[(int)RIDX._83]},
+			{84, _recoards[(int)RIDX._84]},
+			{85, _recoards[(int)RIDX._85]},
+			{86, _recoards[(int)RIDX._86]},
+			{87, _recoards[(int)RIDX._87]},
+			{88, _recoards[(int)RIDX._88]},
+			{89, _recoards[(int)RIDX._89]},
+			{90, _recoards[(int)RIDX._90]},
+			{91, _recoards[(int)RIDX._91]},
+			{92, _recoards[(int)RIDX._92]},
+			{93, _recoards[(int)RIDX._93]},
+			{94, _recoards[(int)RIDX._94]},
+		};
+		public static SoundEffect[] recoards { get { return _recoards; } }
+
+		public MasterEnum.SoundEffect id { get; private set; }
+		public int value { get; private set; }
+		public string path { get; private set; }
+		public float volume { get; private set; }
+		public float pitch { get; private set; }
+		public bool loop { get; private set; }
+		public int concurrent { get; private set; }
+
+		public SoundEffect(MasterEnum.SoundEffect id_, int value_, string path_, float volume_, float pitch_, bool loop_, int concurrent_)
+		{
+			id = id_;
+			value = value_;
+			path = path_;
+			volume = volume_;
+			pitch = pitch_;
+			loop = loop_;
+			concurrent = concurrent_;
+		}
+
+		public static SoundEffect Select(MasterEnum.SoundEffect id_)
+		{
+			SoundEffect ret;
+			if (_keymap.TryGetValue((int)id_, out ret)) { return ret; }
+			return null;
+		}
+	}
+}

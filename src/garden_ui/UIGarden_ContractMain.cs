@@ -15,7 +15,7 @@ namespace App.Garden
         {
             public int category;
             public int _selectColorIndex;
-            public List<DragonRace> _races = new List<DragonRace>();
+            public List<MasterData.DragonRace> _races = new List<MasterData.DragonRace>();
         }
 
         private Image _raceColorImage;
@@ -289,7 +289,7 @@ namespace App.Garden
             StartCoroutine(CoUpdate(dragonRace));
         }
 
-        private IEnumerator CoUpdate(DragonRace mstRace)
+        private IEnumerator CoUpdate(MasterData.DragonRace mstRace)
         {
             // 確認
             yield return DialogWindow.CoOpenYesNo(string.Format(LTX.Garden_Contract_Confirm, mstRace.name));

@@ -507,7 +507,7 @@ namespace App.World
 			/// <summary>
 			/// 詳細種別
 			/// </summary>
-			MapCategory detailCategory { get; }
+			MasterEnum.MapCategory detailCategory { get; }
 			/// <summary>
 			/// 受注リストの中で何番目に受注したか
 			/// </summary>
@@ -532,14 +532,14 @@ namespace App.World
 			public float[] GetGrowRates() {
 				return _mapItem.GetGrowRates();
 			}
-			public MapSpecial[] GetLearnSpecials() {
+			public MasterData.MapSpecial[] GetLearnSpecials() {
 				return _mapItem.GetLearnSpecials();
 			}
-			public MapAbility[] GetLearnAbilities() {
+			public MasterData.MapAbility[] GetLearnAbilities() {
 				return _mapItem.GetLearnAbilities();
 
 			}
-			public MapItem[] GetLearnItems() {
+			public MasterData.MapItem[] GetLearnItems() {
 				return _mapItem.GetLearnItems();
 			}
 			public bool[] GetLearnables() {
@@ -586,7 +586,7 @@ namespace App.World
 					}
 				}
 			}
-			public MapCategory detailCategory {
+			public MasterEnum.MapCategory detailCategory {
 				get {
 					return _mapItem._data.category;
 				}
@@ -613,14 +613,14 @@ namespace App.World
 			public float[] GetGrowRates() {
 				return _mstADV.AdjustRates;
 			}
-			public MapSpecial[] GetLearnSpecials() {
+			public MasterData.MapSpecial[] GetLearnSpecials() {
 				return null;
 			}
-			public MapAbility[] GetLearnAbilities() {
+			public MasterData.MapAbility[] GetLearnAbilities() {
 				return null;
 
 			}
-			public MapItem[] GetLearnItems() {
+			public MasterData.MapItem[] GetLearnItems() {
 				return null;
 			}
 			public bool[] GetLearnables() {
@@ -665,7 +665,7 @@ namespace App.World
 					return true;
 				}
 			}
-			public MapCategory detailCategory {
+			public MasterEnum.MapCategory detailCategory {
 				get {
 					return MapCategory.None;
 				}

@@ -458,7 +458,7 @@ namespace App.Battle
 		}
 
 		// ダメージ計算
-		public int CalcDamage( bool critical, float attackTypeAdjust, int hitCount, Special mstSpecial )
+		public int CalcDamage( bool critical, float attackTypeAdjust, int hitCount, MasterData.Special mstSpecial )
 		{
 			float damage = 0.0f;
 
@@ -573,7 +573,7 @@ namespace App.Battle
 		{
 			return CheckAvoidDamage( attacker, null );
 		}
-		public bool CheckAvoidDamage( DragonCtrl attacker, Special mstSpecial )
+		public bool CheckAvoidDamage( DragonCtrl attacker, MasterData.Special mstSpecial )
 		{
 			if( isAlive == false ) return false;
 			if( attacker.status.IsEnabledEffect( StatusEffectKind.SureHIT ) ) return false;

@@ -635,7 +635,7 @@ namespace App
             public bool needHeader;
             public bool needHeaderButtons;
             public bool needFooter;
-            public BGM bgm;
+            public MasterEnum.BGM bgm;
             public bool fadeIN;
             public FooterMenu activeMenu;
             public bool cache;

@@ -338,7 +338,7 @@ namespace App.MISC
 
         class PersonScrollListStuff : ScrollListStuff
         {
-            Person[] _persons;
+            MasterData.Person[] _persons;
 
             Dictionary<int, string> _textByPerson = new Dictionary<int, string>();
 
@@ -462,7 +462,7 @@ namespace App.MISC
                 }
             }
 
-            string GetText(Person mstPerson)
+            string GetText(MasterData.Person mstPerson)
             {
                 string text;
                 if (_textByPerson.TryGetValue((int)mstPerson.id, out text))

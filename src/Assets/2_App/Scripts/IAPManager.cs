@@ -401,7 +401,7 @@ namespace App
 			// シーンが確定するまで待つ
 			while (true) {
 				SceneName current = SceneSystem.GetCurrentSceneName();
-                if ( current == SceneName.Unknown || current == SceneName.Boot || current == SceneName.VersionUpGuide ){
+                if ( current == SceneName.None || current == SceneName.Boot || current == SceneName.VersionUpGuide ){
 				} else {
 					break;
 				}

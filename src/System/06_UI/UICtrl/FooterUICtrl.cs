@@ -226,7 +226,7 @@ namespace App
         {
             if(GameData.current.currentDragon == null)
                 return;
-            SceneName self = !GameData.current.advData.IsGoingDestination() ? SceneName.AdvEntrance : SceneName.AdvField;
+            SceneName self = !GameData.current.advData.IsGoingDestination() ? SceneName.World : SceneName.ADV;
             if(SceneSystem.GetCurrentSceneName() == self)
             {
                 UICtrl uiCtrl = SceneSystem.GetCurrent<SceneCtrl>().uiCtrl;

@@ -32,7 +32,7 @@ namespace App
 					case StoryProgress.SelectAdvCourse:
 					case StoryProgress.PlayAdv:
 					case StoryProgress.GotoAreana:
-						nextScene = GameData.current.advData.IsGoingDestination() ? SceneName.AdvScene : SceneName.AdvMapScene;
+						nextScene = GameData.current.advData.IsGoingDestination() ? SceneName.ADV : SceneName.World;
 						break;
 					case StoryProgress.SelectEnemy:
 					case StoryProgress.PlayBattle:

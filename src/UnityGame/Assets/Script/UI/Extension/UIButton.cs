@@ -70,4 +70,101 @@ namespace App
 		}
 	}
 
+
+	/// <summary>
+	/// アプリ共通のボタン（押下SE、押し始めイベント、チュートリアルの矢印、バックキー）
+	/// </summary>
+	public class UIButton : Button
+	{
+		public enum SoundType
+		{
+			Decide,
+			None,
+		}
+
+		/// 押したときのSE
+		public SoundType pressSE = SoundType.Decide;
+
+		/// 押し始めたときのイベント
+		public ButtonClickedEvent onClickDown = new ButtonClickedEvent();
+
+		GameObject _tapArrow;
+		BackKeyObserver.Handler _backKeyHandler;
+
+		public override void OnPointerDown(PointerEventData eventData)
+		{
+			base.OnPointerDown(eventData);
+			if (CanPress())
+			{
+				onClickDown.Invoke();
+			}
+		}
+
+		public override void OnPointerClick(PointerEventData eventData)
+		{
+			if (CanPress())
+			{
+				Press();
+			}
+		}
+
+		bool CanPress()
+		{
+			return interactable && isActiveAndEnabled;
+		}
+
+		void Press()
+		{
+			if (pressSE != SoundType.None)
+			{
+				AudioManager.instance.PlaySE(MasterEnum.SoundEffect.Decide);
+			}
+			if (_tapArrow != null)
+			{
+				Destroy(_tapArrow);
+				_tapArrow = null;
+			}
+			onClick.Invoke();
+		}
+
+		/// チュートリアルの矢印を付ける（押すと消える）
+		public void SetTapArrow()
+		{
+			if (_tapArrow != null)
+			{
+				return;
+			}
+			var tapArrow = SingletoneMonoBehaviour<StoryUICtrl>.instance.InstantiateTapArrow(this);
+			tapArrow.OnSetButtonChild(this);
+			_tapArrow = tapArrow.gameObject;
+		}
+
+		/// バックキーでこのボタンを押す
+		public void ObserveBackKey(BackKeyObserver.Priority priority)
+		{
+			if (_backKeyHandler == null)
+			{
+				_backKeyHandler = OnPushBackKey;
+			}
+			BackKeyObserver.AddHandler(_backKeyHandler, priority);
+		}
+
+		public void UnobserveBackKey()
+		{
+			if (_backKeyHandler != null)
+			{
+				BackKeyObserver.RemoveHandler(_backKeyHandler);
+			}
+		}
+
+		bool OnPushBackKey()
+		{
+			if (!CanPress() || !gameObject.activeInHierarchy)
+			{
+				return false;
+			}
+			Press();
+			return true;
+		}
+	}
 }

@@ -1,0 +1,11 @@
+namespace App
+{
+	/// キャラのプレハブ種別（CharaSetup.Setup）
+	public enum CharaType
+	{
+		None,
+		Breeder,
+		SizeM,
+		Lucky,
+	}
+}

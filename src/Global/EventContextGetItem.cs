@@ -1,5 +1,5 @@
 using System.Collections;
-using StorySystem;
+using EventCallbackContext = App.StorySystem.EventCallbackContext;
 using App.MasterData;
 
 namespace App {

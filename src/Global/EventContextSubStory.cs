@@ -1,4 +1,4 @@
-using StorySystem;
+using EventCallbackContext = App.StorySystem.EventCallbackContext;
 using App.MasterData;
 
 namespace App {

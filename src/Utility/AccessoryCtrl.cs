@@ -13,7 +13,7 @@ namespace App
         private MasterData.Accessory _mstAcce;
 
 
-        public AccessoryCtrl(Transform[] transforms)
+        public AccessoryCtrl(params Transform[] transforms)
         {
             _transforms = transforms;
             _ctrls = new SpriteCtrl[transforms.Length];

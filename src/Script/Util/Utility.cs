@@ -91,7 +91,7 @@ namespace App
 		/// <summary>
 		/// 要素外のIndexを入れると要素”0"か要素”最大"を返す
 		/// </summary>
-		public static T SafeGetArrayElem<T>( IList< T > array , int index )
+		public static T SafeGetArrayElem<T>( this IList< T > array , int index )
 		{
 			int i = Mathf.Max( 0 , Mathf.Min( array.Count - 1 , index ) );
 			return array[i];
@@ -580,7 +580,7 @@ namespace App
 
 		private static EventSystemSetEnableLayer eventSystemEnableFlags = EventSystemSetEnableLayer.Everyone;
 
-		public static void SetEventSystemEanble(bool enable, EventSystemSetEnableLayer setLayer)
+		public static void SetEventSystemEanble(bool enable, EventSystemSetEnableLayer setLayer = EventSystemSetEnableLayer.Unknown)
 		{
 			if (enable) eventSystemEnableFlags |= setLayer;
 			else eventSystemEnableFlags &= ~setLayer;

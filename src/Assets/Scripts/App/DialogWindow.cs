@@ -125,7 +125,7 @@ namespace App
             yield return CoOpenYesNo(message, LTX.Common_Yes, LTX.Common_No, null, null);
         }
 
-        public static IEnumerator CoOpenYesNo(string message, string yesButton, string noButton, Callback yesCallback = null, Callback noCallback = null, bool reverseYesNo = false)
+        public static IEnumerator CoOpenYesNo(string message, string yesButton, string noButton = null, Callback yesCallback = null, Callback noCallback = null, bool reverseYesNo = false)
         {
             instance._backPlaneRoot.SetActive(true);
 
@@ -155,17 +155,17 @@ namespace App
             OpenYesNo(message, LTX.Common_Yes, LTX.Common_No, null, null);
         }
 
-        public static void OpenYesNo(string message, Callback yesCallback, Callback noCallback)
+        public static void OpenYesNo(string message, Callback yesCallback, Callback noCallback = null)
         {
             OpenYesNo(message, LTX.Common_Yes, LTX.Common_No, yesCallback, noCallback);
         }
 
-        public static void OpenYesNo(string message, string yesButton, string noButton)
+        public static void OpenYesNo(string message, string yesButton, string noButton = null)
         {
             OpenYesNo(message, yesButton, noButton, null, null);
         }
 
-        public static void OpenYesNo(string message, string yesButton, string noButton, Callback yesCallback, Callback noCallback, bool reverseYesNo = false)
+        public static void OpenYesNo(string message, string yesButton, string noButton, Callback yesCallback, Callback noCallback = null, bool reverseYesNo = false)
         {
             TapArrow.disableTapArrowGuard = true;
 

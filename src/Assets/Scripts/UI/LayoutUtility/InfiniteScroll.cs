@@ -53,7 +53,7 @@ namespace App
                 var pos = new Vector2(0f, 0f);
                 if (direction == Direction.Vertical) pos.y = -itemScale * _pages.Count;
                 else pos.x = itemScale * _pages.Count;
-                page.GetComponent<RectTransform>().anchoredPosition = pos;
+                ((RectTransform)page.transform).anchoredPosition = pos;
                 page.GetComponentInChildren<UIScrollItemsRoot>(true).Setup();
                 _pages.Add(page);
             }
@@ -70,7 +70,7 @@ namespace App
             var pos = new Vector2(0f, 0f);
             if (direction == Direction.Vertical) pos.y = itemScale * index;
             else pos.x = -itemScale * index;
-            GetComponent<RectTransform>().anchoredPosition = pos;
+            ((RectTransform)transform).anchoredPosition = pos;
             onViewItemChange.Invoke(index);
         }
 

@@ -1,5 +1,5 @@
 using System.Collections;
-using EventCallbackContext = App.StorySystem.EventCallbackContext;
+using StorySystem;
 using App.MasterData;
 
 namespace App {

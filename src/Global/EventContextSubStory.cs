@@ -1,4 +1,4 @@
-using EventCallbackContext = App.StorySystem.EventCallbackContext;
+using StorySystem;
 using App.MasterData;
 
 namespace App {

@@ -209,17 +209,9 @@ namespace App
                     animName: SpriteAnim.AnimationName.Garden_Idle,
                     shadow: true,
                     exclamation: true,
-                    onTouch: () => OnTouchHappenEventChara(happen)));
+                    onTouch: () => EventUtility.StartHappenEvent(position, happen)));
                 _happenEventCharas[position] = happen.id;
             }
-        }
-
-        private void OnTouchHappenEventChara(EventData.HappenEvent happen)
-        {
-            var openData = GameData.current.eventData.GetOpenData(happen.id);
-            if (openData == null) return;
-
-            SingletoneMonoBehaviour<StorySystem>.instance.TryPlayEpisode(openData.nextEpisode);
         }
 
         /// 指定イベントのキャラを外す（None: 全イベント）

@@ -202,7 +202,7 @@ namespace App
                 var mstEvent = MasterData.Event.Select(happen.id);
                 if (mstEvent.sceneName != sceneName) continue;
 
-                var position = mstEvent.position - 1;
+                var position = mstEvent.position;
                 SetupChara(position, new CharaSetupInfo(
                     CharaType.SizeM,
                     mstEvent.person,

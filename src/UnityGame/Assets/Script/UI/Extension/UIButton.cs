@@ -91,10 +91,10 @@ namespace App
 		GameObject _tapArrow;
 		BackKeyObserver.Handler _backKeyHandler;
 
-		public override void OnPointerDown(PointerEventData eventData)
+		/// 押し始め（onClickDownを呼ぶ）
+		public virtual void OnPointerDown(PointerEventData eventData)
 		{
-			base.OnPointerDown(eventData);
-			if (CanPress())
+			if (Clickable())
 			{
 				onClickDown.Invoke();
 			}
@@ -102,15 +102,10 @@ namespace App
 
 		public override void OnPointerClick(PointerEventData eventData)
 		{
-			if (CanPress())
+			if (Clickable())
 			{
 				Press();
 			}
-		}
-
-		bool CanPress()
-		{
-			return interactable && isActiveAndEnabled;
 		}
 
 		void Press()
@@ -159,7 +154,7 @@ namespace App
 
 		bool OnPushBackKey()
 		{
-			if (!CanPress() || !gameObject.activeInHierarchy)
+			if (!Clickable())
 			{
 				return false;
 			}

@@ -15,7 +15,7 @@ namespace App.Garden
         {
             public int category;
             public int _selectColorIndex;
-            public List<DragonRace> _races = new List<DragonRace>();
+            public List<MasterData.DragonRace> _races = new List<MasterData.DragonRace>();
         }
 
         private Image _raceColorImage;
@@ -122,14 +122,14 @@ namespace App.Garden
             
             // カテゴリー別のページを作成
             _pages.Clear();
-            var raceTable = DragonRace.recoards;
+            var raceTable = MasterData.DragonRace.recoards;
             Page page = null;
             for (var raceIndex = 0; raceIndex < raceTable.Length; raceIndex++)
             {
                 var race = raceTable[raceIndex];
-                if (race.id == RaceId.NoRace)
+                if (race.id == MasterEnum.DragonRace.None)
                     continue;
-                if (race.contractItem != Item.NullItem && GameData.current.inventory.GetItemNum(race.contractItem) == 0)
+                if (race.contractItem != MasterEnum.Item.None && GameData.current.inventory.GetItemNum(race.contractItem) == 0)
                     continue;
                 if (page == null || page.category != race.category)
                 {
@@ -157,7 +157,7 @@ namespace App.Garden
             
             ChangePage(0);
             
-            SingletoneMonoBehaviour<StoryUICtrl>.instance.ShowTutorialIfNeverShow(Tutorial.Tutorial_001);
+            SingletoneMonoBehaviour<StoryUICtrl>.instance.ShowTutorialIfNeverShow(MasterEnum.Tutorial.Tutorial_001);
         }
 
         protected override void OnClose()
@@ -289,7 +289,7 @@ namespace App.Garden
             StartCoroutine(CoUpdate(dragonRace));
         }
 
-        private IEnumerator CoUpdate(DragonRace mstRace)
+        private IEnumerator CoUpdate(MasterData.DragonRace mstRace)
         {
             // 確認
             yield return DialogWindow.CoOpenYesNo(string.Format(LTX.Garden_Contract_Confirm, mstRace.name));
@@ -309,7 +309,7 @@ namespace App.Garden
             _establishText.text = string.Format(LTX.Garden_Contract_Report, GameData.current.currentDragon.raceData.name);
             SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(mstRace.voice1);
             SingletoneMonoBehaviour<HeaderUICtrl>.instance.SetVisibility(false);
-            var hash = SingletoneMonoBehaviour<EffectManager>.instance.Play(Effect.GardenContractEstablished);
+            var hash = SingletoneMonoBehaviour<EffectManager>.instance.Play(MasterEnum.Effect.GardenContractEstablished);
             yield return new WaitForSeconds(3.0f);
             SingletoneMonoBehaviour<EffectManager>.instance.Stop(hash);
             SingletoneMonoBehaviour<HeaderUICtrl>.instance.SetVisibility(true);

@@ -83,7 +83,7 @@ namespace App.Garden
                         UnityEngine.Application.OpenURL(string.Format("itms-apps://itunes.apple.com/app/id{0}?mt=8", AppStoreId));
                     else if (UnityEngine.Application.platform == RuntimePlatform.Android)
                         UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.dragonlife");
-                });
+                }, null);
             }
         }
 

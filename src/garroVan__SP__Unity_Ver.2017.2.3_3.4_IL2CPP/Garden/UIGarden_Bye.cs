@@ -314,7 +314,7 @@ namespace App.Garden
                     yield return DialogWindow.CoOpenYesNo(msg);
                     if (DialogWindow.result == DialogWindow.Result.Yes)
                     {
-                        yield return AdUtility.CoShow(goods._adMoney);
+                        yield return AdUtility.CoShow(goods._adMoney, false);
                     }
                 }
 
@@ -402,7 +402,7 @@ namespace App.Garden
             var goodsTypes = new System.Collections.Generic.List<GoodsType>();
             for (int i = 0; i < dragonData.specials.Length; i++)
             {
-                if (dragonData.specials[i] == MasterEnum.Special.Special_NULL)
+                if (dragonData.specials[i] == MasterEnum.Special.None)
                 {
                     continue;
                 }
@@ -410,7 +410,7 @@ namespace App.Garden
             }
             for (int i = 0; i < dragonData.abilities.Length; i++)
             {
-                if (dragonData.abilities[i].ID == MasterEnum.Ability.Ability_NULL)
+                if (dragonData.abilities[i].ID == MasterEnum.Ability.None)
                 {
                     continue;
                 }

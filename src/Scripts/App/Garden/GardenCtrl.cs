@@ -411,14 +411,14 @@ namespace App
             {
                 var msg = 0 == (int)GameData.current.breederData.sex ? LTX.Garden_PlayerChange_Girl : LTX.Garden_PlayerChange_Boy;
                 
-                yield return DialogWindow.CoOpenYesNo(msg, LTX.Common_Yes, LTX.Common_Cancel, null, null, isShowBGM:false);
+                yield return DialogWindow.CoOpenYesNo(msg, LTX.Common_Yes, LTX.Common_Cancel, null, null);
                 if (DialogWindow.result == DialogWindow.Result.No)
                 {
                     yield break;
                 }
 
                 GameData.current.breederData.sex = Utility.GetAnotherSex(GameData.current.breederData.sex);
-                SingletoneMonoBehaviour<SceneSystem>.instance.ChangeSceneAcrossBlank(SceneName.Garden, isFastFadeOut: true);
+                SingletoneMonoBehaviour<SceneSystem>.instance.ChangeSceneAcrossBlank(SceneName.Garden, withFadeOut: true);
             }
             public void UpdatePutContractItem()
             {

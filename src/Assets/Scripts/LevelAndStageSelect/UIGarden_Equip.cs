@@ -168,6 +168,7 @@ namespace App.Garden
             }
             lstProductRods.Sort(ProductSortComp);
             _productRods = lstProductRods.ToArray();
+            _equipedRodIndex = Array.FindIndex(_productRods, x => x.equiped);
 
             _tabNewMarks[(int)TabKind.Rod].SetActive(rodNewItemNum > 0);
             _newItemNumInPages[(int)TabKind.Rod] = rodNewItemNum;

@@ -50,8 +50,8 @@ namespace App.Battle
     }
     public enum BeatType
     {
-        Light,
-        Heavy,
+        Low,
+        High,
     }
     [Flags]
     public enum PauseFlag

@@ -24,7 +24,7 @@ namespace App.UI.SideBySide
         }
         public override void Initialize(
             Transform rootTrans,
-            GUI.Page ownerPage
+            Page ownerPage
             )
         {
             _root = rootTrans.gameObject;

@@ -7,7 +7,7 @@ namespace App.UI.SideBySide
     {
         GameObject _root;
 
-        GUI.Page _ownerPage;
+        Page _ownerPage;
 
         DragonData _dragonData;
 
@@ -41,7 +41,7 @@ namespace App.UI.SideBySide
         }
         public override void Initialize(
             Transform rootTrans,
-            GUI.Page ownerPage
+            Page ownerPage
             )
         {
             _root = rootTrans.gameObject;

@@ -4,6 +4,12 @@ using App.MasterData;
 using App.MasterEnum;
 using App.SpriteAnim;
 using CodeStage.AntiCheat.ObscuredTypes;
+using Special = App.MasterData.Special;
+using StatusEffect = App.MasterData.StatusEffect;
+using StatusEffectKind = App.MasterEnum.StatusEffectKind;
+using SpecialCategory = App.MasterEnum.SpecialCategory;
+using SpecialExEffect = App.MasterEnum.SpecialExEffect;
+using Effect = App.MasterEnum.Effect;
 
 namespace App.Battle
 {
@@ -59,7 +65,7 @@ namespace App.Battle
 		public Vector3	effectPlayPosMouth	{ get { return _dragonModel.spriteTransform.position + Vector3.Scale( varietyParam.battleMouthOffset, _signVectorBySide ); } }
 		public Vector3	footPos				{ get { return _dragonModel.shadowTransform.position; } }
 		public Vector3	deathLightBallPos	{ get { return footPos + Vector3.Scale( varietyParam.battleDeathLightBallOffset, _signVectorBySide ); } }
-		public Vector3	forwardDir			{ get { return (this.side == Side.PLAYER) ? Vector3.right : Vector3.left; } }
+		public Vector3	forwardDir			{ get { return (this.side == Side.Left) ? Vector3.right : Vector3.left; } }
 
 		public IBattleOperator	battleOperator	{ get; set; }
 		public bool				isAlive			{ get { return (_status.HP > 0.0f); } }
@@ -110,7 +116,7 @@ namespace App.Battle
 			_dragonData	= dragonData;
 			_enemy		= enemy;
 			_side		= side;
-			_signVectorBySide = (this.side == Side.PLAYER) ? new Vector3( 1.0f, 1.0f, 1.0f ) : new Vector3( -1.0f, 1.0f, 1.0f );
+			_signVectorBySide = (this.side == Side.Left) ? new Vector3( 1.0f, 1.0f, 1.0f ) : new Vector3( -1.0f, 1.0f, 1.0f );
 
 			_varietyParam	= DragonVarietyParam.GetOrLoad( dragonData.race );
 
@@ -122,7 +128,7 @@ namespace App.Battle
 
 			if( _damageUICtrl == null ) _damageUICtrl = this.transform.Find( "damage" ).GetComponent<DamageUICtrl>(); // BattleCtrlにアニメーションドリブンで座標移動しているエフェクトオブジェクトがあるので、それに従って座標を配置したい
 
-			string	root		= string.Format( "UIRoot/Canvas/BackSprite/{0}", (side == Side.PLAYER) ? "PlayerSkill" : "EnemySkill" );
+			string	root		= string.Format( "UIRoot/Canvas/BackSprite/{0}", (side == Side.Left) ? "PlayerSkill" : "EnemySkill" );
 			var		rootT		= BattleCtrl.instance.transform.Find( root );
 			_specialCtrl	= new SpecialCtrl( this, rootT );
 
@@ -136,21 +142,21 @@ namespace App.Battle
 			
 			if( _hitCountCtrl == null )
 			{
-				string			hitCountPath	= string.Format( "UIRoot/HitCountCanvas/{0}", (side == Side.PLAYER) ? "Player" : "Enemy" );
+				string			hitCountPath	= string.Format( "UIRoot/HitCountCanvas/{0}", (side == Side.Left) ? "Player" : "Enemy" );
 				Transform		hitCountRoot	= BattleCtrl.instance.transform.Find( hitCountPath );
 				_hitCountCtrl	= hitCountRoot.GetComponent<HitCountCtrl>();
 				_hitCountCtrl.SetSide( side );
 			}
 			if( _totalDamageCtrl == null )
 			{
-				string			path	= string.Format( "UIRoot/TotalDmgCanvas/{0}", (side == Side.PLAYER) ? "Player" : "Enemy" );
+				string			path	= string.Format( "UIRoot/TotalDmgCanvas/{0}", (side == Side.Left) ? "Player" : "Enemy" );
 				Transform		root2	= BattleCtrl.instance.transform.Find( path );
 				_totalDamageCtrl = root2.GetComponent<TotalDmgCtrl>();
 				_totalDamageCtrl.SetSide( side );
 			}
 			if( _supportWordCtrl == null )
 			{
-				string			path	= string.Format( "UIRoot/SupportWordCanvas/{0}", (side == Side.PLAYER) ? "Player" : "Enemy" );
+				string			path	= string.Format( "UIRoot/SupportWordCanvas/{0}", (side == Side.Left) ? "Player" : "Enemy" );
 				Transform		root2	= BattleCtrl.instance.transform.Find( path );
 				_supportWordCtrl = root2.GetComponent<SupportWordCtrl>();
 				_supportWordCtrl.SetSide( side );
@@ -458,7 +464,7 @@ namespace App.Battle
 		}
 
 		// ダメージ計算
-		public int CalcDamage( bool critical, float attackTypeAdjust, int hitCount, Special mstSpecial )
+		public int CalcDamage( bool critical, float attackTypeAdjust, int hitCount, Special mstSpecial = null )
 		{
 			float damage = 0.0f;
 

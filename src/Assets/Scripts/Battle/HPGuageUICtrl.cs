@@ -23,7 +23,7 @@ namespace App.Battle
 			public float      _oldRate;
 			public float      _timer;
 			public Transform  _trans;
-			public Action     _onComplete;
+			public System.Action     _onComplete;
 			
 			public void SetGuage(float newRate, float oldRate, bool withInterpolate)
 			{

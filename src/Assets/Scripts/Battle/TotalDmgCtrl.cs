@@ -29,7 +29,7 @@ namespace App.Battle
 		
 		public void SetSide(Side side)
 		{
-			_sign = (side == Side.PLAYER) ? 1f : -1f;
+			_sign = (side == Side.Left) ? 1f : -1f;
 		}
 		
 		

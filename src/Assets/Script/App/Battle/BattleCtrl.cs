@@ -5,7 +5,7 @@ using App;
 using App.Result;
 using App.SpriteAnim;
 using DG.Tweening;
-using Inventory;
+using Rod = App.Inventory.Rod;
 
 namespace App.Battle
 {
@@ -64,7 +64,7 @@ namespace App.Battle
 				_playerRod		= data.equipRod;
 				_autoBattle		= GameData.current.autoBattle;
 
-				_playerAcce		= (data.sex == App.MasterEnum.Sex.Boy) ? GameData.current.breederData.boyEquipAcce : GameData.current.breederData.girlEquipAcce;
+				_playerAcce		= (data.sex == Sex.Male) ? GameData.current.breederData.boyEquipAcce : GameData.current.breederData.girlEquipAcce;
 			}
 		}
 
@@ -532,7 +532,7 @@ namespace App.Battle
 				{
 					case BattleSequence.Initial:
 						// [NOTE] フェーダーに隠れて再生
-						var	bgm	= (_roundOfFinal > 0) ? MasterEnum.BGM.Battle_Normal : MasterEnum.BGM.BattleBoss;
+						var	bgm	= (_roundOfFinal > 0) ? MasterEnum.BGM.Battle : MasterEnum.BGM.BattleClimax;
 						SingletoneMonoBehaviour<AudioManager>.instance.PlayBGM(bgm);
 						SingletoneMonoBehaviour<ScreenFadeSystem>.instance.IN();
 
@@ -650,7 +650,7 @@ namespace App.Battle
 						{
 							DragonCtrl	reviveDragon	= _dragonCtrls[(int)_reviveSide];
 							reviveDragon.PlaySpriteAnim(AnimationName.Battle_Idle, false, false);
-							reviveDragon.Heal(_reviveHealRate, showNumber: false);
+							reviveDragon.Heal(_reviveHealRate);
 							reviveDragon.PlayHealEffect();
 							yield return new BattleWaitForSeconds(vp.HPGuageAnimDuration);
 						}

@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using App;
 using App.MasterEnum;
 using App.MasterData;
+using Person = App.MasterData.Person;
+using PersonHelp = App.MasterData.PersonHelp;
 
 namespace App.MISC
 {
@@ -354,7 +356,7 @@ namespace App.MISC
                 for (int i = 0; i < Person.recoards.Length; i++)
                 {
                     Person person = Person.recoards[i];
-                    if (person.id == PersonID._UnRegisted) continue;
+                    if (person.id == MasterEnum.Person.None) continue;
                     if (albumData.IsOpen(person.id) == false) continue;
 
                     _persons[i - 1] = person;

@@ -33,7 +33,7 @@ namespace App.Battle
 
             action.owner = owner;
             action._basePosition = owner.transform.position;
-            action._moveSign = owner.side == Side.Player ? 1 : -1;
+            action._moveSign = owner.side == Side.Left ? 1 : -1;
             action._enemy = owner.enemy;
 
             return action;

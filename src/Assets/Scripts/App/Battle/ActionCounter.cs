@@ -25,7 +25,7 @@ namespace App.Battle
             var vp = VarietyParam.instance;
             var damageRate = vp.HighAttackDamageRate;
 
-            _work._damage = owner.CalcDamage(is_critical: false, skill_rate: damageRate, attack_count: _work._hitCount + 1);
+            _work._damage = owner.CalcDamage(critical: false, attackTypeAdjust: damageRate, hitCount: _work._hitCount + 1);
         }
 
         protected override IEnumerator CoAction()

@@ -2,7 +2,6 @@ using App;
 using App.MasterEnum;
 using UnityEngine;
 using System.Collections;
-using Inventory;
 using DG.Tweening;
 
 namespace App.Battle
@@ -135,7 +134,7 @@ namespace App.Battle
             SetBalloon(BalloonType.None);
 
 			_accessory = new AccessoryCtrl(new Transform[] { transform.Find("Acce1"), transform.Find("Acce2"), });
-            _accessory.SetData(acceID == Accessory.__NULL__ ? null : App.MasterData.Accessory.Select(acceID));
+            _accessory.SetData(acceID == Accessory.None ? null : App.MasterData.Accessory.Select(acceID));
             _accessory.SetupSortingStuff(_spriteCtrl.GetSpriteRenderer());
 		}
 
@@ -152,7 +151,7 @@ namespace App.Battle
             var rigidBody = _rodTransform.gameObject.AddComponent<Rigidbody2D>();
             rigidBody.gravityScale = VarietyParam.instance.LoserRodThrowGravity;
             var angle = VarietyParam.instance.LoserRodThrowAngle;
-            angle.x *= _dragonCtrl.side == Side.Player ? 1f : -1f;
+            angle.x *= _dragonCtrl.side == Side.Left ? 1f : -1f;
             angle.Normalize();
 
             // AddForceAtPositionの力の印加位置を指定すると、付加する角運動量を設定可能
@@ -401,7 +400,7 @@ namespace App.Battle
                 var actDragon = rodEffect.target == RodTarget.MySelf ? _dragonCtrl : _dragonCtrl.enemy;
 
                 // 竿が固有スキル系ならば、その処理を実行
-                if (rodEffect.special != Special.__NULL__)
+                if (rodEffect.special != Special.None)
                 {
                     var mstPasSp = App.MasterData.Special.Select(rodEffect.special);
                     var mstPasCategory = App.MasterData.SpecialCategory.Select(mstPasSp.category);

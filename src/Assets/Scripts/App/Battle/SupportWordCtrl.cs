@@ -26,7 +26,7 @@ namespace App.Battle
 
         public void SetSide(Side side)
         {
-            _sign = side == Side.Player ? 1f : -1f;
+            _sign = side == Side.Left ? 1f : -1f;
         }
 
         public void Appear(string text)

@@ -609,7 +609,7 @@ namespace App.Result
                         {
                             sceneName = SceneName.Areana;
 
-                            SingletoneMonoBehaviour<StorySystem>.instance.playableEpisode.Set(MasterEnum.Episode.Episode_Areana2, sceneName, true);
+                            SingletoneMonoBehaviour<StorySystem>.instance.playableEpisode.Set(MasterEnum.Episode.Episode_Areana2, sceneName, true, 1);
 
                             isNormalBattle = false;
                         }
@@ -640,7 +640,7 @@ namespace App.Result
                                             break;
                                     }
 
-                                    SingletoneMonoBehaviour<StorySystem>.instance.playableEpisode.Set(nextEpisode, sceneName, true);
+                                    SingletoneMonoBehaviour<StorySystem>.instance.playableEpisode.Set(nextEpisode, sceneName, true, 1);
 
                                     isNormalBattle = false;
                                 }

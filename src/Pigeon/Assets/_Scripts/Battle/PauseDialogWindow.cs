@@ -1,6 +1,4 @@
-using App.Network;
 using App.UI.SideBySide;
-using Inventory;
 using Lean.Touch;
 using UnityEngine;
 using UnityEngine.Events;
@@ -138,7 +136,7 @@ namespace App.Battle
 			_root.SetActive(false);
 		}
 
-		public static void OpenYesNo(string leftPlayerName, string rightPlayerName, DragonCtrl leftDragon, DragonCtrl rightDragon, Inventory.Rod leftRod, Inventory.Rod rightRod, Callback yesCallback, Callback noCallback)
+		public static void OpenYesNo(string leftPlayerName, string rightPlayerName, DragonCtrl leftDragon, DragonCtrl rightDragon, Inventory.Rod leftRod, Inventory.Rod rightRod, Callback yesCallback = null, Callback noCallback = null)
 		{
 			instance._leftPlayerNameText.text = string.Format("{0} / {1}", leftPlayerName, leftDragon.dragonData.name);
 			instance._rightPlayerNameText.text = string.Format("{0} / {1}", rightPlayerName, rightDragon.dragonData.name);

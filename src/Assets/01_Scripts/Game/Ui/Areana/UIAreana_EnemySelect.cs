@@ -116,7 +116,7 @@ namespace App.Areana
             if (startParam.championship)
             {
                 // チャンピオンシップ
-                var mstList = MasterData.ChampionShip.SelectByCategory(category);
+                var mstList = MasterData.ChampionShip.SelectByCategory((int)category);
                 infoList.Capacity = mstList.Count;
                 for (int i = 0; i < mstList.Count; ++i)
                 {

@@ -161,7 +161,7 @@ namespace App
 		{
 			foreach (var areana in App.MasterData.Areana.recoards)
 			{
-				if(areana.id == App.MasterEnum.Areana.NONE)continue;
+				if(areana.id == App.MasterEnum.Areana.None)continue;
 				var data = GetOrAddBattle(areana.id);
 				data.firstRwdItemIndex = Utility.LotteryByRateArray(areana._firstRewrdItemRates, 100);
 			}

@@ -191,7 +191,7 @@ namespace App
 		{
 			foreach (var championShip in App.MasterData.ChampionShip.recoards)
 			{
-				if (championShip.id == App.MasterEnum.ChampionShip.NONE) continue;
+				if (championShip.id == App.MasterEnum.ChampionShip.None) continue;
 				var data = GetOrAddBattle(championShip.id);
 				data.firstRwdItemIndex = Utility.LotteryByRateArray(championShip._firstRewrdItemRates, 100);
 			}

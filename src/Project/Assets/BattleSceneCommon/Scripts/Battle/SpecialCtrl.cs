@@ -7,6 +7,7 @@ using App.MasterData;
 using App.MasterEnum;
 using Special = App.MasterData.Special;
 using SpecialID = App.MasterEnum.Special;
+using StatusEffectKind = App.MasterEnum.StatusEffectKind;
 
 namespace App.Battle
 {

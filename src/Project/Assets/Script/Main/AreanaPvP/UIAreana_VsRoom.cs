@@ -585,7 +585,7 @@ namespace App.Areana
             BattleCtrl.startParam._autoBattle = true;
             BattleCtrl.startParam._randomSeed = _battleRandomSeed;
             BattleCtrl.startParam._sceneCaller = BattleSceneCaller.PvP;
-            BattleCtrl.startParam._localPlayerSide = startParam.host ? Side.Player : Side.Enemy;
+            BattleCtrl.startParam._localPlayerSide = startParam.host ? Side.Left : Side.Right;
 
             App.SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(
                 SceneName.Battle

@@ -1115,6 +1115,7 @@ namespace App.Battle
 					break;
 
 				case BattleSceneCaller.AutoBattlePrepare:
+					AutoBattlePrepare.AutoBattlePrepareCtrl.previousBattleCRC	= BattleRandom.CalcCRC((int)_result, _dragonCtrls[0].status.HP, _dragonCtrls[1].status.HP);
 					SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(SceneName.AutoBattlePrepare);
 					break;
 			}

@@ -1,6 +1,4 @@
 using System.Collections;
-using Lantelor.Emb;
-using Lantelor.File;
 using UnityEngine;
 using UnityEngine.UI;
 using App.UI.SideBySide;

@@ -24,7 +24,7 @@ namespace App.UI.SideBySide
         }
         public override void Initialize(
             Transform rootTrans,
-            Page ownerPage
+            GUI.Page ownerPage
             )
         {
             _root = rootTrans.gameObject;

@@ -7,7 +7,7 @@ namespace App.UI.SideBySide
     {
         GameObject _root;
 
-        Page _ownerPage;
+        GUI.Page _ownerPage;
 
         DragonData _dragonData;
 
@@ -41,7 +41,7 @@ namespace App.UI.SideBySide
         }
         public override void Initialize(
             Transform rootTrans,
-            Page ownerPage
+            GUI.Page ownerPage
             )
         {
             _root = rootTrans.gameObject;

@@ -329,7 +329,7 @@ namespace App.Header {
 
 			long getMoney = GameData.current.GetMoney() - prevMoney;
 			if (getMoney > 0) {
-				yield return DialogWindow.CoOpenYes(string.Format(LTX.AchievementUI_GetRewardAtOnce, Utility.MakeMoneyText(getMoney)), LTX.Common_OK);
+				yield return DialogWindow.CoOpenYesNo(string.Format(LTX.AchievementUI_GetRewardAtOnce, Utility.MakeMoneyText(getMoney)), LTX.Common_OK);
 			}
 
 			if (achievementCount != _achievements.Count) {
@@ -385,7 +385,7 @@ namespace App.Header {
 
 				// 再帰受け取りの場合は別パスでダイヤログ
 				if (!withoutDialog) {
-					yield return DialogWindow.CoOpenYes(string.Format(LTX.AchievementUI_GetReward, achievement.explain, Utility.MakeMoneyText(achievement.rewardMoney)), LTX.Common_OK);
+					yield return DialogWindow.CoOpenYesNo(string.Format(LTX.AchievementUI_GetReward, achievement.explain, Utility.MakeMoneyText(achievement.rewardMoney)), LTX.Common_OK);
 				}
 
 				var mstAchievementList = MasterData.Achievement.SelectByKind(achievement.kind);

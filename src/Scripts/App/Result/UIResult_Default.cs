@@ -105,7 +105,7 @@ namespace App.Result
                     }
 
                     SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.JingleGetItemUI);
-                    yield return DialogWindow.CoOpenYes(msg, LTX.Common_OK);
+                    yield return DialogWindow.CoOpenYesNo(msg, LTX.Common_OK);
                     SingletoneMonoBehaviour<FooterUICtrl>.instance.UpdateMoneyDisplay(true);
                 }
             }

@@ -73,20 +73,20 @@ namespace App.Result
                     case AreanaRank.GC: eff = MasterEnum.Effect.DragonRankupGC; break;
                 }
 
-                var effHash = SingletoneMonoBehaviour<EffectManager>.instance.Play(eff);
-                SingletoneMonoBehaviour<EffectManager>.instance.SetSortingOrder(effHash, order: 2);
+                var effHash = SingletoneMonoBehaviour<EffectManager>.instance.Play(eff, loop: false);
+                SingletoneMonoBehaviour<EffectManager>.instance.SetSortingOrder(effHash, layer: 2);
                 effHashes.Add(effHash);
             }
 
             {
-                var effHash = SingletoneMonoBehaviour<EffectManager>.instance.Play(MasterEnum.Effect.DragonRankupSaturated);
-                SingletoneMonoBehaviour<EffectManager>.instance.SetSortingOrder(effHash, order: 2);
+                var effHash = SingletoneMonoBehaviour<EffectManager>.instance.Play(MasterEnum.Effect.DragonRankupSaturated, loop: false);
+                SingletoneMonoBehaviour<EffectManager>.instance.SetSortingOrder(effHash, layer: 2);
                 effHashes.Add(effHash);
             }
 
             {
-                var effHash = SingletoneMonoBehaviour<EffectManager>.instance.Play(MasterEnum.Effect.Chip);
-                SingletoneMonoBehaviour<EffectManager>.instance.SetSortingOrder(effHash, order: 2);
+                var effHash = SingletoneMonoBehaviour<EffectManager>.instance.Play(MasterEnum.Effect.Chip, loop: false);
+                SingletoneMonoBehaviour<EffectManager>.instance.SetSortingOrder(effHash, layer: 2);
                 effHashes.Add(effHash);
             }
 
@@ -173,7 +173,7 @@ namespace App.Result
                 this._blackPlane = rootTrans.Find("RawImage").gameObject;
                 this._uiAnimator = rootTrans.GetComponent<UIAnimator>();
                 this._text = rootTrans.Find("Image/Text").GetComponent<Text>();
-                this._button = new ButtonProxy(rootTrans.Find("Image/Button"), null, text: LTX.Common_OK);
+                this._button = new ButtonProxy(rootTrans.Find("Image/Button"), label: LTX.Common_OK);
 
                 var itemsRoot = rootTrans.Find("Image/Items");
                 this._items = new Item[itemsRoot.childCount];

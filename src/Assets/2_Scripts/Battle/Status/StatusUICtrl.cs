@@ -92,7 +92,7 @@ namespace App.Battle
                 _positive = !info.badSE;
 
                 _text.text = info.displayText;
-                var seID = _positive ? MasterEnum.SoundEffect.GoodStatusEffect : MasterEnum.SoundEffect.BadStatusEffect;
+                var seID = _positive ? MasterEnum.SoundEffect.StatusEffect_p : MasterEnum.SoundEffect.StatusEffect_n;
 
                 _text.DOKill(false);
                 _outline.DOKill(false);

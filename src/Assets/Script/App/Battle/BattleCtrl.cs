@@ -64,7 +64,7 @@ namespace App.Battle
 				_playerRod		= data.equipRod;
 				_autoBattle		= GameData.current.autoBattle;
 
-				_playerAcce		= (data.sex == Sex.Male) ? GameData.current.breederData.boyEquipAcce : GameData.current.breederData.girlEquipAcce;
+				_playerAcce		= (data.sex == App.MasterEnum.Sex.Boy) ? GameData.current.breederData.boyEquipAcce : GameData.current.breederData.girlEquipAcce;
 			}
 		}
 
@@ -532,7 +532,7 @@ namespace App.Battle
 				{
 					case BattleSequence.Initial:
 						// [NOTE] フェーダーに隠れて再生
-						var	bgm	= (_roundOfFinal > 0) ? MasterEnum.BGM.Battle : MasterEnum.BGM.BattleClimax;
+						var	bgm	= (_roundOfFinal > 0) ? MasterEnum.BGM.Battle_Normal : MasterEnum.BGM.BattleBoss;
 						SingletoneMonoBehaviour<AudioManager>.instance.PlayBGM(bgm);
 						SingletoneMonoBehaviour<ScreenFadeSystem>.instance.IN();
 

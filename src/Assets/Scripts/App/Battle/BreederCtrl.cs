@@ -134,7 +134,7 @@ namespace App.Battle
             SetBalloon(BalloonType.None);
 
 			_accessory = new AccessoryCtrl(new Transform[] { transform.Find("Acce1"), transform.Find("Acce2"), });
-            _accessory.SetData(acceID == Accessory.None ? null : App.MasterData.Accessory.Select(acceID));
+            _accessory.SetData(acceID == Accessory.__NULL__ ? null : App.MasterData.Accessory.Select(acceID));
             _accessory.SetupSortingStuff(_spriteCtrl.GetSpriteRenderer());
 		}
 
@@ -400,7 +400,7 @@ namespace App.Battle
                 var actDragon = rodEffect.target == RodTarget.MySelf ? _dragonCtrl : _dragonCtrl.enemy;
 
                 // 竿が固有スキル系ならば、その処理を実行
-                if (rodEffect.special != Special.None)
+                if (rodEffect.special != Special.__NULL__)
                 {
                     var mstPasSp = App.MasterData.Special.Select(rodEffect.special);
                     var mstPasCategory = App.MasterData.SpecialCategory.Select(mstPasSp.category);

@@ -15,7 +15,7 @@ namespace App.Garden
         {
             public int category;
             public int _selectColorIndex;
-            public List<DragonRace> _races = new List<DragonRace>();
+            public List<MasterData.DragonRace> _races = new List<MasterData.DragonRace>();
         }
 
         private Image _raceColorImage;
@@ -127,9 +127,9 @@ namespace App.Garden
             for (var raceIndex = 0; raceIndex < raceTable.Length; raceIndex++)
             {
                 var race = raceTable[raceIndex];
-                if (race.id == RaceId.NoRace)
+                if (race.id == MasterEnum.DragonRace.None)
                     continue;
-                if (race.contractItem != Item.NullItem && GameData.current.inventory.GetItemNum(race.contractItem) == 0)
+                if (race.contractItem != Item.None && GameData.current.inventory.GetItemNum(race.contractItem) == 0)
                     continue;
                 if (page == null || page.category != race.category)
                 {
@@ -289,7 +289,7 @@ namespace App.Garden
             StartCoroutine(CoUpdate(dragonRace));
         }
 
-        private IEnumerator CoUpdate(DragonRace mstRace)
+        private IEnumerator CoUpdate(MasterData.DragonRace mstRace)
         {
             // 確認
             yield return DialogWindow.CoOpenYesNo(string.Format(LTX.Garden_Contract_Confirm, mstRace.name));

@@ -340,7 +340,7 @@ namespace App.MISC
 
         class PersonScrollListStuff : ScrollListStuff
         {
-            Person[] _persons;
+            MasterData.Person[] _persons;
 
             Dictionary<int, string> _textByPerson = new Dictionary<int, string>();
 
@@ -464,7 +464,7 @@ namespace App.MISC
                 }
             }
 
-            string GetText(Person mstPerson)
+            string GetText(MasterData.Person mstPerson)
             {
                 string text;
                 if (_textByPerson.TryGetValue((int)mstPerson.id, out text))

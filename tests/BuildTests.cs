@@ -1,6 +1,9 @@
 using System.IO;
 using Xunit;
 
+// The engine stand-in is one static world: tests that use it run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     public class BuildTests

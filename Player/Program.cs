@@ -169,6 +169,7 @@ namespace Player
                 GameObject root;
                 if (!roots.TryGetValue(path[0], out root)) roots[path[0]] = root = new GameObject(path[0]);
                 var go = path.Length == 1 ? root : root.transform.Find(string.Join("/", path.Skip(1))).gameObject;
+                if (go.name == "MainCamera") go.tag = "MainCamera";
                 var type = ComponentType(entry.Substring(colon + 1));
                 if (type == null) Console.WriteLine("Player: " + entry.Substring(colon + 1) + " is not in the build yet; skipped");
                 else go.AddComponent(type);

@@ -46,8 +46,8 @@ namespace UnityEngine
         internal bool awoken, enableCalled, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-        public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(this, routine); }
-        public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutine(this, routine); }
+        public void StopCoroutine(Coroutine routine) { if (routine != null) Engine.StopCoroutine(this, routine); }
+        public void StopCoroutine(IEnumerator routine) { if (routine != null) Engine.StopCoroutine(this, routine); }
         public void StopAllCoroutines() { Engine.StopCoroutine(this, null); }
     }
 }

@@ -134,21 +134,20 @@ namespace UnityEngine
             else if (!mb.enabled && mb.enableCalled) Disable(mb);
         }
 
+        // go became active or inactive in the hierarchy: so did each descendant that is active itself.
         internal static void ActiveChanged(GameObject go, bool nowActive)
         {
-            foreach (var g in Hierarchy(go).Where(x => x.activeSelf).ToList())
+            foreach (var mb in go.components.OfType<MonoBehaviour>().ToList())
             {
-                if (g != go && g.activeInHierarchy != nowActive) continue;
-                foreach (var mb in g.components.OfType<MonoBehaviour>().ToList())
+                if (nowActive) Wake(mb);
+                else
                 {
-                    if (nowActive) Wake(mb);
-                    else
-                    {
-                        StopCoroutine(mb, null);
-                        if (mb.enableCalled) Disable(mb);
-                    }
+                    StopCoroutine(mb, null);
+                    if (mb.enableCalled) Disable(mb);
                 }
             }
+            foreach (var child in go.transform.children.ToArray())
+                if (child.gameObject.activeSelf) ActiveChanged(child.gameObject, nowActive);
         }
 
         // The object and every descendant, parents first.

@@ -37,7 +37,10 @@ namespace UnityEngine
             if (type == typeof(string)) return e.ValueKind == JsonValueKind.String ? e.GetString() : current;
             if (type == typeof(bool)) return e.ValueKind == JsonValueKind.True || (e.ValueKind == JsonValueKind.Number && e.GetDouble() != 0);
             if (type.IsEnum) return Enum.ToObject(type, e.ValueKind == JsonValueKind.Number ? e.GetInt64() : 0L);
-            if (type.IsPrimitive) return e.ValueKind == JsonValueKind.Number ? Convert.ChangeType(e.GetDouble(), type) : current;
+            long whole;
+            if (type.IsPrimitive && e.ValueKind == JsonValueKind.Number)
+                return e.TryGetInt64(out whole) ? Convert.ChangeType(whole, type) : Convert.ChangeType(e.GetDouble(), type);
+            if (type.IsPrimitive) return current;
             if (typeof(Object).IsAssignableFrom(type)) return current;
             if (e.ValueKind == JsonValueKind.Array)
             {

@@ -1,0 +1,132 @@
+// Stands in for UnityEngine.UI's controls: Selectable, Button, Toggle, InputField, ScrollRect and CanvasScaler.
+// A click (the Player's tap calls OnPointerClick) reaches a control only while an EventSystem accepts input
+// and the control is active in the hierarchy and interactable (its own flag and every CanvasGroup above it).
+using System;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+	public class Selectable : UIBehaviour
+	{
+		Graphic graphic;
+
+		public bool interactable { get; set; } = true;
+
+		// The graphic on the control's own object (a blank placeholder gets an Image), as a scene would set it.
+		public Graphic targetGraphic
+		{
+			get { return graphic ?? (graphic = GetComponent<Graphic>() ?? GetComponent<Image>()); }
+			set { graphic = value; }
+		}
+		public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
+
+		public virtual bool IsInteractable()
+		{
+			for (var t = transform; t != null; t = t.parent)
+			{
+				var group = t.GetComponent<CanvasGroup>();
+				if (group != null && group.enabled && !group.interactable) return false;
+			}
+			return interactable;
+		}
+
+		protected bool Clickable() { return EventSystem.acceptsInput && IsActive() && IsInteractable(); }
+	}
+
+	public class Button : Selectable, IPointerClickHandler
+	{
+		[Serializable]
+		public class ButtonClickedEvent : UnityEvent { }
+
+		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+
+		public virtual void OnPointerClick(PointerEventData eventData)
+		{
+			if (Clickable()) onClick.Invoke();
+		}
+	}
+
+	public class Toggle : Selectable, IPointerClickHandler
+	{
+		[Serializable]
+		public class ToggleEvent : UnityEvent<bool> { }
+
+		bool on;
+
+		public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+
+		public bool isOn
+		{
+			get { return on; }
+			set
+			{
+				if (on == value) return;
+				on = value;
+				onValueChanged.Invoke(value);
+			}
+		}
+
+		public virtual void OnPointerClick(PointerEventData eventData)
+		{
+			if (Clickable()) isOn = !isOn;
+		}
+	}
+
+	public class InputField : Selectable
+	{
+		[Serializable]
+		public class SubmitEvent : UnityEvent<string> { }
+
+		[Serializable]
+		public class OnChangeEvent : UnityEvent<string> { }
+
+		string value = "";
+
+		public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+		public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
+		public Graphic placeholder { get; set; }
+		public Text textComponent { get; set; }
+		public int characterLimit { get; set; }
+		public bool wasCanceled { get; private set; }
+
+		public string text
+		{
+			get { return value; }
+			set
+			{
+				var v = value ?? "";
+				if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
+				if (this.value == v) return;
+				this.value = v;
+				if (textComponent != null) textComponent.text = v;
+				onValueChanged.Invoke(v);
+			}
+		}
+	}
+
+	public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
+	{
+		[Serializable]
+		public class ScrollRectEvent : UnityEvent<Vector2> { }
+
+		[SerializeField] RectTransform m_Content;
+
+		public RectTransform content { get { return m_Content; } set { m_Content = value; } }
+		public RectTransform viewport { get; set; }
+		public bool horizontal { get; set; } = true;
+		public bool vertical { get; set; } = true;
+		public Vector2 velocity { get; set; }
+		public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
+
+		public virtual void OnBeginDrag(PointerEventData eventData) { }
+		public virtual void OnDrag(PointerEventData eventData) { }
+		public virtual void OnEndDrag(PointerEventData eventData) { }
+		public virtual void StopMovement() { velocity = Vector2.zero; }
+	}
+
+	public class CanvasScaler : UIBehaviour
+	{
+		public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
+	}
+}

@@ -1,0 +1,60 @@
+// Stands in for UnityEngine.UI's graphics: Graphic, Text, Image, RawImage and the Shadow/Outline effects.
+// They keep their values only; nothing is drawn.
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+	public abstract class Graphic : UIBehaviour
+	{
+		public virtual Color color { get; set; } = Color.white;
+		public RectTransform rectTransform { get { return (RectTransform)transform; } }
+		public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>(); } }
+
+		public virtual void SetNativeSize() { }
+	}
+
+	public abstract class MaskableGraphic : Graphic
+	{
+	}
+
+	public class Text : MaskableGraphic
+	{
+		public virtual string text { get; set; } = "";
+	}
+
+	public class Image : MaskableGraphic
+	{
+		public enum Type { Simple, Sliced, Tiled, Filled }
+		public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+
+		float fill = 1f;
+
+		public Sprite sprite { get; set; }
+		public Type type { get; set; }
+		public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
+		public int fillOrigin { get; set; }
+		public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
+
+		// The native size of the sprite (its rect), as Unity sets it.
+		public override void SetNativeSize()
+		{
+			if (sprite != null) rectTransform.sizeDelta = new Vector2(sprite.rect.width, sprite.rect.height);
+		}
+	}
+
+	public class RawImage : MaskableGraphic
+	{
+		public Texture texture { get; set; }
+		public Rect uvRect { get; set; } = new Rect(0f, 0f, 1f, 1f);
+	}
+
+	public class Shadow : UIBehaviour
+	{
+		public Color effectColor { get; set; } = new Color(0f, 0f, 0f, 0.5f);
+		public Vector2 effectDistance { get; set; } = new Vector2(1f, -1f);
+	}
+
+	public class Outline : Shadow
+	{
+	}
+}

@@ -1,6 +1,6 @@
 // Stands in for UnityEngine.UI's controls: Selectable, Button, Toggle, InputField, ScrollRect and CanvasScaler.
-// A click (the Player's tap calls OnPointerClick) reaches a control only while an EventSystem accepts input
-// and the control is active in the hierarchy and interactable (its own flag and every CanvasGroup above it).
+// A click (the Player's tap calls OnPointerClick) reaches a control only while an EventSystem accepts input,
+// no CanvasGroup above lets it through, and the control is active in the hierarchy and interactable.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -24,14 +24,20 @@ namespace UnityEngine.UI
 		public virtual bool IsInteractable()
 		{
 			for (var t = transform; t != null; t = t.parent)
-			{
-				var group = t.GetComponent<CanvasGroup>();
-				if (group != null && group.enabled && !group.interactable) return false;
-			}
+				foreach (var group in t.GetComponents<CanvasGroup>())
+					if (group.enabled && !group.interactable) return false;
 			return interactable;
 		}
 
-		protected bool Clickable() { return EventSystem.acceptsInput && IsActive() && IsInteractable(); }
+		// A pointer reaches the control when an EventSystem takes input and no CanvasGroup above lets it through.
+		protected bool Clickable()
+		{
+			if (!EventSystem.acceptsInput || !IsActive()) return false;
+			for (var t = transform; t != null; t = t.parent)
+				foreach (var group in t.GetComponents<CanvasGroup>())
+					if (group.enabled && !group.blocksRaycasts) return false;
+			return IsInteractable();
+		}
 	}
 
 	public class Button : Selectable, IPointerClickHandler

@@ -88,13 +88,19 @@ namespace UnityEngine.UI
 		public class OnChangeEvent : UnityEvent<string> { }
 
 		string value = "";
+		[SerializeField] Text m_TextComponent;
+		[SerializeField] Text m_Placeholder;
 
 		public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
 		public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-		public Graphic placeholder { get; set; }
-		public Text textComponent { get; set; }
+		public Graphic placeholder { get { return m_Placeholder; } set { m_Placeholder = value as Text; } }
+		public Text textComponent { get { return m_TextComponent; } set { m_TextComponent = value; } }
 		public int characterLimit { get; set; }
 		public bool wasCanceled { get; private set; }
+		public bool isFocused { get; private set; }
+
+		// Focuses the field for typing; the Player's `type` line fills it and ends the edit.
+		public void ActivateInputField() { isFocused = true; wasCanceled = false; }
 
 		public string text
 		{
@@ -133,6 +139,6 @@ namespace UnityEngine.UI
 
 	public class CanvasScaler : UIBehaviour
 	{
-		public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
+		public float matchWidthOrHeight { get; set; }
 	}
 }

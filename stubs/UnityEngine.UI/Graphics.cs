@@ -1,5 +1,6 @@
 // Stands in for UnityEngine.UI's graphics: Graphic, Text, Image, RawImage and the Shadow/Outline effects.
 // They keep their values only; nothing is drawn.
+using System.Collections;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -11,6 +12,24 @@ namespace UnityEngine.UI
 		public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>(); } }
 
 		public virtual void SetNativeSize() { }
+
+		// Fades the canvas renderer's alpha to alpha over duration (at once when the graphic is not active).
+		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
+		{
+			if (!isActiveAndEnabled || duration <= 0f) canvasRenderer.SetAlpha(alpha);
+			else StartCoroutine(CoFadeAlpha(alpha, duration, ignoreTimeScale));
+		}
+
+		IEnumerator CoFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
+		{
+			var from = canvasRenderer.GetAlpha();
+			for (var t = 0f; t < duration; t += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime)
+			{
+				canvasRenderer.SetAlpha(from + (alpha - from) * (t / duration));
+				yield return null;
+			}
+			canvasRenderer.SetAlpha(alpha);
+		}
 	}
 
 	public abstract class MaskableGraphic : Graphic
@@ -19,7 +38,14 @@ namespace UnityEngine.UI
 
 	public class Text : MaskableGraphic
 	{
-		public virtual string text { get; set; } = "";
+		string value = "";
+
+		public virtual string text { get { return value; } set { this.value = value ?? ""; } }
+		public int fontSize { get; set; } = 14;
+		public float lineSpacing { get; set; } = 1f;
+
+		// The height the text needs: its lines at the font size and line spacing.
+		public float preferredHeight { get { return (text.Split('\n').Length) * fontSize * lineSpacing; } }
 	}
 
 	public class Image : MaskableGraphic

@@ -8,15 +8,15 @@ namespace App.MasterData
 	public class MapBalloon
 	{
 		private static readonly MapBalloon[] _recoards = {
-			new MapBalloon(MasterEnum.MapCategory.Cave, MapLevel.Level1, 2, 5, 10, 300, 50),
-			new MapBalloon(MasterEnum.MapCategory.Cave, MapLevel.Level2, 2, 5, 10, 300, 50),
-			new MapBalloon(MasterEnum.MapCategory.Cave, MapLevel.Level3, 2, 5, 10, 300, 50),
-			new MapBalloon(MasterEnum.MapCategory.Special, MapLevel.Level1, 2, 5, 10, 300, 50),
-			new MapBalloon(MasterEnum.MapCategory.Special, MapLevel.Level2, 2, 5, 10, 300, 50),
-			new MapBalloon(MasterEnum.MapCategory.Special, MapLevel.Level3, 2, 5, 10, 300, 50),
-			new MapBalloon(MasterEnum.MapCategory.Ability, MapLevel.Level1, 2, 5, 10, 300, 50),
-			new MapBalloon(MasterEnum.MapCategory.Ability, MapLevel.Level2, 2, 5, 10, 300, 50),
-			new MapBalloon(MasterEnum.MapCategory.Ability, MapLevel.Level3, 2, 5, 10, 300, 50),
+			new MapBalloon(MasterEnum.MapCategory.Cave, MapLevel.Bronze, 2, 5, 10, 300, 50),
+			new MapBalloon(MasterEnum.MapCategory.Cave, MapLevel.Silver, 2, 5, 10, 300, 50),
+			new MapBalloon(MasterEnum.MapCategory.Cave, MapLevel.Gold, 2, 5, 10, 300, 50),
+			new MapBalloon(MasterEnum.MapCategory.Special, MapLevel.Bronze, 2, 5, 10, 300, 50),
+			new MapBalloon(MasterEnum.MapCategory.Special, MapLevel.Silver, 2, 5, 10, 300, 50),
+			new MapBalloon(MasterEnum.MapCategory.Special, MapLevel.Gold, 2, 5, 10, 300, 50),
+			new MapBalloon(MasterEnum.MapCategory.Ability, MapLevel.Bronze, 2, 5, 10, 300, 50),
+			new MapBalloon(MasterEnum.MapCategory.Ability, MapLevel.Silver, 2, 5, 10, 300, 50),
+			new MapBalloon(MasterEnum.MapCategory.Ability, MapLevel.Gold, 2, 5, 10, 300, 50),
 		};
 		public static MapBalloon[] recoards { get { return _recoards; } }
 

@@ -129,7 +129,7 @@ namespace App.Garden
                 var race = raceTable[raceIndex];
                 if (race.id == MasterEnum.DragonRace.None)
                     continue;
-                if (race.contractItem != Item.None && GameData.current.inventory.GetItemNum(race.contractItem) == 0)
+                if (race.contractItem != MasterEnum.Item.None && GameData.current.inventory.GetItemNum(race.contractItem) == 0)
                     continue;
                 if (page == null || page.category != race.category)
                 {

@@ -458,7 +458,7 @@ namespace App.Battle
 		}
 
 		// ダメージ計算
-		public int CalcDamage( bool critical, float attackTypeAdjust, int hitCount, MasterData.Special mstSpecial )
+		public int CalcDamage( bool critical, float attackTypeAdjust, int hitCount, MasterData.Special mstSpecial = null )
 		{
 			float damage = 0.0f;
 

@@ -1,6 +1,4 @@
 using System.Collections;
-using Lantelor.Emb;
-using Lantelor.File;
 using UnityEngine;
 using UnityEngine.UI;
 using App.UI.SideBySide;
@@ -585,7 +583,7 @@ namespace App.Areana
             BattleCtrl.startParam._autoBattle = true;
             BattleCtrl.startParam._randomSeed = _battleRandomSeed;
             BattleCtrl.startParam._sceneCaller = BattleSceneCaller.PvP;
-            BattleCtrl.startParam._localPlayerSide = startParam.host ? Side.Player : Side.Enemy;
+            BattleCtrl.startParam._localPlayerSide = startParam.host ? Side.Left : Side.Right;
 
             App.SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(
                 SceneName.Battle

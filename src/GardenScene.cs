@@ -297,7 +297,7 @@ namespace App.Garden {
 			}
 
 			IEnumerator CoClickBuyDialogYes() {
-				SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.BuyItem);
+				SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.BuyItem);
 
 				int payMoney = _product.price * _totalAmount;
 				Debug.LogFormat("Buy Amount:{0}, Money:{1}", _totalAmount, payMoney);
@@ -449,7 +449,7 @@ namespace App.Garden {
 				toggle.onValueChanged.AddListener(stat => {
 					if(stat) {
 						if(doneOpen)
-							SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.Decide);
+							SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.Decide);
 						OnClickTab(tabKind);
 					}
 				});
@@ -625,7 +625,7 @@ namespace App.Garden {
 				DialogWindow.OpenYesNo(LTX.Garden_Shop_EquipNow, () => {
 					var boughtRod = boughtProduct as ProductRod;
 					GameData.current.breederData.EquipRod(GameData.current.inventory.GetRodForShop(boughtRod._mstRod.id));
-					SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.ItemEquip);
+					SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.ItemEquip);
 
 					var gardenCtrl = this.GetParentScene<GardenCtrl>();
 					gardenCtrl.SetupBreederRod();

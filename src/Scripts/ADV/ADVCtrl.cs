@@ -147,8 +147,8 @@ namespace App.ADV
             _lastUpdateTimeDate = GameClock.Now;
 
             // タップ短縮力の算出.
-            int tapSkillLevel = GameData.current.breederData.GetSkillLevel(BSkillKind.BSkillKind_ADVTap);
-            _tapShortingSec = 1f + (tapSkillLevel == 0 ? 0f : BSkill.Select(BSkillKind.BSkillKind_ADVTap, tapSkillLevel).effValue);
+            int tapSkillLevel = GameData.current.breederData.GetSkillLevel(MasterEnum.BSkillKind.BSkillKind_ADVTap);
+            _tapShortingSec = 1f + (tapSkillLevel == 0 ? 0f : MasterData.BSkill.Select(MasterEnum.BSkillKind.BSkillKind_ADVTap, tapSkillLevel).effValue);
 
             // 風船.
             if (startCause == SceneStartCause.ByOrdinaryChanging){
@@ -227,8 +227,8 @@ namespace App.ADV
             SystemObject.instance.ApplicationPausedEvent -= OnApplicationPaused;
 
             // エフェクト消去.
-            EffectManager.instance.Stop(Effect.ADVWind2, true);
-            EffectManager.instance.Stop(Effect.ADVWind1, true);
+            EffectManager.instance.Stop(MasterEnum.Effect.ADVWind2, true);
+            EffectManager.instance.Stop(MasterEnum.Effect.ADVWind1, true);
 
             // セーブ.
             GameData.Save();
@@ -299,7 +299,7 @@ namespace App.ADV
             yield return ScreenFadeSystem.instance.CoPaternOUT(0.7f);
 
             // SE再生.
-            AudioManager.instance.PlaySE(SoundEffect.JingleADVFinish);
+            AudioManager.instance.PlaySE(MasterEnum.SoundEffect.JingleADVFinish);
 
             // フェードアウト後に目的地到着演出 に移動する.
             if (GameData.current.advData.IsLastDestination(_destData))
@@ -462,7 +462,7 @@ namespace App.ADV
             {
                 if (_effHashWind2 == 0)
                 {
-                    _effHashWind2 = EffectManager.instance.Play(Effect.ADVWind2, false);
+                    _effHashWind2 = EffectManager.instance.Play(MasterEnum.Effect.ADVWind2, false);
                 }
             }else if (_tapPerSecond < VarietyParam.instance.ADVWind2EffectStopTPS)
             {
@@ -511,7 +511,7 @@ namespace App.ADV
             GameData.current.recordData.advTapNum++;
 
             // 記録. 実績のチェック.
-            GameData.current.medalData.CheckAchieve(Medal.Medal_ADVTap10thou,   // 1万回タップ.
+            GameData.current.medalData.CheckAchieve(MasterEnum.Medal.Medal_ADVTap10thou,   // 1万回タップ.
                 () => (GameData.current.recordData.advTapNum > 10000)
             );
 
@@ -519,11 +519,11 @@ namespace App.ADV
             _windEffectTapCounter++;
             if (_windEffectTapCounter == 3 || _windEffectTapCounter == 6 || (_windEffectTapCounter % 10) == 0)
             {
-                EffectManager.instance.Play(Effect.ADVWind1, false);
+                EffectManager.instance.Play(MasterEnum.Effect.ADVWind1, false);
             }
 
             // SE.
-            AudioManager.instance.PlaySE(SoundEffect.ADVTap);
+            AudioManager.instance.PlaySE(MasterEnum.SoundEffect.ADVTap);
 
             // 終了.
             return;
@@ -644,7 +644,7 @@ namespace App.ADV
                     _balloonCount++;
 
                     // 効果音（ベル）.
-                    AudioManager.instance.PlaySE(SoundEffect.BalloonAppear);
+                    AudioManager.instance.PlaySE(MasterEnum.SoundEffect.BalloonAppear);
 
                     // 記録.
                     {

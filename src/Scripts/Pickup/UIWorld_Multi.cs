@@ -122,7 +122,7 @@ namespace App.World
 				t.onValueChanged.AddListener((stat) => {
 					if(stat) {
 						if(doneOpen) {
-							SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.Decide);
+							SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.Decide);
 						}
 						OnClickTab(tabKind);
 					}
@@ -155,11 +155,11 @@ namespace App.World
 			var newItemNumInTab0 = 0;
 			var courseList = new List<CourseListItem>();
 			var advOpenData = GameData.current.advOpenData;
-			for(var i = 0; i < ADV.recoards.Length; i++) {
-				var mstADV = ADV.recoards[i];
+			for(var i = 0; i < MasterData.ADV.recoards.Length; i++) {
+				var mstADV = MasterData.ADV.recoards[i];
 				if(mstADV.id == 0) { continue; }
 				// チュートリアルクエストは除外
-				if(mstADV.location == ADVLocation.Tutorial) { continue; }
+				if(mstADV.location == MasterEnum.ADVLocation.Tutorial) { continue; }
 				// ひとつも開放されていない
 				if(!advOpenData.IsOpened(mstADV.id)) { continue; }
 				var item = new CourseListItem(mstADV);

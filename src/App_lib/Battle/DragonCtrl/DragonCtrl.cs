@@ -571,7 +571,7 @@ namespace App.Battle
 		public void PlayHealEffect()
 		{
 			EffectManager.instance.Play( Effect.HPHeal, this.effectPlayPosBody, false );
-			AudioManager.instance.PlaySE( SoundEffect.HPHeal );
+			AudioManager.instance.PlaySE( MasterEnum.SoundEffect.HPHeal );
 		}
 
 		// 回避処理

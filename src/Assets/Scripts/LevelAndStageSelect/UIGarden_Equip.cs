@@ -119,7 +119,7 @@ namespace App.Garden
                         if (stat)
                         {
                             if (doneOpen)
-                                SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.Decide);
+                                SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.Decide);
                             OnClickTab(tabKind);
                         }
                     }
@@ -409,7 +409,7 @@ namespace App.Garden
 
             GameData.Save();
 
-            SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.ItemEquip);
+            SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.ItemEquip);
             SingletoneMonoBehaviour<InfoMessageUICtrl>.instance.UpdateText(String.Format(Message.LTX.Garden_Equip_DoneEquip, product.name));
         }
 
@@ -470,7 +470,7 @@ namespace App.Garden
 
             GameData.Save();
             
-            SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.ItemEquip);
+            SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.ItemEquip);
 
             if (takeOff)
             {

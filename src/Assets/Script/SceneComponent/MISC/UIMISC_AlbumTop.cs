@@ -89,7 +89,7 @@ namespace App.MISC
                     {
                         if (stat && _tabKind != tabKind)
                         {
-                            if (doneOpen) SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.Decide);
+                            if (doneOpen) SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.Decide);
                             ChangeTab(tabKind);
                         }
                     });

@@ -117,7 +117,7 @@ namespace App.World {
 			_mapGetButtonNewMark.SetActive(_mapGetButton.IsActive() && MapHistoryData.current.ExistsNew());
 
 			_mapShareButton.SetActive(!isTutorialEvent);
-			_multiADVButton.SetActive(!isTutorialEvent && GameData.current.breederData.IsSkillLearned(BSkillKind.BSkillKind_MultiADV));
+			_multiADVButton.SetActive(!isTutorialEvent && GameData.current.breederData.IsSkillLearned(MasterEnum.BSkillKind.BSkillKind_MultiADV));
 
 			if (isTutorialEvent) {
 				StartCoroutine(CoOpenTutorial(), false);
@@ -199,8 +199,8 @@ namespace App.World {
 				}
 			}
 
-			if (GameData.current.breederData.IsSkillLearned(BSkillKind.BSkillKind_MultiADV)) {
-				if (StoryUICtrl.instance.ShowTutorialIfNeverShow(Tutorial.Tutorial_020)) {
+			if (GameData.current.breederData.IsSkillLearned(MasterEnum.BSkillKind.BSkillKind_MultiADV)) {
+				if (StoryUICtrl.instance.ShowTutorialIfNeverShow(MasterEnum.Tutorial.Tutorial_020)) {
 					while (StoryUICtrl.instance.showingTutorial) {
 						yield return null;
 					}
@@ -215,7 +215,7 @@ namespace App.World {
 				for (int i = 0; i < appearLocationIDList.Count; ++i) {
 					MasterEnum.ADVLocation locID = appearLocationIDList[i];
 					UIItem item = _uiItems[(int)locID];
-					effHash = EffectManager.instance.Play(Effect.WorldDestinationOpen, item._root.transform.position);
+					effHash = EffectManager.instance.Play(MasterEnum.Effect.WorldDestinationOpen, item._root.transform.position);
 				}
 								
 				while(EffectManager.instance.IsPlaying(effHash)) {
@@ -224,7 +224,7 @@ namespace App.World {
 				
 				yield return new WaitForSeconds(0.1f);
 				
-				AudioManager.instance.PlaySE(SoundEffect.OpenRareADVDest);
+				AudioManager.instance.PlaySE(MasterEnum.SoundEffect.OpenRareADVDest);
 
 				for (int i = 0; i < appearLocationIDList.Count; ++i) {
 					MasterEnum.ADVLocation locID = appearLocationIDList[i];
@@ -243,7 +243,7 @@ namespace App.World {
 				for (int i = 0; i < appearLocationIDList.Count; ++i) {
 					MasterData.ADVLocation mstADVLoc = MasterData.ADVLocation.Select(appearLocationIDList[i]);
 					
-					AudioManager.instance.PlaySE(SoundEffect.JingleNewDestDialog);
+					AudioManager.instance.PlaySE(MasterEnum.SoundEffect.JingleNewDestDialog);
 					yield return DialogWindow.CoOpenYes(mstADVLoc.appearMsg);
 				}
 				
@@ -265,11 +265,11 @@ namespace App.World {
 			}
 			
 			// 行き先実装スキルチェック
-			int destSkillLevel = GameData.current.breederData.GetSkillLevel(BSkillKind.BSkillKind_ADVDest);
+			int destSkillLevel = GameData.current.breederData.GetSkillLevel(MasterEnum.BSkillKind.BSkillKind_ADVDest);
 
 			if (destSkillLevel > 0) {
 
-				BSkill mstBSkill = BSkill.Select(BSkillKind.BSkillKind_ADVDest, destSkillLevel);
+				MasterData.BSkill mstBSkill = MasterData.BSkill.Select(MasterEnum.BSkillKind.BSkillKind_ADVDest, destSkillLevel);
 
                 for (int i = 0; i < MasterData.ADV.recoards.Length; ++i)
                 {
@@ -287,7 +287,7 @@ namespace App.World {
 				
 					string msg = string.Format(LTX.World_AddDest, mstBSkill.title, mstADV.name);
 				
-					AudioManager.instance.PlaySE(SoundEffect.JingleNewDestDialog);
+					AudioManager.instance.PlaySE(MasterEnum.SoundEffect.JingleNewDestDialog);
 					yield return DialogWindow.CoOpenYesNo(msg, LTX.Common_OK, null);
 					
 					advOpenData.statusOfADVs[(int)advID] = ADVOpenData.Status.NewMark;

@@ -79,7 +79,7 @@ class UIWorld_ResultDetail : UILayer
 			seq.Append(_vsMark.DOFade(1f, 1.5f));
 			seq.Join(_vsMark.transform.DOScale(1f, 1.5f).SetEase(Ease.OutQuint));
 			yield return new WaitForSeconds(0.3f);
-			SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.BattleStart);
+			SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.BattleStart);
 
 			yield return seq.WaitForCompletion();
 			seq.Kill();
@@ -237,7 +237,7 @@ class UIWorld_ResultDetail : UILayer
 			
 			GameData.current.recordData.mapUseNum++;
 			
-			yield return GameData.current.medalData.CoCheckAchieve(Medal.Medal_UseMap100, ()=>(int)GameData.current.recordData.mapUseNum >= 100);
+			yield return GameData.current.medalData.CoCheckAchieve(MasterEnum.Medal.Medal_UseMap100, ()=>(int)GameData.current.recordData.mapUseNum >= 100);
 		}
 
 		// エピソードのフラグ条件クリア確認
@@ -453,8 +453,8 @@ class UIWorld_ResultDetail : UILayer
 				}
 				
 				lostDragon.Play(AnimationName.Battle_Dead);
-				SingletoneMonoBehaviour<EffectManager>.instance.Play(Effect.DragonLanding, lostDragon.GetFootPos());
-				SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.DragonLanding);
+				SingletoneMonoBehaviour<EffectManager>.instance.Play(MasterEnum.Effect.DragonLanding, lostDragon.GetFootPos());
+				SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.DragonLanding);
 				
 				yield return new WaitForSeconds(0.5f);
 			
@@ -464,9 +464,9 @@ class UIWorld_ResultDetail : UILayer
 				yield return new WaitForSeconds(2.5f);
 
 				// 勝利数チェック
-				if(GameData.current.medalData.GetStatus(Medal.Medal_Win1000) == false)
+				if(GameData.current.medalData.GetStatus(MasterEnum.Medal.Medal_Win1000) == false)
 				{
-					yield return GameData.current.medalData.CoCheckAchieve(Medal.Medal_Win1000, ()=>(int)GameData.current.recordData.winNum >= 1000);
+					yield return GameData.current.medalData.CoCheckAchieve(MasterEnum.Medal.Medal_Win1000, ()=>(int)GameData.current.recordData.winNum >= 1000);
 				}
 
 				// 勝利時はアイドルアニメに切り替えて終わり。負けた場合はそのまま死んだままにしておく。
@@ -549,7 +549,7 @@ class UIWorld_ResultDetail : UILayer
 			
 			yield return new WaitForEndOfFrame();
 			_itemWin.SetActive(true);
-			SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.JingleGetItemUI);
+			SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.JingleGetItemUI);
 
 			SetInfoMessage(LTX.World_Result_GetItem);
 

@@ -10,7 +10,7 @@ namespace MessagePack.Resolvers
 
     internal static class GeneratedResolverGetFormatterHelper
     {
-        static readonly global::System.Collections.Generic.Dictionary<Type, int> lookup = new global::System.Collections.Generic.Dictionary<Type, int>(104)
+        static readonly global::System.Collections.Generic.Dictionary<Type, int> lookup = new global::System.Collections.Generic.Dictionary<Type, int>(106)
         {
             {typeof(global::CodeStage.AntiCheat.ObscuredTypes.ObscuredShort[]), 0 },
             {typeof(global::System.Collections.Generic.Dictionary<int, int>), 1 },
@@ -116,6 +116,8 @@ namespace MessagePack.Resolvers
             {typeof(global::App.MapHistoryData.Map), 101 },
             {typeof(global::App.MapHistoryData), 102 },
             {typeof(global::App.PurchaseData), 103 },
+            {typeof(global::App.AlbumData[]), 104 },
+            {typeof(global::App.PvPMember[]), 105 },
         };
 
         internal static object GetFormatter(Type t)
@@ -229,6 +231,8 @@ namespace MessagePack.Resolvers
                 case 101: return new MessagePack.Formatters.App.MapHistoryData_MapFormatter();
                 case 102: return new MessagePack.Formatters.App.MapHistoryDataFormatter();
                 case 103: return new MessagePack.Formatters.App.PurchaseDataFormatter();
+                case 104: return new MessagePack.Formatters.ArrayFormatter<global::App.AlbumData>();
+                case 105: return new MessagePack.Formatters.ArrayFormatter<global::App.PvPMember>();
                 default: return null;
             }
         }

@@ -21,7 +21,7 @@ namespace App
 
 		public static Sex GetAnotherSex(Sex sex)
 		{
-			return (sex == Sex.M) ? Sex.F : Sex.M;
+			return (sex == Sex.Male) ? Sex.Female : Sex.Male;
 		}
 
 		public static App.MasterEnum.Person GetActivePlayerPerson()
@@ -37,7 +37,7 @@ namespace App
 
 		public static App.MasterEnum.Person GetPlayerPerson(Sex sex)
 		{
-			return (sex == Sex.M) ? App.MasterEnum.Person.Player_M : App.MasterEnum.Person.Player_F;
+			return (sex == Sex.Male) ? App.MasterEnum.Person.Player_M : App.MasterEnum.Person.Player_F;
 		}
 
 		public static string MakeHierarchyPath(Transform trans)

@@ -3,7 +3,7 @@ namespace MessagePack.Formatters.App {
     using MessagePack;
     
     
-    public sealed class GameDataFormatter : global::MessagePack.IMessagePackFormatter<global::App.GameData> {
+    public sealed class GameDataFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::App.GameData> {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
         
         private readonly byte[][] ____stringByteKeys;

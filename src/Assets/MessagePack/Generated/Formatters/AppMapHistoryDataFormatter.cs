@@ -3,7 +3,7 @@ namespace MessagePack.Formatters.App {
     using MessagePack;
     
     
-    public sealed class MapHistoryData_MapFormatter : global::MessagePack.IMessagePackFormatter<global::App.MapHistoryData.Map> {
+    public sealed class MapHistoryData_MapFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::App.MapHistoryData.Map> {
         public int Serialize(ref byte[] bytes, int offset, global::App.MapHistoryData.Map value, global::MessagePack.IFormatterResolver formatterResolver) {
             if ((value == null)) {
                 return global::MessagePack.MessagePackBinary.WriteNil(ref bytes, offset);
@@ -59,7 +59,7 @@ namespace MessagePack.Formatters.App {
     using MessagePack;
     
     
-    public sealed class MapHistoryDataFormatter : global::MessagePack.IMessagePackFormatter<global::App.MapHistoryData> {
+    public sealed class MapHistoryDataFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::App.MapHistoryData> {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
         
         private readonly byte[][] ____stringByteKeys;

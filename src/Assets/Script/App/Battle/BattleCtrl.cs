@@ -64,7 +64,7 @@ namespace App.Battle
 				_playerRod		= data.equipRod;
 				_autoBattle		= GameData.current.autoBattle;
 
-				_playerAcce		= (data.sex == App.MasterEnum.Sex.Boy) ? GameData.current.breederData.boyEquipAcce : GameData.current.breederData.girlEquipAcce;
+				_playerAcce		= (data.sex == Sex.Male) ? GameData.current.breederData.boyEquipAcce : GameData.current.breederData.girlEquipAcce;
 			}
 		}
 

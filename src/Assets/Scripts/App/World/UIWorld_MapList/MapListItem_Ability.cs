@@ -59,7 +59,7 @@ class MapListItem_Ability : MapListItem
 	{
 		var baseReason = base.GetCannotUseReason();
 		if(baseReason != MapCannotUseReason.None) { return baseReason; }
-		return _anyLearables ? MapCannotUseReason.None : MapCannotUseReason.UnableLearningAbility;
+		return _anyLearables ? MapCannotUseReason.None : MapCannotUseReason.CannotLearnAbility;
 	}
 }
 }

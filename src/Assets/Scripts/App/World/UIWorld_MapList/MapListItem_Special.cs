@@ -59,7 +59,7 @@ class MapListItem_Special : MapListItem
 	{
 		var baseReason = base.GetCannotUseReason();
 		if(baseReason != MapCannotUseReason.None) { return baseReason; }
-		return _anyLearables ? MapCannotUseReason.None : MapCannotUseReason.UnableLearningSpecial;
+		return _anyLearables ? MapCannotUseReason.None : MapCannotUseReason.CannotLearnSpecial;
 	}
 }
 }

@@ -1,4 +1,3 @@
-using App.Inventory;
 using App.MasterEnum;
 using MessagePack;
 

@@ -24,6 +24,7 @@ namespace UnityEngine
     {
         public RenderMode renderMode { get; set; }
         public Camera worldCamera { get; set; }
+        public int sortingOrder { get; set; }
     }
 
     public sealed class CanvasGroup : Behaviour

@@ -314,7 +314,7 @@ namespace App.Garden
                     yield return DialogWindow.CoOpenYesNo(msg);
                     if (DialogWindow.result == DialogWindow.Result.Yes)
                     {
-                        yield return AdUtility.CoShow(goods._adMoney);
+                        yield return AdUtility.CoShow(goods._adMoney, false);
                     }
                 }
 

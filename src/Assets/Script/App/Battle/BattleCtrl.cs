@@ -5,7 +5,7 @@ using App;
 using App.Result;
 using App.SpriteAnim;
 using DG.Tweening;
-using Inventory;
+using Rod = App.Inventory.Rod;
 
 namespace App.Battle
 {
@@ -650,7 +650,7 @@ namespace App.Battle
 						{
 							DragonCtrl	reviveDragon	= _dragonCtrls[(int)_reviveSide];
 							reviveDragon.PlaySpriteAnim(AnimationName.Battle_Idle, false, false);
-							reviveDragon.Heal(_reviveHealRate, showNumber: false);
+							reviveDragon.Heal(_reviveHealRate);
 							reviveDragon.PlayHealEffect();
 							yield return new BattleWaitForSeconds(vp.HPGuageAnimDuration);
 						}
@@ -1115,6 +1115,7 @@ namespace App.Battle
 					break;
 
 				case BattleSceneCaller.AutoBattlePrepare:
+					AutoBattlePrepare.AutoBattlePrepareCtrl.previousBattleCRC	= BattleRandom.CalcCRC((int)_result, _dragonCtrls[0].status.HP, _dragonCtrls[1].status.HP);
 					SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(SceneName.AutoBattlePrepare);
 					break;
 			}

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DarkTonic.MasterAudio;
-using MarchingBytes;
 using UnityEngine;
 using UTNotifications;
 

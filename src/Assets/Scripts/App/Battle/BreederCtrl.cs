@@ -2,7 +2,6 @@ using App;
 using App.MasterEnum;
 using UnityEngine;
 using System.Collections;
-using Inventory;
 using DG.Tweening;
 
 namespace App.Battle
@@ -152,7 +151,7 @@ namespace App.Battle
             var rigidBody = _rodTransform.gameObject.AddComponent<Rigidbody2D>();
             rigidBody.gravityScale = VarietyParam.instance.LoserRodThrowGravity;
             var angle = VarietyParam.instance.LoserRodThrowAngle;
-            angle.x *= _dragonCtrl.side == Side.Player ? 1f : -1f;
+            angle.x *= _dragonCtrl.side == Side.Left ? 1f : -1f;
             angle.Normalize();
 
             // AddForceAtPositionの力の印加位置を指定すると、付加する角運動量を設定可能

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using App.MasterData;
-using I2.Loc;
 
 namespace App
 {

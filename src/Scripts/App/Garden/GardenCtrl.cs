@@ -7,7 +7,6 @@ using UnityEngine.UI;
 
 namespace App
 {
-    using MasterData = App.MasterData;
 
     namespace Garden
     {

@@ -442,7 +442,7 @@ namespace App
 		{
 			ADVResult aDVResult = new ADVResult();
 			Debug.Log("======== Begin | Determine Adventure Result ========");
-			ADV selectedADV = ADV.Select(advID);
+			MasterData.ADV selectedADV = MasterData.ADV.Select(advID);
 			DragonRace raceData = GameData.current.currentDragon.raceData;
 			int[] growStatusValues = GameData.current.currentDragon.GetGrowStatusValues();
 			float[] adjustRates = selectedADV.AdjustRates;
@@ -834,7 +834,7 @@ namespace App
 			{
 				if (this.advID != MasterEnum.ADV.ADV_None)
 				{
-					ADV aDV = ADV.Select(this.advID);
+					MasterData.ADV aDV = MasterData.ADV.Select(this.advID);
 					return AppConst.IsRareADVDestCave(aDV.location);
 				}
 				return this.mapData != null && this.mapData.category == MasterEnum.MapCategory.Cave;
@@ -938,11 +938,11 @@ namespace App
 				{
 					return this.mapData.MakeName(null);
 				}
-				ADV aDV = ADV.Select(this.advID);
+				MasterData.ADV aDV = MasterData.ADV.Select(this.advID);
 				return aDV.name;
 			}
 
-			public void InitializeBalloon(ADV mstADV)
+			public void InitializeBalloon(MasterData.ADV mstADV)
 			{
 				this.InitializeBalloon(mstADV.takeTime, mstADV.balMinNum, mstADV.balMaxNum, mstADV.balRareRate, mstADV.balGoldR, mstADV.balGoldN);
 			}
@@ -987,13 +987,13 @@ namespace App
 
 		private class GeneralADVMasterWrapper : ADVData.IADVMasterWrapper
 		{
-			private ADV _mstADV;
+			private MasterData.ADV _mstADV;
 
 			private int[] _itemRatioTable;
 
 			private MasterEnum.Item[] _itemIDTable;
 
-			public GeneralADVMasterWrapper(ADV mstADV)
+			public GeneralADVMasterWrapper(MasterData.ADV mstADV)
 			{
 				this._mstADV = mstADV;
 				this._itemRatioTable = new int[]

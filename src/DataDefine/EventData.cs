@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using p_security;
 using UnityEngine;
 using MessagePack;
 using App.MasterEnum;

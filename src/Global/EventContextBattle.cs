@@ -1,5 +1,4 @@
 using System.Collections;
-using StorySystem;
 using App.MasterData;
 
 namespace App {
@@ -11,7 +10,7 @@ namespace App {
         public EventContextBattle() {
         }
         
-        override public IEnumerator StoryCmd_EventCallback(App.MasterData.Story mstStory, EventCallbackContext callbackContext) {
+        override public IEnumerator StoryCmd_EventCallback(App.MasterData.Story mstStory, StorySystem.EventCallbackContext callbackContext) {
             switch (_sequence) {
             case 0: {
                     Person mstPerson = Person.Select(_mstEvent.person);

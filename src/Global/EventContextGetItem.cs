@@ -1,5 +1,4 @@
 using System.Collections;
-using StorySystem;
 using App.MasterData;
 
 namespace App {
@@ -7,7 +6,7 @@ namespace App {
         public EventContextGetItem() {
         }
         
-        override public IEnumerator StoryCmd_EventCallback(App.MasterData.Story mstStory, EventCallbackContext callbackContext) {
+        override public IEnumerator StoryCmd_EventCallback(App.MasterData.Story mstStory, StorySystem.EventCallbackContext callbackContext) {
             SetRandomSeed();
             yield return Utility.CoGetEventRewardItem(_mstEvent, 0);
             _happenEvent.consume = true;

@@ -1,4 +1,3 @@
-using StorySystem;
 using App.MasterData;
 
 namespace App {

@@ -34,8 +34,8 @@ namespace App {
 		}
 		
 		public void OnLoad () {
-			for(int i = 0; i < ADV.recoards.Length; i += 1) {
-				var adv	=	ADV.recoards[i];
+			for(int i = 0; i < MasterData.ADV.recoards.Length; i += 1) {
+				var adv	=	MasterData.ADV.recoards[i];
 				if (adv.BSkillLevel == 1) {
 					this.statusOfADVs[(int)adv.id]		=	Status.Open;
 					this.statusOfLocations[(int)adv.location]	=	Status.Open;
@@ -74,7 +74,7 @@ namespace App {
 				return false;
 			}
 			this.statusOfADVs[(int)advID]	=	Status.OpenEffect;
-			var adv = ADV.Select (advID);
+			var adv = MasterData.ADV.Select (advID);
 			
 			var locStatus	=	this.statusOfLocations[(int)adv.location];
 			switch (locStatus) {
@@ -87,7 +87,7 @@ namespace App {
 			return true;
 		}
 		public void Unopen (MasterEnum.ADVLocation advLocID) {
-			var advs	=	ADV.Select (advLocID);
+			var advs	=	MasterData.ADV.Select (advLocID);
 			for(int i = 0; i < advs.Count; i += 1) {
 				this.statusOfADVs[(int)advs[i].id]	=	Status.Unopen;
 			}
@@ -96,8 +96,8 @@ namespace App {
 		
 		
 		public void Reset (int skillLevel) {
-			for(int i = 0; i < ADV.recoards.Length; i += 1) {
-				var adv	=	ADV.recoards[i];
+			for(int i = 0; i < MasterData.ADV.recoards.Length; i += 1) {
+				var adv	=	MasterData.ADV.recoards[i];
 				if ((int)adv.id == 0) {
 					continue;
 				}

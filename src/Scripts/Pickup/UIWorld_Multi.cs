@@ -6,6 +6,10 @@ using UnityEngine.UI;
 using App.MasterEnum;
 using App.MasterData;
 using App.World.MapList;
+using MapCategory = App.MasterEnum.MapCategory;
+using MapSpecial = App.MasterData.MapSpecial;
+using MapAbility = App.MasterData.MapAbility;
+using MapItem = App.MasterData.MapItem;
 namespace App.World
 {
 	/// <summary>
@@ -122,7 +126,7 @@ namespace App.World
 				t.onValueChanged.AddListener((stat) => {
 					if(stat) {
 						if(doneOpen) {
-							SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(SoundEffect.Decide);
+							SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.Decide);
 						}
 						OnClickTab(tabKind);
 					}
@@ -155,11 +159,11 @@ namespace App.World
 			var newItemNumInTab0 = 0;
 			var courseList = new List<CourseListItem>();
 			var advOpenData = GameData.current.advOpenData;
-			for(var i = 0; i < ADV.recoards.Length; i++) {
-				var mstADV = ADV.recoards[i];
+			for(var i = 0; i < MasterData.ADV.recoards.Length; i++) {
+				var mstADV = MasterData.ADV.recoards[i];
 				if(mstADV.id == 0) { continue; }
 				// チュートリアルクエストは除外
-				if(mstADV.location == ADVLocation.Tutorial) { continue; }
+				if(mstADV.location == MasterEnum.ADVLocation.Tutorial) { continue; }
 				// ひとつも開放されていない
 				if(!advOpenData.IsOpened(mstADV.id)) { continue; }
 				var item = new CourseListItem(mstADV);
@@ -382,7 +386,7 @@ namespace App.World
 				}
 				GameData.Save();
 				SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(SceneName.ADV, true);
-			});
+			}, null);
 		}
 		private void OnClickPickup() {
 			// 何も選択していないので何もできない

@@ -106,12 +106,12 @@ namespace App
 
                     if (StringExtension.IsNullOrWhiteSpace(startParam._urlScheme))
                     {
-                        if (SingletoneMonoBehaviour<StorySystem>.instance.TryPlayEpisode(MasterEnum.Episode.Episode_Adventure1, forceFocus: true, noWindowFade: true))
+                        if (SingletoneMonoBehaviour<StorySystem>.instance.TryPlayEpisode(MasterEnum.Episode.Episode_Adventure1, true, true))
                         {
                             denyAutoStartSceneFadeIN = true;
                         }
                         else if (GameData.current.storyProgress == StoryProgress.PlayAdv
-                                 && SingletoneMonoBehaviour<StorySystem>.instance.TryPlayEpisode(MasterEnum.Episode.Episode_Adventure2, forceFocus: true, noWindowFade: true))
+                                 && SingletoneMonoBehaviour<StorySystem>.instance.TryPlayEpisode(MasterEnum.Episode.Episode_Adventure2, true, true))
                         {
                             GameData.current.storyProgress = StoryProgress.GotoAreana;
                             denyAutoStartSceneFadeIN = true;

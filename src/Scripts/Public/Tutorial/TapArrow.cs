@@ -11,6 +11,14 @@ namespace App
 			set;
 		}
 
+		[SerializeField]
+		GameObject _guard;	// 矢印のボタン以外への入力を遮る（ダイアログ表示中は外す）
+
+		void Update()
+		{
+			_guard.SetActive(!disableTapArrowGuard);
+		}
+
 		public void OnSetButtonChild(UIButton button)
 		{
 			RectTransform component = button.GetComponent<RectTransform>();

@@ -199,7 +199,7 @@ namespace App.World {
 				course._levelText.text = "---";
 			}
 
-			if (GameData.current.breederData.GetSkillLevel(BSkillKind.BSkillKind_ADVDest) >= course._mstAdv.BSkillLevel) {
+			if (GameData.current.breederData.GetSkillLevel(MasterEnum.BSkillKind.BSkillKind_ADVDest) >= course._mstAdv.BSkillLevel) {
 				
 				course._baseImage.color = Color.white;
                 course._timeText.text = string.Format(LTX.World_DestDetail_Time, course._mstAdv.takeTime);

@@ -16,9 +16,9 @@ namespace App.World.MapList
 		public abstract int timeCost { get; }
 		public abstract int moneyCost { get; }
 		public abstract float[] GetGrowRates();
-		public abstract MapSpecial[] GetLearnSpecials();
-		public abstract MapAbility[] GetLearnAbilities();
-		public abstract MapItem[] GetLearnItems();
+		public abstract MasterData.MapSpecial[] GetLearnSpecials();
+		public abstract MasterData.MapAbility[] GetLearnAbilities();
+		public abstract MasterData.MapItem[] GetLearnItems();
 		public abstract bool[] GetLearnables();
 
 

@@ -611,7 +611,7 @@ namespace App
 			}
 
 			var charaPos = mstStory.numParam - 1;
-			sceneCtrl.SetupChara( charaPos, new CharaSetupInfo( charaType, speaker, string.Empty, MasterData.SetCharaAnim.GetAnimationName( mstStory.numParam2 ), isVisible ) );
+			if( isVisible ) { sceneCtrl.SetupChara( charaPos, new CharaSetupInfo( charaType, speaker, string.Empty, MasterData.SetCharaAnim.GetAnimationName( mstStory.numParam2 ) ) ); }
 			_setupCharaPositionList.Add( charaPos );
 
 			// トモダチアルバムにも登録する

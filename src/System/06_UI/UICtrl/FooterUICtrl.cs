@@ -6,7 +6,6 @@ namespace App
     using UnityEngine;
     using UnityEngine.Events;
     using UnityEngine.UI;
-    using LTX = LanguageTextData;
 
     public class FooterUICtrl : SingletoneMonoBehaviour<FooterUICtrl>
     {
@@ -226,7 +225,7 @@ namespace App
         {
             if(GameData.current.currentDragon == null)
                 return;
-            SceneName self = !GameData.current.advData.IsGoingDestination() ? SceneName.AdvEntrance : SceneName.AdvField;
+            SceneName self = !GameData.current.advData.IsGoingDestination() ? SceneName.World : SceneName.ADV;
             if(SceneSystem.GetCurrentSceneName() == self)
             {
                 UICtrl uiCtrl = SceneSystem.GetCurrent<SceneCtrl>().uiCtrl;

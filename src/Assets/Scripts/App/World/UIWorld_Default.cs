@@ -63,7 +63,7 @@ namespace App.World {
 				MasterEnum.ADVLocation locID = advLocMst.id;
 				
 				// idが0のマスタはguiIndexもid1の0指定となってしまいいプレイエリアアイコンなどをいじってしまうため除く
-				if (locID == MasterEnum.ADVLocation.Null) {
+				if (locID == MasterEnum.ADVLocation.None) {
 					uiItemList.Add(null);
 					continue;
 				}
@@ -145,7 +145,7 @@ namespace App.World {
 				MasterData.ADVLocation mstADVLoc;
 				mstADVLoc = MasterData.ADVLocation.recoards[i];
 
-				if (mstADVLoc.id == MasterEnum.ADVLocation.Null) {
+				if (mstADVLoc.id == MasterEnum.ADVLocation.None) {
 					continue;
 				}
 			
@@ -280,7 +280,7 @@ namespace App.World {
                 {
                     MasterEnum.ADV advID = MasterData.ADV.recoards[i].id;
 
-					if (advID == MasterEnum.ADV.Null) {
+					if (advID == MasterEnum.ADV.None) {
 						continue;
 					}
 

@@ -8,11 +8,6 @@ using DG.Tweening;
 using Lean.Touch;
 using App.MasterEnum;
 using App.MasterData;
-using BSkillKind = App.MasterEnum.BSkillKind;
-using BSkill = App.MasterData.BSkill;
-using Effect = App.MasterEnum.Effect;
-using SoundEffect = App.MasterEnum.SoundEffect;
-using Medal = App.MasterEnum.Medal;
 
 namespace App.ADV
 {

@@ -6,10 +6,6 @@ using UnityEngine.UI;
 using App.MasterEnum;
 using App.MasterData;
 using App.World.MapList;
-using MapCategory = App.MasterEnum.MapCategory;
-using MapSpecial = App.MasterData.MapSpecial;
-using MapAbility = App.MasterData.MapAbility;
-using MapItem = App.MasterData.MapItem;
 namespace App.World
 {
 	/// <summary>
@@ -386,7 +382,7 @@ namespace App.World
 				}
 				GameData.Save();
 				SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(SceneName.ADV, true);
-			}, null);
+			});
 		}
 		private void OnClickPickup() {
 			// 何も選択していないので何もできない

@@ -269,7 +269,7 @@ namespace App
 					GameData.current.advData.Cancel();
 					GameData.Save();
 					SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(SceneName.World, true);
-				}, null);
+				});
 			}
 
 			void OnClickTimeAdvance()
@@ -292,7 +292,7 @@ namespace App
 						GameData.Save();
 						GetParentScene<ADVCtrl>().StartTimeAdvance();
 					}
-				}, null);
+				});
 			}
 
 			void OnClickOpenItemWin()

@@ -6,11 +6,6 @@ using UnityEngine.Events;
 using App;
 using App.MasterData;
 using App.MasterEnum;
-using BSkillKind = App.MasterEnum.BSkillKind;
-using Tutorial = App.MasterEnum.Tutorial;
-using Effect = App.MasterEnum.Effect;
-using SoundEffect = App.MasterEnum.SoundEffect;
-using BSkill = App.MasterData.BSkill;
 
 using DG.Tweening;
 
@@ -409,7 +404,7 @@ namespace App.World {
 				ChangeUI("UseMap", false);
 			}
 			else {
-				DialogWindow.OpenYes(LTX.World_DontHaveMap, LTX.Common_OK);
+				DialogWindow.OpenYesNo(LTX.World_DontHaveMap, LTX.Common_OK);
 			}
 		}
 		
@@ -426,7 +421,7 @@ namespace App.World {
             	ChangeUI("UseMap", false);
 			}
 			else {
-				DialogWindow.OpenYes(LTX.World_DontHaveMap, LTX.Common_OK);
+				DialogWindow.OpenYesNo(LTX.World_DontHaveMap, LTX.Common_OK);
 			}
         }
 	}	

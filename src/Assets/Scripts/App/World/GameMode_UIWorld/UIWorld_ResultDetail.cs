@@ -6,9 +6,6 @@ using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
 using App.MasterData;
 using App.MasterEnum;
-using Effect = App.MasterEnum.Effect;
-using SoundEffect = App.MasterEnum.SoundEffect;
-using Medal = App.MasterEnum.Medal;
 using App.Battle;
 using App.SpriteAnim;
 

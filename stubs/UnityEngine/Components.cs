@@ -1,4 +1,4 @@
-// Stands in for UnityEngine's built-in components (renderers, canvas, camera, audio, animation, particles):
+// Stands in for UnityEngine's built-in components (renderers, canvas, camera, audio, animation, particles, collider):
 // they keep their state only; nothing is drawn or heard.
 namespace UnityEngine
 {
@@ -55,18 +55,21 @@ namespace UnityEngine
         }
     }
 
+    // Plays for the clip's length (a blank clip has none) unless it loops.
     public sealed class AudioSource : Behaviour
     {
+        bool playing;
+        float end, left;
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = clip != null; }
-        public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void UnPause() { isPlaying = clip != null; }
+        public bool isPlaying { get { return playing && clip != null && (loop || Time.time < end); } }
+        public void Play() { playing = true; end = Time.time + (clip != null ? clip.length : 0f); }
+        public void Stop() { playing = false; }
+        public void Pause() { left = end - Time.time; playing = false; }
+        public void UnPause() { playing = true; end = Time.time + left; }
     }
 
     public sealed class Animation : Behaviour
@@ -97,4 +100,11 @@ namespace UnityEngine
     }
 
     public sealed class ParticleSystemRenderer : Renderer { }
+
+    public sealed class PolygonCollider2D : Behaviour
+    {
+        Vector2[] path = new Vector2[0];
+        public Vector2[] points { get { return (Vector2[])path.Clone(); } }
+        public void SetPath(int index, Vector2[] points) { path = (Vector2[])points.Clone(); }
+    }
 }

@@ -1,10 +1,7 @@
-// Stands in for UnityEngine.Application, Random and PlayerPrefs: a Linux player whose data folder is the Player's
-// (--data), Quit ends the Player, URLs are logged, Random is seeded by InitState,
-// PlayerPrefs live in a file there (written at each change).
+// Stands in for UnityEngine.Application and Random: a Linux player whose data folder is the Player's (--data),
+// Quit ends the Player, URLs are logged; Random is seeded by InitState.
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -35,35 +32,5 @@ namespace UnityEngine
         public static float value { get { return (float)random.NextDouble(); } }
         public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
-    }
-
-    public static class PlayerPrefs
-    {
-        static Dictionary<string, string> values;
-        static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
-
-        static Dictionary<string, string> Values
-        {
-            get
-            {
-                if (values != null) return values;
-                values = new Dictionary<string, string>();
-                if (File.Exists(FilePath))
-                    foreach (var line in File.ReadAllLines(FilePath))
-                    {
-                        var tab = line.IndexOf('\t');
-                        if (tab > 0) values[line.Substring(0, tab)] = Uri.UnescapeDataString(line.Substring(tab + 1));
-                    }
-                return values;
-            }
-        }
-
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-        public static int GetInt(string key, int defaultValue = 0) { string v; int i; return Values.TryGetValue(key, out v) && int.TryParse(v, out i) ? i : defaultValue; }
-        public static void SetInt(string key, int value) { Values[key] = value.ToString(); Save(); }
-        public static string GetString(string key, string defaultValue = "") { string v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
-        public static void SetString(string key, string value) { Values[key] = value; Save(); }
-        public static void Save() { File.WriteAllLines(FilePath, Values.Select(kv => kv.Key + "\t" + Uri.EscapeDataString(kv.Value))); }
     }
 }

@@ -27,12 +27,11 @@ namespace UnityEngine
 
     public sealed class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect };
+            return new Sprite { rect = rect };
         }
     }
 
@@ -49,7 +48,6 @@ namespace UnityEngine
     public sealed class TextAsset : Object
     {
         public string text { get; internal set; } = "";
-        public byte[] bytes { get; internal set; } = new byte[0];
     }
 
     public class ScriptableObject : Object

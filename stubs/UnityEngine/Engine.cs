@@ -235,7 +235,7 @@ namespace UnityEngine
                     else if (typeof(Component).IsAssignableFrom(t))
                     {
                         if (t.Assembly != typeof(Engine).Assembly)
-                            value = c.gameObject.scene.data.roots.SelectMany(Hierarchy).SelectMany(g => g.components).FirstOrDefault(t.IsInstanceOfType);
+                            value = c.transform.root.gameObject.sceneData.roots.SelectMany(Hierarchy).SelectMany(g => g.components).FirstOrDefault(t.IsInstanceOfType);
                         if (value == null && !t.IsAbstract) value = Blank(f.Name, c.transform).AddComponent(t);
                     }
                     else if (t.IsArray) value = Array.CreateInstance(t.GetElementType(), 0);
@@ -346,7 +346,6 @@ namespace UnityEngine
             var go = new GameObject(src.name);
             go.blank = src.blank;
             go.tag = src.tag;
-            go.layer = src.layer;
             if (!src.activeSelf) go.SetActive(false);
             go.transform.SetParent(parent, false);
             var st = (RectTransform)src.transform;
@@ -355,8 +354,6 @@ namespace UnityEngine
             rt.localScale = st.localScale;
             rt.localRotation = st.localRotation;
             rt.sizeDelta = st.sizeDelta;
-            rt.anchorMin = st.anchorMin;
-            rt.anchorMax = st.anchorMax;
             rt.pivot = st.pivot;
             map[src] = go;
             map[st] = rt;

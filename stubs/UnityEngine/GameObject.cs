@@ -28,8 +28,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public Transform transform { get { return rectTransform; } }
         public string tag { get; set; }
-        public int layer { get; set; }
-        public Scene scene { get { return new Scene(transform.root.gameObject.sceneData); } }
 
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy

@@ -23,7 +23,6 @@ namespace UnityEngine
         static readonly List<KeyCode> keysUp = new List<KeyCode>();
 
         public static Touch[] touches { get { return current.ToArray(); } }
-        public static int touchCount { get { return current.Count; } }
         public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
 
         // A touch at (x, y): Began in the next frame, Ended in the frame after.

@@ -26,18 +26,14 @@ namespace UnityEngine
         public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
         public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
         public static float Floor(float f) { return (float)Math.Floor(f); }
-        public static float Ceil(float f) { return (float)Math.Ceiling(f); }
         public static bool Approximately(float a, float b)
         {
             return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
         }
         public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
         public static float Repeat(float t, float length) { return Clamp(t - Floor(t / length) * length, 0f, length); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-        public static float InverseLerp(float a, float b, float v) { return a != b ? Clamp01((v - a) / (b - a)) : 0f; }
-        public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
     }
 }

@@ -45,7 +45,7 @@ namespace UnityEngine
             if (type == typeof(TextAsset))
             {
                 if (file == null) return null;
-                asset = new TextAsset { text = File.ReadAllText(file), bytes = File.ReadAllBytes(file) };
+                asset = new TextAsset { text = File.ReadAllText(file) };
             }
             else if (typeof(ScriptableObject).IsAssignableFrom(type))
             {

@@ -14,15 +14,12 @@ namespace UnityEngine.SceneManagement
         {
             internal string name;
             internal readonly List<GameObject> roots = new List<GameObject>();
-            internal bool loaded;
         }
 
         internal readonly Data data;
         internal Scene(Data data) { this.data = data; }
 
         public string name { get { return data != null ? data.name : null; } }
-        public bool isLoaded { get { return data != null && data.loaded; } }
-        public bool IsValid() { return data != null; }
         public GameObject[] GetRootGameObjects() { return data.roots.ToArray(); }
     }
 
@@ -33,17 +30,15 @@ namespace UnityEngine.SceneManagement
 
         static readonly List<Scene.Data> loaded = new List<Scene.Data>();
         static readonly List<KeyValuePair<AsyncOperation, Action>> pending = new List<KeyValuePair<AsyncOperation, Action>>();
-        static Scene.Data active = new Scene.Data { name = "Untitled", loaded = true };
-        internal static readonly Scene.Data keptData = new Scene.Data { name = "DontDestroyOnLoad", loaded = true };
+        static Scene.Data active = new Scene.Data { name = "Untitled" };
+        internal static readonly Scene.Data keptData = new Scene.Data { name = "DontDestroyOnLoad" };
 
         static SceneManager() { loaded.Add(active); }
 
         public static int sceneCount { get { return loaded.Count; } }
         public static Scene GetSceneAt(int index) { return new Scene(loaded[index]); }
-        public static Scene GetActiveScene() { return new Scene(active); }
 
         public static void LoadScene(string sceneName) { LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-        public static void LoadScene(string sceneName, LoadSceneMode mode) { LoadSceneAsync(sceneName, mode); }
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
@@ -51,7 +46,7 @@ namespace UnityEngine.SceneManagement
             {
                 if (mode == LoadSceneMode.Single)
                     foreach (var s in loaded.ToList()) Unload(s);
-                var data = new Scene.Data { name = sceneName, loaded = true };
+                var data = new Scene.Data { name = sceneName };
                 loaded.Add(data);
                 var previous = active;
                 active = data;
@@ -62,7 +57,7 @@ namespace UnityEngine.SceneManagement
                     catch (Exception e) { Debug.LogException(e); }
                 }
                 else Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings");
-                if (mode == LoadSceneMode.Additive && previous.loaded) active = previous;
+                if (mode == LoadSceneMode.Additive && loaded.Contains(previous)) active = previous;
             });
         }
 
@@ -81,8 +76,8 @@ namespace UnityEngine.SceneManagement
         static void Unload(Scene.Data s)
         {
             foreach (var go in s.roots.ToList()) Engine.DestroyNow(go);
-            s.loaded = false;
             loaded.Remove(s);
+            if (active == s && loaded.Count > 0) active = loaded[0];
         }
 
         // Completes the loads and unloads asked for until now.

@@ -1,4 +1,4 @@
-// Stands in for UnityEngine's value types: Vector2, Vector3, Vector4, Quaternion (Euler angles kept as given), Color,
+// Stands in for UnityEngine's value types: Vector2, Vector3, Quaternion (Euler angles kept as given), Color,
 // Color32, Rect.
 using System;
 
@@ -14,10 +14,7 @@ namespace UnityEngine
         public static Vector2 one { get { return new Vector2(1f, 1f); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
         public float sqrMagnitude { get { return x * x + y * y; } }
-        public Vector2 normalized { get { var m = magnitude; return m > 1e-5f ? this / m : zero; } }
         public static Vector2 Scale(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }
-        public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
-        public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
         public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
@@ -49,8 +46,7 @@ namespace UnityEngine
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
         public Vector3 normalized { get { var m = magnitude; return m > 1e-5f ? this / m : zero; } }
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-        public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-        public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+        static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public static float Angle(Vector3 from, Vector3 to)
         {
@@ -71,19 +67,11 @@ namespace UnityEngine
     }
 
     [Serializable]
-    public struct Vector4
-    {
-        public float x, y, z, w;
-        public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-    }
-
-    [Serializable]
     public struct Quaternion
     {
-        public float x, y, z, w;
         Vector3 euler;
-        public static Quaternion identity { get { return new Quaternion { w = 1f }; } }
-        public static Quaternion Euler(Vector3 e) { return new Quaternion { w = 1f, euler = e }; }
+        public static Quaternion identity { get { return new Quaternion(); } }
+        public static Quaternion Euler(Vector3 e) { return new Quaternion { euler = e }; }
         public static Quaternion Euler(float x, float y, float z) { return Euler(new Vector3(x, y, z)); }
         public Vector3 eulerAngles { get { return euler; } set { euler = value; } }
     }
@@ -101,7 +89,6 @@ namespace UnityEngine
         public static Color yellow { get { return new Color(1f, 0.92156863f, 0.015686275f); } }
         public static Color cyan { get { return new Color(0f, 1f, 1f); } }
         public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
-        public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
         public static Color Lerp(Color x, Color y, float t)
         {
             t = Mathf.Clamp01(t);
@@ -128,11 +115,6 @@ namespace UnityEngine
     {
         public float x, y, width, height;
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-        public Vector2 position { get { return new Vector2(x, y); } }
-        public Vector2 size { get { return new Vector2(width, height); } }
         public Vector2 center { get { return new Vector2(x + width / 2f, y + height / 2f); } }
-        public Vector2 min { get { return new Vector2(x, y); } }
-        public Vector2 max { get { return new Vector2(x + width, y + height); } }
-        public bool Contains(Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
     }
 }

@@ -10,6 +10,7 @@ namespace UnityEngine
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public void Set(float newX, float newY) { x = newX; y = newY; }
+        public void Normalize() { var m = magnitude; this = m > 1e-5f ? this / m : zero; }
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
         public static Vector2 one { get { return new Vector2(1f, 1f); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }

@@ -139,16 +139,18 @@ namespace Player
             onEndEdit.GetType().GetMethod("Invoke").Invoke(onEndEdit, new object[] { text });
         }
 
-        // Prints the texts on screen that changed since the last look.
+        // Prints the texts on screen that changed since the last look, and the buttons that came into view.
         static void Show(Dictionary<string, string> shown)
         {
-            foreach (var c in UnityEngine.Object.FindObjectsOfType<Component>().Where(x => x.GetType().Name == "Text"))
+            foreach (var c in UnityEngine.Object.FindObjectsOfType<Component>())
             {
-                var text = c.GetType().GetProperty("text").GetValue(c) as string;
+                var name = c.GetType().Name;
+                var text = name == "Text" ? c.GetType().GetProperty("text").GetValue(c) as string
+                    : c.GetType().GetMethod("OnPointerClick") != null ? "(" + name + ")" : null;
                 var path = PathOf(c.transform);
                 string before;
-                if (string.IsNullOrEmpty(text) || (shown.TryGetValue(path, out before) && before == text)) continue;
-                shown[path] = text;
+                if (string.IsNullOrEmpty(text) || (shown.TryGetValue(path + ":" + name, out before) && before == text)) continue;
+                shown[path + ":" + name] = text;
                 Console.WriteLine("[" + path + "] " + text.Replace("\n", " "));
             }
         }

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -37,10 +36,9 @@ namespace UnityEngine
 
         static Object Read(string path, Type type)
         {
-            var file = Directory.Exists(Path.GetDirectoryName(Path.Combine(Engine.resourcesPath, path)))
-                ? Directory.GetFiles(Path.GetDirectoryName(Path.Combine(Engine.resourcesPath, path)), Path.GetFileName(path) + ".*").FirstOrDefault()
-                : null;
+            var folder = Path.GetDirectoryName(Path.Combine(Engine.resourcesPath, path));
             var name = Path.GetFileName(path);
+            var file = Directory.Exists(folder) ? Directory.GetFiles(folder, name + ".*").FirstOrDefault() : null;
             Object asset;
             if (type == typeof(TextAsset))
             {

@@ -1,6 +1,5 @@
 // Stands in for UnityEngine.Input: touches and key releases fed by the Player, one frame per phase.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {

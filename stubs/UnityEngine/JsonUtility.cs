@@ -2,7 +2,6 @@
 // fields; nested serializable classes and structs, arrays, lists, enums as numbers).
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 

@@ -193,10 +193,22 @@ namespace DG.Tweening
 		// Shakes the local position by a random offset up to strength, dying down to the start at the end.
 		public static Tweener DOShakePosition(this Transform target, float duration, float strength = 1f, int vibrato = 10, float randomness = 90f, bool snapping = false)
 		{
-			return Vibrate(target, () => target.localPosition, v => target.localPosition = Snap(v, snapping), duration, p =>
+			return Shake(target, target, duration, strength, snapping, true);
+		}
+
+		// The camera's shake: fadeOut lets it die down; without, it keeps its strength to the end.
+		public static Tweener DOShakePosition(this Camera target, float duration, float strength = 3f, int vibrato = 10, float randomness = 90f, bool fadeOut = true)
+		{
+			return Shake(target, target.transform, duration, strength, false, fadeOut);
+		}
+
+		static Tweener Shake(object target, Transform transform, float duration, float strength, bool snapping, bool fadeOut)
+		{
+			return Vibrate(target, () => transform.localPosition, v => transform.localPosition = Snap(v, snapping), duration, p =>
 			{
+				if (p >= 1f) return Vector3.zero;
 				var angle = shakeRandom.NextDouble() * 2 * Math.PI;
-				return new Vector3((float)Math.Cos(angle), (float)Math.Sin(angle), 0f) * (strength * (1f - p));
+				return new Vector3((float)Math.Cos(angle), (float)Math.Sin(angle), 0f) * (fadeOut ? strength * (1f - p) : strength);
 			});
 		}
 	}

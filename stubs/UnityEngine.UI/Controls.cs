@@ -84,57 +84,27 @@ namespace UnityEngine.UI
 		[Serializable]
 		public class SubmitEvent : UnityEvent<string> { }
 
-		[Serializable]
-		public class OnChangeEvent : UnityEvent<string> { }
-
 		string value = "";
-		[SerializeField] Text m_TextComponent;
 		[SerializeField] Text m_Placeholder;
 
 		public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
-		public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
 		public Graphic placeholder { get { return m_Placeholder; } set { m_Placeholder = value as Text; } }
-		public Text textComponent { get { return m_TextComponent; } set { m_TextComponent = value; } }
-		public int characterLimit { get; set; }
 		public bool wasCanceled { get; private set; }
-		public bool isFocused { get; private set; }
+		// A new edit begins (the Player's `type` line fills the field and ends it).
+		public void ActivateInputField() { wasCanceled = false; }
 
-		// Focuses the field for typing; the Player's `type` line fills it and ends the edit.
-		public void ActivateInputField() { isFocused = true; wasCanceled = false; }
-
-		public string text
-		{
-			get { return value; }
-			set
-			{
-				var v = value ?? "";
-				if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
-				if (this.value == v) return;
-				this.value = v;
-				if (textComponent != null) textComponent.text = v;
-				onValueChanged.Invoke(v);
-			}
-		}
+		public string text { get { return value; } set { this.value = value ?? ""; } }
 	}
 
-	public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
+	public class ScrollRect : UIBehaviour, IBeginDragHandler, IEndDragHandler
 	{
-		[Serializable]
-		public class ScrollRectEvent : UnityEvent<Vector2> { }
-
 		[SerializeField] RectTransform m_Content;
 
 		public RectTransform content { get { return m_Content; } set { m_Content = value; } }
-		public RectTransform viewport { get; set; }
-		public bool horizontal { get; set; } = true;
-		public bool vertical { get; set; } = true;
 		public Vector2 velocity { get; set; }
-		public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
 
 		public virtual void OnBeginDrag(PointerEventData eventData) { }
-		public virtual void OnDrag(PointerEventData eventData) { }
 		public virtual void OnEndDrag(PointerEventData eventData) { }
-		public virtual void StopMovement() { velocity = Vector2.zero; }
 	}
 
 	public class CanvasScaler : UIBehaviour

@@ -35,13 +35,7 @@ namespace UnityEngine.EventSystems
 
 	public class PointerEventData : BaseEventData
 	{
-		public enum InputButton { Left, Right, Middle }
-
 		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-
-		public Vector2 position { get; set; }
-		public Vector2 delta { get; set; }
-		public InputButton button { get; set; }
 	}
 
 	public struct RaycastResult
@@ -52,6 +46,5 @@ namespace UnityEngine.EventSystems
 	public interface IEventSystemHandler { }
 	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
 	public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
-	public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
 	public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
 }

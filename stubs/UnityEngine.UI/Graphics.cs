@@ -42,21 +42,18 @@ namespace UnityEngine.UI
 
 		public virtual string text { get { return value; } set { this.value = value ?? ""; } }
 		public int fontSize { get; set; } = 14;
-		public float lineSpacing { get; set; } = 1f;
 
-		// The height the text needs: its lines at the font size and line spacing.
-		public float preferredHeight { get { return (text.Split('\n').Length) * fontSize * lineSpacing; } }
+		// The height the text needs: its lines at the font size.
+		public float preferredHeight { get { return text.Split('\n').Length * fontSize; } }
 	}
 
 	public class Image : MaskableGraphic
 	{
-		public enum Type { Simple, Sliced, Tiled, Filled }
 		public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
 
 		float fill = 1f;
 
 		public Sprite sprite { get; set; }
-		public Type type { get; set; }
 		public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
 		public int fillOrigin { get; set; }
 		public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
@@ -70,14 +67,11 @@ namespace UnityEngine.UI
 
 	public class RawImage : MaskableGraphic
 	{
-		public Texture texture { get; set; }
-		public Rect uvRect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 	}
 
 	public class Shadow : UIBehaviour
 	{
 		public Color effectColor { get; set; } = new Color(0f, 0f, 0f, 0.5f);
-		public Vector2 effectDistance { get; set; } = new Vector2(1f, -1f);
 	}
 
 	public class Outline : Shadow

@@ -2,7 +2,6 @@
 // The radio is on and no other phone is in range: a scan finds nothing, an advertised room waits for a guest
 // that never comes, and every operation on a peripheral fails as that device is not there.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace startechplus.ble
@@ -11,9 +10,6 @@ namespace startechplus.ble
 	{
 		public const string PoweredOn = "Powered On";
 
-		readonly Dictionary<string, byte[]> values = new Dictionary<string, byte[]>();
-		bool advertising, scanning;
-
 		// Starts the radio as a central (guest) or a peripheral (host); it reports itself powered on.
 		public void Startup(bool asCentral, Action onStartup, Action<string> onError, Action<string> onStateUpdate, Action<string, string> onDidUpdateNotificationState)
 		{
@@ -21,26 +17,21 @@ namespace startechplus.ble
 			if (onStateUpdate != null) onStateUpdate(PoweredOn);
 		}
 
-		public void Cleanup()
-		{
-			StopAdvertising();
-			StopScanning();
-			values.Clear();
-		}
+		public void Cleanup() { }
 
 		// ---- central (guest)
 
+		// No device is in range, so no advertisement data ever comes.
 		public void AddAdvertisementDataListeners(Action<string, string> onLocalName, Action<string, byte[]> onManufacturerData, Action<string, string, byte[]> onServiceData, Action<string, string> onServiceUUID, Action<string, string> onOverflowServiceUUID, Action<string, int> onTxPowerLevel, Action<string, bool> onIsConnectable, Action<string, string> onSolicitedServiceUUID)
 		{
 		}
 
 		public void ScanForPeripheralsWithServiceUUIDs(string[] serviceUUIDs, Action<string, string> onDiscoveredPeripheral)
 		{
-			scanning = true;
 			Debug.Log("BLE: scanning for " + string.Join(", ", serviceUUIDs) + "; no device in range");
 		}
 
-		public void StopScanning() { scanning = false; }
+		public void StopScanning() { }
 
 		public void ConnectToPeripheralWithIdentifier(string peripheralId, Action<string, string> onConnect, Action<string, string> onDiscoveredService, Action<string, string, string> onDiscoveredCharacteristic, Action<string, string, string, string> onDiscoveredDescriptor, Action<string, string> onDisconnect)
 		{
@@ -74,19 +65,15 @@ namespace startechplus.ble
 
 		public void StartAdvertising(string serviceUUID, Action<bool> onStarted)
 		{
-			advertising = true;
 			Debug.Log("BLE: advertising " + serviceUUID + "; waiting for a guest");
 			if (onStarted != null) onStarted(true);
 		}
 
-		public void StopAdvertising() { advertising = false; }
+		public void StopAdvertising() { }
 
 		// Sets a characteristic's value; a notification reaches no one, as no central is subscribed.
 		public void UpdateCharacteristicValue(string serviceId, string characId, byte[] data, int length, bool notify, Action<string, bool> onDone)
 		{
-			var value = new byte[length];
-			Array.Copy(data, value, length);
-			values[characId] = value;
 			if (onDone != null) onDone(characId, !notify);
 		}
 	}

@@ -99,9 +99,7 @@ namespace UnityEngine.Purchasing
 	// Store-specific product ids (the stand-in store uses the product's own id).
 	public class IDs
 	{
-		readonly Dictionary<string, string> ids = new Dictionary<string, string>();
-
-		public void Add(string id, params string[] stores) { foreach (var store in stores) ids[store] = id; }
+		public void Add(string id, params string[] stores) { }
 	}
 
 	public class ConfigurationBuilder : IMicrosoftConfiguration, IUnityChannelConfiguration

@@ -11,12 +11,7 @@ namespace UnityEngine.Store
 		public bool debug;
 	}
 
-	public class UserInfo
-	{
-		public string channel;
-		public string userId;
-		public string userLoginToken;
-	}
+	public class UserInfo { }
 
 	public interface ILoginListener
 	{

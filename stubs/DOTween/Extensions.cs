@@ -32,7 +32,12 @@ namespace DG.Tweening
 			return s;
 		}
 		public static Sequence Join(this Sequence s, Tween t) { s.Add(s.lastStart, t, null); return s; }
-		public static Sequence Insert(this Sequence s, float atPosition, Tween t) { s.Add(atPosition, t, null); return s; }
+		public static Sequence Insert(this Sequence s, float atPosition, Tween t)
+		{
+			s.lastStart = atPosition;
+			s.Add(atPosition, t, null);
+			return s;
+		}
 		public static Sequence AppendInterval(this Sequence s, float interval) { s.lastStart = s.duration; s.duration += interval; return s; }
 		public static Sequence PrependInterval(this Sequence s, float interval) { s.Shift(interval); return s; }
 		public static Sequence AppendCallback(this Sequence s, TweenCallback callback) { s.Add(s.duration, null, callback); return s; }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using App.Message;
 using App.MasterData;
 using App.MasterEnum;
 using UnityEngine;

@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+<<<<<<< HEAD
+=======
+using Message = App;
+>>>>>>> main
 using App.MasterData;
 using App.MasterEnum;
 using UnityEngine;

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-<<<<<<< HEAD
-=======
 using Message = App;
->>>>>>> main
 using App.MasterData;
 using App.MasterEnum;
 using UnityEngine;
@@ -100,7 +97,7 @@ namespace App.Garden
             _uiItemNumInPage = _scroll.GetComponentInChildren<UIScrollItemsRoot>(true).transform.childCount;
 
 
-            var tabNames = new string[] { LTX.Garden_Equip_Tab1, LTX.Garden_Equip_Tab2 };
+            var tabNames = new string[] { Message.LTX.Garden_Equip_Tab1, Message.LTX.Garden_Equip_Tab2 };
 
             Transform tabs = _rootTrans.FindRecursive("Tabs");
             _tabNewMarks = new GameObject[tabs.childCount];
@@ -140,7 +137,7 @@ namespace App.Garden
             var closeButton = mover.Find("CloseButton").GetComponent<UIButton>();
             closeButton.onClick.SetListener(OnClickClose);
 
-            _equipButton = new ButtonProxy(mover.Find("EquipButton"), OnClickEquipRod, LTX.Garden_Equip_EquipButton);
+            _equipButton = new ButtonProxy(mover.Find("EquipButton"), OnClickEquipRod, Message.LTX.Garden_Equip_EquipButton);
             _equipButton.SetColor(false);
 
             _boyButton = new ButtonProxy(mover.Find("BoyButton"), () => OnClickEquipAcce(Sex.Male), null);
@@ -215,7 +212,7 @@ namespace App.Garden
 
         protected override void OnOpen()
         {
-            SingletoneMonoBehaviour<HeaderUICtrl>.instance.SetMenuWinText(LTX.Garden_Equip_WinTitle);
+            SingletoneMonoBehaviour<HeaderUICtrl>.instance.SetMenuWinText(Message.LTX.Garden_Equip_WinTitle);
 
             InitializeProducts();
 
@@ -292,14 +289,14 @@ namespace App.Garden
                     _equipButton.SetActive(true);
                     _boyButton.SetActive(false);
                     _girlButton.SetActive(false);
-                    SetInfoMessage(LTX.Garden_Equip_RodHelp);
+                    SetInfoMessage(Message.LTX.Garden_Equip_RodHelp);
                     break;
 
                 case TabKind.Accessory:
                     _equipButton.SetActive(false);
                     _boyButton.SetActive(true);
                     _girlButton.SetActive(true);
-                    SetInfoMessage(LTX.Garden_Equip_AccessoryHelp);
+                    SetInfoMessage(Message.LTX.Garden_Equip_AccessoryHelp);
                     break;
             }
         }
@@ -399,7 +396,7 @@ namespace App.Garden
 
             if (product.equiped)
             {
-                SingletoneMonoBehaviour<InfoMessageUICtrl>.instance.UpdateText(LTX.Garden_Equip_NowEquiped);
+                SingletoneMonoBehaviour<InfoMessageUICtrl>.instance.UpdateText(Message.LTX.Garden_Equip_NowEquiped);
                 return;
             }
 
@@ -413,7 +410,7 @@ namespace App.Garden
             GameData.Save();
 
             SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.ItemEquip);
-            SingletoneMonoBehaviour<InfoMessageUICtrl>.instance.UpdateText(String.Format(LTX.Garden_Equip_DoneEquip, product.name));
+            SingletoneMonoBehaviour<InfoMessageUICtrl>.instance.UpdateText(String.Format(Message.LTX.Garden_Equip_DoneEquip, product.name));
         }
 
 
@@ -477,11 +474,11 @@ namespace App.Garden
 
             if (takeOff)
             {
-                SingletoneMonoBehaviour<InfoMessageUICtrl>.instance.UpdateText(LTX.Garden_Equip_TakeOff);
+                SingletoneMonoBehaviour<InfoMessageUICtrl>.instance.UpdateText(Message.LTX.Garden_Equip_TakeOff);
             }
             else
             {
-                string msg = string.Format(LTX.Garden_Equip_Equip, sex == Sex.Male ? LTX.Common_Boy : LTX.Common_Girl, product.name);
+                string msg = string.Format(Message.LTX.Garden_Equip_Equip, sex == Sex.Male ? Message.LTX.Common_Boy : Message.LTX.Common_Girl, product.name);
                 SingletoneMonoBehaviour<InfoMessageUICtrl>.instance.UpdateText(msg);
             }
         }

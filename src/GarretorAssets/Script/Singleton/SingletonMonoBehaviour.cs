@@ -71,6 +71,9 @@ namespace App
 	                Debug.Log("BackKeyObserver.StartObserve:" + Time.frameCount);
 	                BackKeyObserver.StartObserve();
 
+	                Debug.Log("AdUtility.Initialize:" + Time.frameCount);
+	                AdUtility.Initialize();
+
 	                Debug.Log("Done system setup:" + Time.frameCount);
 	                SystemObject.systemSetupDone = true;
 	            }

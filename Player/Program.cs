@@ -38,7 +38,7 @@ namespace Player
             { "AutoBattlePrepare", new[] { "AutoBattlePrepare:AutoBattlePrepareCtrl" } },
             { "Result", new[] { "Result:ResultCtrl" } },
             { "MISC", new[] { "MISC:MISCCtrl" } },
-            { "Prologue", new string[0] },
+            { "Prologue", new[] { "Prologue:PrologueScene" } },
             { "VersionUpGuide", new string[0] },
         };
 

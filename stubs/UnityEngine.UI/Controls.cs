@@ -1,6 +1,6 @@
 // Stands in for UnityEngine.UI's controls: Selectable, Button, Toggle, InputField, ScrollRect and CanvasScaler.
-// A click (the Player's tap calls OnPointerClick) reaches a control only while an EventSystem accepts input
-// and the control is active in the hierarchy and interactable (its own flag and every CanvasGroup above it).
+// A click (the Player's tap calls OnPointerClick) reaches a control only while an EventSystem accepts input,
+// no CanvasGroup above lets it through, and the control is active in the hierarchy and interactable.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -24,14 +24,20 @@ namespace UnityEngine.UI
 		public virtual bool IsInteractable()
 		{
 			for (var t = transform; t != null; t = t.parent)
-			{
-				var group = t.GetComponent<CanvasGroup>();
-				if (group != null && group.enabled && !group.interactable) return false;
-			}
+				foreach (var group in t.GetComponents<CanvasGroup>())
+					if (group.enabled && !group.interactable) return false;
 			return interactable;
 		}
 
-		protected bool Clickable() { return EventSystem.acceptsInput && IsActive() && IsInteractable(); }
+		// A pointer reaches the control when an EventSystem takes input and no CanvasGroup above lets it through.
+		protected bool Clickable()
+		{
+			if (!EventSystem.acceptsInput || !IsActive()) return false;
+			for (var t = transform; t != null; t = t.parent)
+				foreach (var group in t.GetComponents<CanvasGroup>())
+					if (group.enabled && !group.blocksRaycasts) return false;
+			return IsInteractable();
+		}
 	}
 
 	public class Button : Selectable, IPointerClickHandler
@@ -82,13 +88,19 @@ namespace UnityEngine.UI
 		public class OnChangeEvent : UnityEvent<string> { }
 
 		string value = "";
+		[SerializeField] Text m_TextComponent;
+		[SerializeField] Text m_Placeholder;
 
 		public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
 		public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-		public Graphic placeholder { get; set; }
-		public Text textComponent { get; set; }
+		public Graphic placeholder { get { return m_Placeholder; } set { m_Placeholder = value as Text; } }
+		public Text textComponent { get { return m_TextComponent; } set { m_TextComponent = value; } }
 		public int characterLimit { get; set; }
 		public bool wasCanceled { get; private set; }
+		public bool isFocused { get; private set; }
+
+		// Focuses the field for typing; the Player's `type` line fills it and ends the edit.
+		public void ActivateInputField() { isFocused = true; wasCanceled = false; }
 
 		public string text
 		{
@@ -127,6 +139,6 @@ namespace UnityEngine.UI
 
 	public class CanvasScaler : UIBehaviour
 	{
-		public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
+		public float matchWidthOrHeight { get; set; }
 	}
 }

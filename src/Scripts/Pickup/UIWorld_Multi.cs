@@ -667,7 +667,7 @@ namespace App.World
 			}
 			public MasterEnum.MapCategory detailCategory {
 				get {
-					return MapCategory.None;
+					return MasterEnum.MapCategory.None;
 				}
 			}
 			public List<int> pickupNumberList { get; set; }

@@ -4,7 +4,6 @@ using App;
 
 namespace App
 {
-    using MasterEnum = App.MasterEnum;
     using MasterData = App.MasterData;
 
     namespace World

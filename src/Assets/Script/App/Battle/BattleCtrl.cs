@@ -1096,7 +1096,7 @@ namespace App.Battle
 					break;
 
 				case BattleSceneCaller.ADV:
-					startParam._caveADVResult.caveBattleResult	= (_result == CombatResult.Win) ? ADVResult.CaveBattleResult.Won : ADVResult.CaveBattleResult.Lost;
+					startParam._caveADVResult.caveBattleResult	= (_result == CombatResult.Win) ? ADVResult.CaveBattleResult.Win : ADVResult.CaveBattleResult.Lose;
 					SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(SceneName.World);
 					break;
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using App.Localize;
 using UnityEngine.UI;
 
 namespace App.World
@@ -33,8 +32,8 @@ namespace App.World
 
 		protected override void OnInitialize(GameObject root)
 		{
-			new ButtonProxy(_rootTrans.Find("Select/ListButton"), () => OpenSubWindow("List", TextID.World_GetMap_List.Get()), TextID.World_GetMap_ListSelectButton.Get());
-			new ButtonProxy(_rootTrans.Find("Select/InputButton"), () => OpenSubWindow("Input", TextID.World_GetMap_Input.Get()), TextID.World_GetMap_DirectInputButton.Get());
+			new ButtonProxy(_rootTrans.Find("Select/ListButton"), () => OpenSubWindow("List", LTX.World_GetMap_List), LTX.World_GetMap_ListSelectButton);
+			new ButtonProxy(_rootTrans.Find("Select/InputButton"), () => OpenSubWindow("Input", LTX.World_GetMap_Input), LTX.World_GetMap_DirectInputButton);
 
 			for (var i = 0; i < _historyItems.Length; i++) {
 				var itemTrans = _rootTrans.Find("List/Item" + i);
@@ -48,7 +47,7 @@ namespace App.World
 			}
 
 			_inputField = _rootTrans.Find("Input/InputField").GetComponent<InputField>();
-			new ButtonProxy(_rootTrans.Find("Input/LoadButton"), () => StartCoroutine(CoLoad(_inputField.text)), TextID.World_GetMap_LoadButton.Get());
+			new ButtonProxy(_rootTrans.Find("Input/LoadButton"), () => StartCoroutine(CoLoad(_inputField.text)), LTX.World_GetMap_LoadButton);
 
 			foreach (var name in new[]{ "Select", "List", "Input" }) {
 				_rootTrans.Find(name + "/CloseButton").GetComponent<UIButton>().onClick.SetListener(OnClickClose);
@@ -57,12 +56,12 @@ namespace App.World
 
 		protected override void OnOpen()
 		{
-			SingletoneMonoBehaviour<HeaderUICtrl>.instance.SetMenuWinText(TextID.World_GetMap_WinTitle.Get());
+			SingletoneMonoBehaviour<HeaderUICtrl>.instance.SetMenuWinText(LTX.World_GetMap_WinTitle);
 
 			// 外部からURLスキームで起動した
 			var url = WorldCtrl.startParam._urlScheme;
 			WorldCtrl.startParam.Clear();
-			OpenSubWindow("Select", TextID.World_GetMap_Select.Get());
+			OpenSubWindow("Select", LTX.World_GetMap_Select);
 			if (!StringExtension.IsNullOrWhiteSpace(url)) {
 				StartCoroutine(CoLoad(url));
 			}
@@ -100,28 +99,28 @@ namespace App.World
 		{
 			var mapData = URLSchemeUtil.Decode(url);
 			if (mapData == null) {
-				yield return DialogWindow.CoOpenYes(TextID.World_GetMap_URLError.Get());
+				yield return DialogWindow.CoOpenYes(LTX.World_GetMap_URLError);
 				yield break;
 			}
 			var inventory = GameData.current.inventory;
 			if (inventory.CheckMapBlackList(mapData.UID)) {
-				yield return DialogWindow.CoOpenYes(TextID.World_GetMap_AlreadyReceived.Get());
+				yield return DialogWindow.CoOpenYes(LTX.World_GetMap_AlreadyReceived);
 				yield break;
 			}
 			var mapItem = MapList.MapListItem.Create(mapData);
-			yield return DialogWindow.CoOpenYesNo(string.Format(TextID.World_GetMap_MapDetail.Get(), mapItem.name, mapItem.timeCost, Utility.MakeMoneyText(mapItem.moneyCost)));
+			yield return DialogWindow.CoOpenYesNo(string.Format(LTX.World_GetMap_MapDetail, mapItem.name, mapItem.timeCost, Utility.MakeMoneyText(mapItem.moneyCost)));
 			if (DialogWindow.result != DialogWindow.Result.Yes) { yield break; }
 
 			// 持てる数を超えると古いマップが消える
 			if (inventory._mapList.Count >= AppConst.MapMaxNum) {
-				yield return DialogWindow.CoOpenYesNo(TextID.World_GetMap_TooManyMap.Get());
+				yield return DialogWindow.CoOpenYesNo(LTX.World_GetMap_TooManyMap);
 				if (DialogWindow.result != DialogWindow.Result.Yes) { yield break; }
 			}
 
 			inventory.AddMap(mapData);
 			inventory.AddMapBlackList(mapData.UID);
 			GameData.Save();
-			yield return DialogWindow.CoOpenYes(string.Format(TextID.World_GetMap_GetMap.Get(), mapItem.name));
+			yield return DialogWindow.CoOpenYes(string.Format(LTX.World_GetMap_GetMap, mapItem.name));
 			ChangeUI("Default", false);
 		}
 

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using App.Localize;
 using UnityEngine.UI;
 using App.World.MapList;
 
@@ -78,8 +77,8 @@ namespace App.World
 
 		protected override void OnOpen()
 		{
-			SingletoneMonoBehaviour<HeaderUICtrl>.instance.SetMenuWinText(TextID.World_UseMap_WinTitle.Get());
-			_decideButton.SetText(startParam.forShare ? TextID.World_UseMap_ShareButton.Get() : TextID.World_UseMap_UseButton.Get());
+			SingletoneMonoBehaviour<HeaderUICtrl>.instance.SetMenuWinText(LTX.World_UseMap_WinTitle);
+			_decideButton.SetText(startParam.forShare ? LTX.World_UseMap_ShareButton : LTX.World_UseMap_UseButton);
 
 			// 新しいマップを先に並べる
 			_listItems = new List<MapListItem>();
@@ -124,7 +123,7 @@ namespace App.World
 				if (active) { _detailPanels[i].Open(mapItem); }
 			}
 			if (mapItem == null) {
-				SetInfoMessage(TextID.World_UseMap_Help.Get());
+				SetInfoMessage(LTX.World_UseMap_Help);
 				return;
 			}
 			mapItem.newMark = false;
@@ -155,7 +154,7 @@ namespace App.World
 				yield return DialogWindow.CoOpenYes(reasonText);
 				yield break;
 			}
-			yield return DialogWindow.CoOpenYesNo(string.Format(TextID.World_UseMap_UseConfirm.Get(), mapItem.name, mapItem.timeCost, Utility.MakeMoneyText(mapItem.moneyCost)));
+			yield return DialogWindow.CoOpenYesNo(string.Format(LTX.World_UseMap_UseConfirm, mapItem.name, mapItem.timeCost, Utility.MakeMoneyText(mapItem.moneyCost)));
 			if (DialogWindow.result != DialogWindow.Result.Yes) { yield break; }
 
 			var dest = new ADVData.Destination();
@@ -175,26 +174,26 @@ namespace App.World
 		IEnumerator CoShare(MapListItem mapItem)
 		{
 			if (mapItem.shareMark || mapItem.givenMark) {
-				yield return DialogWindow.CoOpenYes(mapItem.shareMark ? TextID.World_UseMap_CannotShareReason_Shared.Get() : TextID.World_UseMap_CannotShareReason_Limit.Get());
+				yield return DialogWindow.CoOpenYes(mapItem.shareMark ? LTX.World_UseMap_CannotShareReason_Shared : LTX.World_UseMap_CannotShareReason_Limit);
 				yield break;
 			}
-			yield return DialogWindow.CoOpenYesNo(string.Format(TextID.World_UseMap_ShareConfirm.Get(), mapItem.name));
+			yield return DialogWindow.CoOpenYesNo(string.Format(LTX.World_UseMap_ShareConfirm, mapItem.name));
 			if (DialogWindow.result != DialogWindow.Result.Yes) { yield break; }
 
 			var url = URLSchemeUtil.Encode(mapItem._data);
 			if (url == null) {
-				yield return DialogWindow.CoOpenYes(TextID.World_UseMap_EncodeError.Get());
+				yield return DialogWindow.CoOpenYes(LTX.World_UseMap_EncodeError);
 				yield break;
 			}
 			Debug.Log("Share map URL: " + url);
 
 			var twitter = new TwitterWork();
-			yield return twitter.CoUpdate(string.Format(TextID.World_UseMap_PostMsg.Get(), mapItem.name, url), null, null);
+			yield return twitter.CoUpdate(string.Format(LTX.World_UseMap_PostMsg, mapItem.name, url), null, null);
 			if (twitter._lastResult != TwitterWork.Result.OK) { yield break; }
 
 			mapItem._data.shared = true;
 			GameData.Save();
-			yield return DialogWindow.CoOpenYes(TextID.World_UseMap_DonePost.Get());
+			yield return DialogWindow.CoOpenYes(LTX.World_UseMap_DonePost);
 			SetInfoMessage(mapItem.MakeHelpText());
 		}
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using App.Localize;
 
 namespace App
 {
@@ -79,7 +78,7 @@ namespace App
 
 				Debug.LogFormat("Open Event: {0} ({1})", mstEvent.id, timming);
 				eventData.Open(mstEvent.id);
-				yield return DialogWindow.CoOpenYes(string.Format(TextID.Event_OpenEvent.Get(), mstEvent.name));
+				yield return DialogWindow.CoOpenYes(string.Format(LTX.Event_OpenEvent, mstEvent.name));
 			}
 		}
 	}

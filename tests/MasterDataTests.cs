@@ -57,5 +57,17 @@ namespace Tests
             Assert.Equal(E.ItemCategory.ItemCategory_Accessory, acce.category);
             Assert.True(Item.IsAccessoryID(acce.id));
         }
+
+        [Fact]
+        public void MainStoryEpisodesChainFromPrologue()
+        {
+            var episodes = Episode.Select(E.Event.Event_MainStory);
+            Assert.Equal(E.Episode.Episode_Prologue, episodes[0].id);
+            for (int i = 1; i < episodes.Count; i++)
+            {
+                Assert.Equal(episodes[i - 1].id, episodes[i].prevEpisode);
+                Assert.Equal(episodes[i].id, episodes[i - 1].nextEpisode);
+            }
+        }
     }
 }

@@ -12,22 +12,22 @@ namespace App.MasterData
 			_0, _1, _2, _3, _4, _5, _6, _7, _8, _9, _10, _11, _12, _13, _14, _15,
 		}
 		private static readonly AchievementKind[] _recoards = {
-			new AchievementKind(MasterEnum.AchievementKind.None, 0, 0),
-			new AchievementKind(MasterEnum.AchievementKind.Rank, 1, 1),
-			new AchievementKind(MasterEnum.AchievementKind.HP, 2, 2),
-			new AchievementKind(MasterEnum.AchievementKind.POW, 3, 3),
-			new AchievementKind(MasterEnum.AchievementKind.HIT, 4, 4),
-			new AchievementKind(MasterEnum.AchievementKind.DEF, 5, 5),
-			new AchievementKind(MasterEnum.AchievementKind.AVO, 6, 6),
-			new AchievementKind(MasterEnum.AchievementKind.SPD, 7, 7),
-			new AchievementKind(MasterEnum.AchievementKind.Win, 8, 8),
-			new AchievementKind(MasterEnum.AchievementKind.Prize, 9, 9),
-			new AchievementKind(MasterEnum.AchievementKind.Ability, 10, 10),
-			new AchievementKind(MasterEnum.AchievementKind.Special, 11, 11),
-			new AchievementKind(MasterEnum.AchievementKind.Turn, 12, 12),
-			new AchievementKind(MasterEnum.AchievementKind.ADVClear, 13, 13),
-			new AchievementKind(MasterEnum.AchievementKind.ADVGetItem, 14, 14),
-			new AchievementKind(MasterEnum.AchievementKind.FastClear, 15, 15),
+			new AchievementKind(MasterEnum.AchievementKind.None, 0),
+			new AchievementKind(MasterEnum.AchievementKind.Rank, 1),
+			new AchievementKind(MasterEnum.AchievementKind.HP, 2),
+			new AchievementKind(MasterEnum.AchievementKind.POW, 3),
+			new AchievementKind(MasterEnum.AchievementKind.HIT, 4),
+			new AchievementKind(MasterEnum.AchievementKind.DEF, 5),
+			new AchievementKind(MasterEnum.AchievementKind.AVO, 6),
+			new AchievementKind(MasterEnum.AchievementKind.SPD, 7),
+			new AchievementKind(MasterEnum.AchievementKind.Win, 8),
+			new AchievementKind(MasterEnum.AchievementKind.Prize, 9),
+			new AchievementKind(MasterEnum.AchievementKind.Ability, 10),
+			new AchievementKind(MasterEnum.AchievementKind.Special, 11),
+			new AchievementKind(MasterEnum.AchievementKind.Turn, 12),
+			new AchievementKind(MasterEnum.AchievementKind.ADVClear, 13),
+			new AchievementKind(MasterEnum.AchievementKind.ADVGetItem, 14),
+			new AchievementKind(MasterEnum.AchievementKind.FastClear, 15),
 		};
 		private static readonly Dictionary<int, AchievementKind> _keymap = new Dictionary<int, AchievementKind>()
 		{
@@ -52,13 +52,11 @@ namespace App.MasterData
 
 		public MasterEnum.AchievementKind id { get; private set; }
 		public int value { get; private set; }
-		public int displayOrder { get; private set; }
 
-		public AchievementKind(MasterEnum.AchievementKind id_, int value_, int displayOrder_)
+		public AchievementKind(MasterEnum.AchievementKind id_, int value_)
 		{
 			id = id_;
 			value = value_;
-			displayOrder = displayOrder_;
 		}
 
 		public static AchievementKind Select(MasterEnum.AchievementKind id_)
@@ -68,22 +66,9 @@ namespace App.MasterData
 			return null;
 		}
 
-		private static AchievementKind[] _displayOrderedRecords;
 		/// <summary>
-		/// 表示順に並べたレコード
+		/// 表示順に並べたレコード（レコードは表示順に並んでいる）
 		/// </summary>
-		public static AchievementKind[] displayOrderedRecords
-		{
-			get
-			{
-				if (_displayOrderedRecords == null)
-				{
-					var list = new List<AchievementKind>(_recoards);
-					list.Sort((a, b) => a.displayOrder - b.displayOrder);
-					_displayOrderedRecords = list.ToArray();
-				}
-				return _displayOrderedRecords;
-			}
-		}
+		public static AchievementKind[] displayOrderedRecords { get { return _recoards; } }
 	}
 }

@@ -12,13 +12,13 @@ namespace App.MasterData
 			_0, _1, _2, _3, _4, _5, _6,
 		}
 		private static readonly ItemCategory[] _recoards = {
-			new ItemCategory(MasterEnum.ItemCategory.None, 0, 0, ""),
-			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Food, 1, 1, "Food"),
-			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Ability, 2, 1000, "Ability"),
-			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Special, 3, 2000, "Special"),
-			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Accessory, 4, 3001, "Accessory"),
-			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Contract, 5, 701, "Contract"),
-			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Map, 6, 801, "Map"),
+			new ItemCategory(MasterEnum.ItemCategory.None, 0, 0),
+			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Food, 1, 1),
+			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Ability, 2, 1000),
+			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Special, 3, 2000),
+			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Accessory, 4, 3001),
+			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Contract, 5, 701),
+			new ItemCategory(MasterEnum.ItemCategory.ItemCategory_Map, 6, 801),
 		};
 		private static readonly Dictionary<int, ItemCategory> _keymap = new Dictionary<int, ItemCategory>()
 		{
@@ -35,14 +35,12 @@ namespace App.MasterData
 		public MasterEnum.ItemCategory id { get; private set; }
 		public int value { get; private set; }
 		public int idStart { get; private set; }
-		public string name { get; private set; }
 
-		public ItemCategory(MasterEnum.ItemCategory id_, int value_, int idStart_, string name_)
+		public ItemCategory(MasterEnum.ItemCategory id_, int value_, int idStart_)
 		{
 			id = id_;
 			value = value_;
 			idStart = idStart_;
-			name = name_;
 		}
 
 		public static ItemCategory Select(MasterEnum.ItemCategory id_)

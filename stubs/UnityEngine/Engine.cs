@@ -134,21 +134,20 @@ namespace UnityEngine
             else if (!mb.enabled && mb.enableCalled) Disable(mb);
         }
 
+        // go became active or inactive in the hierarchy: so did each descendant that is active itself.
         internal static void ActiveChanged(GameObject go, bool nowActive)
         {
-            foreach (var g in Hierarchy(go).Where(x => x.activeSelf).ToList())
+            foreach (var mb in go.components.OfType<MonoBehaviour>().ToList())
             {
-                if (g != go && g.activeInHierarchy != nowActive) continue;
-                foreach (var mb in g.components.OfType<MonoBehaviour>().ToList())
+                if (nowActive) Wake(mb);
+                else
                 {
-                    if (nowActive) Wake(mb);
-                    else
-                    {
-                        StopCoroutine(mb, null);
-                        if (mb.enableCalled) Disable(mb);
-                    }
+                    StopCoroutine(mb, null);
+                    if (mb.enableCalled) Disable(mb);
                 }
             }
+            foreach (var child in go.transform.children.ToArray())
+                if (child.gameObject.activeSelf) ActiveChanged(child.gameObject, nowActive);
         }
 
         // The object and every descendant, parents first.
@@ -236,7 +235,7 @@ namespace UnityEngine
                     else if (typeof(Component).IsAssignableFrom(t))
                     {
                         if (t.Assembly != typeof(Engine).Assembly)
-                            value = c.gameObject.scene.data.roots.SelectMany(Hierarchy).SelectMany(g => g.components).FirstOrDefault(t.IsInstanceOfType);
+                            value = c.transform.root.gameObject.sceneData.roots.SelectMany(Hierarchy).SelectMany(g => g.components).FirstOrDefault(t.IsInstanceOfType);
                         if (value == null && !t.IsAbstract) value = Blank(f.Name, c.transform).AddComponent(t);
                     }
                     else if (t.IsArray) value = Array.CreateInstance(t.GetElementType(), 0);
@@ -347,7 +346,6 @@ namespace UnityEngine
             var go = new GameObject(src.name);
             go.blank = src.blank;
             go.tag = src.tag;
-            go.layer = src.layer;
             if (!src.activeSelf) go.SetActive(false);
             go.transform.SetParent(parent, false);
             var st = (RectTransform)src.transform;
@@ -356,8 +354,6 @@ namespace UnityEngine
             rt.localScale = st.localScale;
             rt.localRotation = st.localRotation;
             rt.sizeDelta = st.sizeDelta;
-            rt.anchorMin = st.anchorMin;
-            rt.anchorMax = st.anchorMax;
             rt.pivot = st.pivot;
             map[src] = go;
             map[st] = rt;

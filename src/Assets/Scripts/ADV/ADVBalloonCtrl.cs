@@ -1,3 +1,5 @@
+using DG.Tweening;
+
 namespace App.ADV
 {
     /// <summary>

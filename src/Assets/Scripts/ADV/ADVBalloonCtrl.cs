@@ -1,5 +1,4 @@
 using DG.Tweening;
-
 namespace App.ADV
 {
     /// <summary>

@@ -67,6 +67,10 @@ namespace Player
                 SceneManager.builders[scene.Key] = () => Build(content);
             }
             SceneManager.LoadScene("Boot");
+            // --url: the app is launched by a link (dragonlife://... or the web link); the native side hands it to SystemObject.
+            var url = args.SkipWhile(a => a != "--url").Skip(1).FirstOrDefault();
+            var system = url == null ? null : UnityEngine.Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == "SystemObject");
+            if (system != null) system.GetType().GetMethod("OnOpenURL", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(system, new object[] { url });
             Frames(10 * FramesPerSecond);
             var shown = new Dictionary<string, string>();
             Show(shown);

@@ -23,7 +23,7 @@ namespace Player
                 "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "BootScene:BootScene" } },
             { "CommonUI", new[] {
                 "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
-                "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl",
+                "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl", "StoryUI/UIRoot/BlackBand/SA/Top:Image", "StoryUI/UIRoot/BlackBand/SA/Bottom:Image",
                 "InfoMessageUI:InfoMessageUICtrl", "NotificationUI:NotificationUICtrl", "TurnIndicator:TurnIndicatorCtrl",
                 "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" } },
             { "Debug", new[] { "DebugMenu:DebugMenu" } },
@@ -191,7 +191,7 @@ namespace Player
 
         static Type ComponentType(string name)
         {
-            var engine = typeof(GameObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && t.Namespace == "UnityEngine");
+            var engine = typeof(GameObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && (t.Namespace == "UnityEngine" || t.Namespace == "UnityEngine.UI"));
             if (engine != null) return engine;
             Assembly game;
             try { game = Assembly.Load("Assembly-CSharp"); }

@@ -17,6 +17,7 @@ namespace UnityEngine
         internal readonly MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingFor;
+        internal float until;
         internal int frame;
         internal bool done;
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }

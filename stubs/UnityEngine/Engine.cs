@@ -434,7 +434,7 @@ namespace UnityEngine
                 if (co.done || (co.waitingFor is WaitForEndOfFrame) != endOfFrame) continue;
                 if (!endOfFrame && co.frame == Time.frameCount) continue;
                 var w = co.waitingFor;
-                if (w is float && (float)w > Time.time) continue;
+                if (w is WaitForSeconds && co.until > Time.time) continue;
                 var y = w as YieldInstruction;
                 if (y != null && y.KeepWaiting) continue;
                 Step(co);
@@ -469,9 +469,9 @@ namespace UnityEngine
                     continue;
                 }
                 var y = top.Current;
-                var seconds = y as WaitForSeconds;
                 if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
-                co.waitingFor = seconds != null ? (object)(Time.time + seconds.seconds) : y;
+                if (y is WaitForSeconds) co.until = Time.time + ((WaitForSeconds)y).seconds;
+                co.waitingFor = y;
                 co.frame = Time.frameCount;
                 return;
             }

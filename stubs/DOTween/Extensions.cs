@@ -57,9 +57,7 @@ namespace DG.Tweening
 		// Plays the tween again from its start.
 		public static void Restart(this Tween t, bool initializeCallback = true)
 		{
-			if (t == null || !t.active) return;
-			t.Rewind();
-			if (t.started) t.Goto(0f);
+			if (t != null && t.active) t.Rewind();
 		}
 
 		public static CustomYieldInstruction WaitForCompletion(this Tween t)

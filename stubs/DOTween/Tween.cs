@@ -28,22 +28,16 @@ namespace DG.Tweening
 		internal TweenCallback onComplete;
 		internal bool active = true, completed, started;
 		internal float position;
-		internal Sequence parent;
 
 		// The time of all loops (infinite loops: never ends).
 		internal float fullDuration { get { return loops < 0 ? float.PositiveInfinity : duration * loops; } }
 
 		// Moves to time t of all loops and applies the value there; the end fires OnComplete once.
-		internal virtual void Goto(float t)
+		internal void Goto(float t)
 		{
 			if (!started) { started = true; Startup(); }
 			position = Math.Min(t, fullDuration);
-			var loop = duration > 0f ? (int)(position / duration) : 0;
-			var local = duration > 0f ? (position - loop * duration) / duration : 1f;
-			if (position >= fullDuration) { loop = Math.Max(loops - 1, 0); local = 1f; }
-			if (loopType == LoopType.Yoyo && loop % 2 == 1) local = 1f - local;
-			var eased = Eases.Evaluate(ease, local, overshoot);
-			Apply(loopType == LoopType.Incremental ? loop + eased : eased);
+			ApplyAt(position);
 			if (position >= fullDuration && !completed)
 			{
 				completed = true;
@@ -51,7 +45,24 @@ namespace DG.Tweening
 			}
 		}
 
-		internal virtual void Rewind() { completed = false; position = 0f; }
+		// Back to the start, with the start values applied once the tween has started (no callbacks fire).
+		internal virtual void Rewind()
+		{
+			completed = false;
+			position = 0f;
+			if (started) ApplyAt(0f);
+		}
+
+		protected virtual void ApplyAt(float time)
+		{
+			var loop = duration > 0f ? (int)(time / duration) : 0;
+			var local = duration > 0f ? (time - loop * duration) / duration : 1f;
+			if (time >= fullDuration) { loop = Math.Max(loops - 1, 0); local = 1f; }
+			if (loopType == LoopType.Yoyo && loop % 2 == 1) local = 1f - local;
+			var eased = Eases.Evaluate(ease, local, overshoot);
+			Apply(loopType == LoopType.Incremental ? loop + eased : eased);
+		}
+
 		protected abstract void Startup();
 		protected abstract void Apply(float progress);
 	}
@@ -88,14 +99,13 @@ namespace DG.Tweening
 		float rendered = -1f;
 		int renderedLoop;
 
-		internal Sequence() { ease = Ease.Linear; }
+		internal Sequence() { }
 
 		internal void Add(float start, Tween tween, TweenCallback callback)
 		{
 			if (tween != null)
 			{
 				DOTween.tweens.Remove(tween);
-				tween.parent = this;
 				duration = Math.Max(duration, start + tween.fullDuration);
 			}
 			items.Add(new Item { start = start, tween = tween, callback = callback });
@@ -108,13 +118,11 @@ namespace DG.Tweening
 			lastStart += interval;
 		}
 
-		internal override void Goto(float t)
+		protected override void ApplyAt(float time)
 		{
-			if (!started) { started = true; }
-			position = Math.Min(t, fullDuration);
-			var loop = duration > 0f ? (int)(position / duration) : 0;
-			var local = duration > 0f ? position - loop * duration : 0f;
-			if (position >= fullDuration) { loop = Math.Max(loops - 1, 0); local = duration; }
+			var loop = duration > 0f ? (int)(time / duration) : 0;
+			var local = duration > 0f ? time - loop * duration : 0f;
+			if (time >= fullDuration) { loop = Math.Max(loops - 1, 0); local = duration; }
 			if (loop != renderedLoop)
 			{
 				Render(duration);
@@ -122,11 +130,6 @@ namespace DG.Tweening
 				RewindItems();
 			}
 			Render(local);
-			if (position >= fullDuration && !completed)
-			{
-				completed = true;
-				if (onComplete != null) onComplete();
-			}
 		}
 
 		// Plays the timeline from the last rendered time up to `to`: callbacks passed fire, tweens reached move.
@@ -149,18 +152,13 @@ namespace DG.Tweening
 		{
 			rendered = -1f;
 			for (var i = items.Count - 1; i >= 0; i--)
-			{
-				var tween = items[i].tween;
-				if (tween == null || !tween.started) continue;
-				tween.Rewind();
-				tween.Goto(0f);
-				tween.completed = false;
-			}
+				if (items[i].tween != null) items[i].tween.Rewind();
 		}
 
 		internal override void Rewind()
 		{
-			base.Rewind();
+			completed = false;
+			position = 0f;
 			renderedLoop = 0;
 			RewindItems();
 		}

@@ -8,9 +8,9 @@ namespace Tests
     public class MasterDataTests
     {
         [Fact]
-        public void StoryByEpisodeAfterPreprocess()
+        public void PreprocessThenStoryByEpisode()
         {
-            Story.Preprocess();
+            MasterDataExtension.Preprocess();
             var story = Story.Select(E.Episode.Episode_Prologue);
             Assert.NotEmpty(story);
             Assert.All(story, s => Assert.Equal((int)E.Episode.Episode_Prologue, s.episode));
@@ -68,6 +68,14 @@ namespace Tests
                 Assert.Equal(episodes[i - 1].id, episodes[i].prevEpisode);
                 Assert.Equal(episodes[i].id, episodes[i - 1].nextEpisode);
             }
+        }
+
+        [Fact]
+        public void TextsLoadInTextIdOrder()
+        {
+            App.LocalizeTextHelper.Load(App.Language.JP);
+            Assert.Equal("Common_No", App.LTX.Common_No);
+            Assert.Equal("World_UseMap_DonePost", App.LTX.World_UseMap_DonePost);
         }
     }
 }

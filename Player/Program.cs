@@ -23,7 +23,7 @@ namespace Player
                 "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "BootScene:BootScene" } },
             { "CommonUI", new[] {
                 "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
-                "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl",
+                "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl", "StoryUI/UIRoot/BlackBand/SA/Top:Image", "StoryUI/UIRoot/BlackBand/SA/Bottom:Image",
                 "InfoMessageUI:InfoMessageUICtrl", "NotificationUI:NotificationUICtrl", "TurnIndicator:TurnIndicatorCtrl",
                 "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" } },
             { "Debug", new[] { "DebugMenu:DebugMenu" } },
@@ -67,6 +67,10 @@ namespace Player
                 SceneManager.builders[scene.Key] = () => Build(content);
             }
             SceneManager.LoadScene("Boot");
+            // --url: the app is launched by a link (dragonlife://... or the web link); the native side hands it to SystemObject.
+            var url = args.SkipWhile(a => a != "--url").Skip(1).FirstOrDefault();
+            var system = url == null ? null : UnityEngine.Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == "SystemObject");
+            if (system != null) system.GetType().GetMethod("OnOpenURL", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(system, new object[] { url });
             Frames(10 * FramesPerSecond);
             var shown = new Dictionary<string, string>();
             Show(shown);
@@ -146,16 +150,18 @@ namespace Player
             onEndEdit.GetType().GetMethod("Invoke").Invoke(onEndEdit, new object[] { text });
         }
 
-        // Prints the texts on screen that changed since the last look.
+        // Prints the texts on screen that changed since the last look, and the buttons that came into view.
         static void Show(Dictionary<string, string> shown)
         {
-            foreach (var c in UnityEngine.Object.FindObjectsOfType<Component>().Where(x => x.GetType().Name == "Text"))
+            foreach (var c in UnityEngine.Object.FindObjectsOfType<Component>())
             {
-                var text = c.GetType().GetProperty("text").GetValue(c) as string;
+                var name = c.GetType().Name;
+                var text = name == "Text" ? c.GetType().GetProperty("text").GetValue(c) as string
+                    : c.GetType().GetMethod("OnPointerClick") != null ? "(" + name + ")" : null;
                 var path = PathOf(c.transform);
                 string before;
-                if (string.IsNullOrEmpty(text) || (shown.TryGetValue(path, out before) && before == text)) continue;
-                shown[path] = text;
+                if (string.IsNullOrEmpty(text) || (shown.TryGetValue(path + ":" + name, out before) && before == text)) continue;
+                shown[path + ":" + name] = text;
                 Console.WriteLine("[" + path + "] " + text.Replace("\n", " "));
             }
         }
@@ -185,7 +191,7 @@ namespace Player
 
         static Type ComponentType(string name)
         {
-            var engine = typeof(GameObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && t.Namespace == "UnityEngine");
+            var engine = typeof(GameObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && (t.Namespace == "UnityEngine" || t.Namespace == "UnityEngine.UI"));
             if (engine != null) return engine;
             Assembly game;
             try { game = Assembly.Load("Assembly-CSharp"); }

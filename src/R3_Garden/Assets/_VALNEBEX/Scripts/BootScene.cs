@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using MessagePack;
 using App;
 using App.Garden;
 using App.World;

@@ -29,7 +29,7 @@ namespace Player
             { "Debug", new[] { "DebugMenu:DebugMenu" } },
             { "Dummy", new string[0] },
             { "Blank", new[] { "Blank:BlankScene" } },
-            { "Garden", new[] { "Garden:GardenCtrl", "Garden/Dragon:GardenDragonCtrl", "Garden/BreederSkillDialog:BreederSkillDialog" } },
+            { "Garden", new[] { "Garden:GardenCtrl", "Garden/Dragon:GardenDragonCtrl", "Garden/BreederSkillDialog:BreederSkillDialog" }.Concat(GardenSlots()).ToArray() },
             { "World", new[] { "World:WorldCtrl" } },
             { "ADV", new[] { "ADV:ADVCtrl" } },
             { "Areana", new[] { "Areana:AreanaCtrl" } },
@@ -41,6 +41,27 @@ namespace Player
             { "Prologue", new string[0] },
             { "VersionUpGuide", new string[0] },
         };
+
+        // The Garden's list slots, which its layers count from the scene's children (empty component: the object only).
+        static IEnumerable<string> GardenSlots()
+        {
+            Func<string, int, string, IEnumerable<string>> slots = (path, n, component) => Enumerable.Range(0, n).Select(i => path + i + ":" + component);
+            const string ui = "Garden/UIRoot/";
+            return slots("Garden/SpriteRoot/Objects/Items/P", 7, "").Skip(1)
+                .Concat(slots(ui + "ContractMain/Mover/ExplainWin/Layout/L", 3, "Text"))
+                .Concat(slots(ui + "Breeder/Mover/Win/Items/Item", 15, "UIButton"))
+                .Concat(slots(ui + "Bye/Mover/Win/Items/Item", 10, "UIButton"))
+                .Concat(slots(ui + "Inventory/Mover/Tabs/Tab", 4, "Toggle"))
+                .Concat(slots(ui + "Inventory/Mover/FoodLimit/Item", 3, ""))
+                .Concat(slots(ui + "Shop/Tabs/Tab", 4, "Toggle"))
+                .Concat(slots(ui + "Equip/Mover/Tabs/Tab", 2, "Toggle"))
+                .Concat(new[] { "Inventory/Mover/Win:UIInventoryItemsRoot", "Shop/Win:UIShopItemsRoot", "Equip/Mover/Win:UIEquipItemsRoot" }.SelectMany(e =>
+                {
+                    var win = ui + e.Split(':')[0];
+                    return new[] { win + "/ScrollRect:ScrollRect", win + "/ScrollRect/InfiniteScroll:InfiniteScroll", win + "/ScrollRect/InfiniteScroll/Page/Items:" + e.Split(':')[1] }
+                        .Concat(slots(win + "/ScrollRect/InfiniteScroll/Page/Items/Item", 8, ""));
+                }));
+        }
 
         const int FramesPerSecond = 30;
 
@@ -169,6 +190,7 @@ namespace Player
                 GameObject root;
                 if (!roots.TryGetValue(path[0], out root)) roots[path[0]] = root = new GameObject(path[0]);
                 var go = path.Length == 1 ? root : root.transform.Find(string.Join("/", path.Skip(1))).gameObject;
+                if (colon == entry.Length - 1) continue;
                 var type = ComponentType(entry.Substring(colon + 1));
                 if (type == null) Console.WriteLine("Player: " + entry.Substring(colon + 1) + " is not in the build yet; skipped");
                 else go.AddComponent(type);

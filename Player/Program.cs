@@ -48,17 +48,17 @@ namespace Player
             Func<string, int, string, IEnumerable<string>> slots = (path, n, component) => Enumerable.Range(0, n).Select(i => path + i + ":" + component);
             const string ui = "Garden/UIRoot/";
             return slots("Garden/SpriteRoot/Objects/Items/P", 7, "").Skip(1)
-                .Concat(slots(ui + "ContractMain/Mover/ExplainWin/Layout/L", 3, "Text"))
-                .Concat(slots(ui + "Breeder/Mover/Win/Items/Item", 15, "UIButton"))
-                .Concat(slots(ui + "Bye/Mover/Win/Items/Item", 10, "UIButton"))
-                .Concat(slots(ui + "Inventory/Mover/Tabs/Tab", 4, "Toggle"))
+                .Concat(slots(ui + "ContractMain/Mover/ExplainWin/Layout/L", 3, ""))
+                .Concat(slots(ui + "Breeder/Mover/Win/Items/Item", 15, ""))
+                .Concat(slots(ui + "Bye/Mover/Win/Items/Item", 10, ""))
+                .Concat(slots(ui + "Inventory/Mover/Tabs/Tab", 4, ""))
                 .Concat(slots(ui + "Inventory/Mover/FoodLimit/Item", 3, ""))
-                .Concat(slots(ui + "Shop/Tabs/Tab", 4, "Toggle"))
-                .Concat(slots(ui + "Equip/Mover/Tabs/Tab", 2, "Toggle"))
+                .Concat(slots(ui + "Shop/Tabs/Tab", 4, ""))
+                .Concat(slots(ui + "Equip/Mover/Tabs/Tab", 2, ""))
                 .Concat(new[] { "Inventory/Mover/Win:UIInventoryItemsRoot", "Shop/Win:UIShopItemsRoot", "Equip/Mover/Win:UIEquipItemsRoot" }.SelectMany(e =>
                 {
                     var win = ui + e.Split(':')[0];
-                    return new[] { win + "/ScrollRect:ScrollRect", win + "/ScrollRect/InfiniteScroll:InfiniteScroll", win + "/ScrollRect/InfiniteScroll/Page/Items:" + e.Split(':')[1] }
+                    return new[] { win + "/ScrollRect:", win + "/ScrollRect/InfiniteScroll:InfiniteScroll", win + "/ScrollRect/InfiniteScroll/Page/Items:" + e.Split(':')[1] }
                         .Concat(slots(win + "/ScrollRect/InfiniteScroll/Page/Items/Item", 8, ""));
                 }));
         }

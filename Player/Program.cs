@@ -23,22 +23,29 @@ namespace Player
                 "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "BootScene:BootScene" } },
             { "CommonUI", new[] {
                 "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
-                "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl",
+                "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl", "StoryUI/UIRoot/BlackBand/SA/Top:Image", "StoryUI/UIRoot/BlackBand/SA/Bottom:Image",
                 "InfoMessageUI:InfoMessageUICtrl", "NotificationUI:NotificationUICtrl", "TurnIndicator:TurnIndicatorCtrl",
                 "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" } },
             { "Debug", new[] { "DebugMenu:DebugMenu" } },
             { "Dummy", new string[0] },
             { "Blank", new[] { "Blank:BlankScene" } },
             { "Garden", new[] { "Garden:GardenCtrl", "Garden/Dragon:GardenDragonCtrl", "Garden/BreederSkillDialog:BreederSkillDialog" }.Concat(GardenSlots()).ToArray() },
-            { "World", new[] { "World:WorldCtrl" } },
-            { "ADV", new[] { "ADV:ADVCtrl" } },
+            { "World", new[] { "World:WorldCtrl",
+                "World/UIRoot/Multi/Win/Scroll:ScrollRect", "World/UIRoot/Multi/Win/Scroll/Pages:InfiniteScroll",
+                "World/UIRoot/Multi/Win/Scroll/Pages/Page:UIMultiItemsRoot", "World/UIRoot/Multi/Win/Scroll/Pages/Page/Item0:UIButton",
+                "World/UIRoot/Multi/Win/Scroll/Pages/Page/Item1:UIButton", "World/UIRoot/Multi/Win/Scroll/Pages/Page/Item2:UIButton",
+                "World/UIRoot/Multi/Win/Scroll/Pages/Page/Item3:UIButton", "World/UIRoot/Multi/Win/Tabs/Tab0:Toggle", "World/UIRoot/Multi/Win/Tabs/Tab1:Toggle" } },
+            { "ADV", new[] { "ADV:ADVCtrl", "ADV/Dragon:ADVDragonCtrl", "ADV/UIRoot/FontUI/Font:Text",
+                "ADV/UIRoot/Destination/Win/Items/Item0:UIButton", "ADV/UIRoot/Destination/Win/Items/Item1:UIButton",
+                "ADV/UIRoot/Destination/Win/Items/Item2:UIButton", "ADV/UIRoot/Destination/Win/Items/Item3:UIButton",
+                "ADV/UIRoot/Destination/Win/Items/Item4:UIButton", "ADV/UIRoot/Destination/Win/Items/Item5:UIButton" } },
             { "Areana", new[] { "Areana:AreanaCtrl" } },
             { "Battle", new[] { "Battle:BattleCtrl", "Battle/PauseDialog:PauseDialogWindow" } },
             { "BattlePrepare", new[] { "BattlePrepare:BattlePrepareCtrl" } },
             { "AutoBattlePrepare", new[] { "AutoBattlePrepare:AutoBattlePrepareCtrl" } },
             { "Result", new[] { "Result:ResultCtrl" } },
             { "MISC", new[] { "MISC:MISCCtrl" } },
-            { "Prologue", new string[0] },
+            { "Prologue", new[] { "Prologue:PrologueScene" } },
             { "VersionUpGuide", new string[0] },
         };
 
@@ -81,6 +88,10 @@ namespace Player
                 SceneManager.builders[scene.Key] = () => Build(content);
             }
             SceneManager.LoadScene("Boot");
+            // --url: the app is launched by a link (dragonlife://... or the web link); the native side hands it to SystemObject.
+            var url = args.SkipWhile(a => a != "--url").Skip(1).FirstOrDefault();
+            var system = url == null ? null : UnityEngine.Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == "SystemObject");
+            if (system != null) system.GetType().GetMethod("OnOpenURL", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(system, new object[] { url });
             Frames(10 * FramesPerSecond);
             var shown = new Dictionary<string, string>();
             Show(shown);
@@ -160,16 +171,18 @@ namespace Player
             onEndEdit.GetType().GetMethod("Invoke").Invoke(onEndEdit, new object[] { text });
         }
 
-        // Prints the texts on screen that changed since the last look.
+        // Prints the texts on screen that changed since the last look, and the buttons that came into view.
         static void Show(Dictionary<string, string> shown)
         {
-            foreach (var c in UnityEngine.Object.FindObjectsOfType<Component>().Where(x => x.GetType().Name == "Text"))
+            foreach (var c in UnityEngine.Object.FindObjectsOfType<Component>())
             {
-                var text = c.GetType().GetProperty("text").GetValue(c) as string;
+                var name = c.GetType().Name;
+                var text = name == "Text" ? c.GetType().GetProperty("text").GetValue(c) as string
+                    : c.GetType().GetMethod("OnPointerClick") != null ? "(" + name + ")" : null;
                 var path = PathOf(c.transform);
                 string before;
-                if (string.IsNullOrEmpty(text) || (shown.TryGetValue(path, out before) && before == text)) continue;
-                shown[path] = text;
+                if (string.IsNullOrEmpty(text) || (shown.TryGetValue(path + ":" + name, out before) && before == text)) continue;
+                shown[path + ":" + name] = text;
                 Console.WriteLine("[" + path + "] " + text.Replace("\n", " "));
             }
         }
@@ -190,6 +203,7 @@ namespace Player
                 GameObject root;
                 if (!roots.TryGetValue(path[0], out root)) roots[path[0]] = root = new GameObject(path[0]);
                 var go = path.Length == 1 ? root : root.transform.Find(string.Join("/", path.Skip(1))).gameObject;
+                if (go.name == "MainCamera") go.tag = "MainCamera";
                 if (colon == entry.Length - 1) continue;
                 var type = ComponentType(entry.Substring(colon + 1));
                 if (type == null) Console.WriteLine("Player: " + entry.Substring(colon + 1) + " is not in the build yet; skipped");
@@ -199,7 +213,7 @@ namespace Player
 
         static Type ComponentType(string name)
         {
-            var engine = typeof(GameObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && t.Namespace == "UnityEngine");
+            var engine = typeof(GameObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && (t.Namespace == "UnityEngine" || t.Namespace == "UnityEngine.UI"));
             if (engine != null) return engine;
             Assembly game;
             try { game = Assembly.Load("Assembly-CSharp"); }

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -37,15 +36,14 @@ namespace UnityEngine
 
         static Object Read(string path, Type type)
         {
-            var file = Directory.Exists(Path.GetDirectoryName(Path.Combine(Engine.resourcesPath, path)))
-                ? Directory.GetFiles(Path.GetDirectoryName(Path.Combine(Engine.resourcesPath, path)), Path.GetFileName(path) + ".*").FirstOrDefault()
-                : null;
+            var folder = Path.GetDirectoryName(Path.Combine(Engine.resourcesPath, path));
             var name = Path.GetFileName(path);
+            var file = Directory.Exists(folder) ? Directory.GetFiles(folder, name + ".*").FirstOrDefault() : null;
             Object asset;
             if (type == typeof(TextAsset))
             {
                 if (file == null) return null;
-                asset = new TextAsset { text = File.ReadAllText(file), bytes = File.ReadAllBytes(file) };
+                asset = new TextAsset { text = File.ReadAllText(file) };
             }
             else if (typeof(ScriptableObject).IsAssignableFrom(type))
             {

@@ -23,7 +23,7 @@ namespace Player
                 "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "BootScene:BootScene" } },
             { "CommonUI", new[] {
                 "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
-                "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl",
+                "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl", "StoryUI/UIRoot/BlackBand/SA/Top:Image", "StoryUI/UIRoot/BlackBand/SA/Bottom:Image",
                 "InfoMessageUI:InfoMessageUICtrl", "NotificationUI:NotificationUICtrl", "TurnIndicator:TurnIndicatorCtrl",
                 "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" } },
             { "Debug", new[] { "DebugMenu:DebugMenu" } },
@@ -67,6 +67,10 @@ namespace Player
                 SceneManager.builders[scene.Key] = () => Build(content);
             }
             SceneManager.LoadScene("Boot");
+            // --url: the app is launched by a link (dragonlife://... or the web link); the native side hands it to SystemObject.
+            var url = args.SkipWhile(a => a != "--url").Skip(1).FirstOrDefault();
+            var system = url == null ? null : UnityEngine.Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == "SystemObject");
+            if (system != null) system.GetType().GetMethod("OnOpenURL", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(system, new object[] { url });
             Frames(10 * FramesPerSecond);
             var shown = new Dictionary<string, string>();
             Show(shown);
@@ -187,7 +191,7 @@ namespace Player
 
         static Type ComponentType(string name)
         {
-            var engine = typeof(GameObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && t.Namespace == "UnityEngine");
+            var engine = typeof(GameObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && (t.Namespace == "UnityEngine" || t.Namespace == "UnityEngine.UI"));
             if (engine != null) return engine;
             Assembly game;
             try { game = Assembly.Load("Assembly-CSharp"); }

@@ -8,9 +8,9 @@ namespace Tests
     public class MasterDataTests
     {
         [Fact]
-        public void StoryByEpisodeAfterPreprocess()
+        public void PreprocessThenStoryByEpisode()
         {
-            Story.Preprocess();
+            MasterDataExtension.Preprocess();
             var story = Story.Select(E.Episode.Episode_Prologue);
             Assert.NotEmpty(story);
             Assert.All(story, s => Assert.Equal((int)E.Episode.Episode_Prologue, s.episode));
@@ -56,6 +56,26 @@ namespace Tests
             var acce = Item.Select(Item.ConvertID(E.Accessory.Accessory_0001));
             Assert.Equal(E.ItemCategory.ItemCategory_Accessory, acce.category);
             Assert.True(Item.IsAccessoryID(acce.id));
+        }
+
+        [Fact]
+        public void MainStoryEpisodesChainFromPrologue()
+        {
+            var episodes = Episode.Select(E.Event.Event_MainStory);
+            Assert.Equal(E.Episode.Episode_Prologue, episodes[0].id);
+            for (int i = 1; i < episodes.Count; i++)
+            {
+                Assert.Equal(episodes[i - 1].id, episodes[i].prevEpisode);
+                Assert.Equal(episodes[i].id, episodes[i - 1].nextEpisode);
+            }
+        }
+
+        [Fact]
+        public void TextsLoadInTextIdOrder()
+        {
+            App.LocalizeTextHelper.Load(App.Language.JP);
+            Assert.Equal("Common_No", App.LTX.Common_No);
+            Assert.Equal("World_UseMap_DonePost", App.LTX.World_UseMap_DonePost);
         }
     }
 }

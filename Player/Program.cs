@@ -20,9 +20,11 @@ namespace Player
                 "SystemObject/ScreenFadeSystem:ScreenFadeSystem", "SystemObject/AppTicker:AppTicker", "SystemObject/AppCoroutine:AppCoroutine",
                 "SystemObject/EffectManager:EffectManager", "SystemObject/SpriteManager:SpriteManager", "SystemObject/StorySystem:StorySystem",
                 "SystemObject/IAPManager:IAPManager", "SystemObject/NotificationSystem:NotificationSystem",
-                "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "BootScene:BootScene" } },
+                "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "SystemObject/MainCamera:PostEffectFade", "BootScene:BootScene" } },
             { "CommonUI", new[] {
-                "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
+                "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_01:UIButton",
+                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02:UIButton", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03:UIButton",
+                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04:UIButton", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
                 "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl", "StoryUI/UIRoot/BlackBand/SA/Top:Image", "StoryUI/UIRoot/BlackBand/SA/Bottom:Image",
                 "InfoMessageUI:InfoMessageUICtrl", "NotificationUI:NotificationUICtrl", "TurnIndicator:TurnIndicatorCtrl",
                 "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" } },
@@ -87,13 +89,13 @@ namespace Player
             return 0;
         }
 
-        static void Frames(float count)
+        public static void Frames(float count)
         {
             for (var i = 0; i < count && !Engine.quitting; i++) Engine.Frame();
         }
 
         // Carries out one input line; returns the seconds to let pass after it.
-        static float Act(string line)
+        public static float Act(string line)
         {
             var parts = line.Split(new[] { ' ' }, 2);
             var rest = parts.Length > 1 ? parts[1] : "";

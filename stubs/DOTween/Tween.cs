@@ -186,6 +186,7 @@ namespace DG.Tweening
 		public static int Kill(object targetOrId, bool complete = false)
 		{
 			var killed = 0;
+			if (targetOrId == null) return killed;
 			foreach (var tween in tweens.ToArray())
 			{
 				if (!Equals(tween.target, targetOrId)) continue;

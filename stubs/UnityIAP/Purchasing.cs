@@ -1,7 +1,9 @@
 // Stands in for Unity IAP (UnityEngine.Purchasing): the billing service. It initialises with the products that
 // the ConfigurationBuilder is given (none: NoProductsAvailable) and answers every purchase as not paid
 // (PaymentDeclined). Only a test's own call to UnityPurchasing.PayNextPurchase lets one purchase succeed.
+// Like a real store it answers later: in the next frame, on the listener's own coroutine when it has one.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -128,7 +130,7 @@ namespace UnityEngine.Purchasing
 		{
 			if (builder.products.Count == 0)
 			{
-				listener.OnInitializeFailed(InitializationFailureReason.NoProductsAvailable);
+				Later(listener, () => listener.OnInitializeFailed(InitializationFailureReason.NoProductsAvailable));
 				return;
 			}
 			var catalog = ProductCatalog.LoadDefaultCatalog();
@@ -142,7 +144,20 @@ namespace UnityEngine.Purchasing
 				});
 			});
 			var store = new Store(listener, new ProductCollection(products.ToArray()));
-			listener.OnInitialized(store, store);
+			Later(listener, () => listener.OnInitialized(store, store));
+		}
+
+		static void Later(IStoreListener listener, Action answer)
+		{
+			var owner = listener as MonoBehaviour;
+			if (owner != null && owner.isActiveAndEnabled) owner.StartCoroutine(Answer(answer));
+			else answer();
+		}
+
+		static IEnumerator Answer(Action answer)
+		{
+			yield return null;
+			answer();
 		}
 
 		static bool TakePayment()
@@ -155,7 +170,6 @@ namespace UnityEngine.Purchasing
 		class Store : IStoreController, IExtensionProvider, IAppleExtensions, IUnityChannelExtensions
 		{
 			readonly IStoreListener listener;
-			Action<Product> deferred;
 
 			public Store(IStoreListener listener, ProductCollection products) { this.listener = listener; this.products = products; }
 
@@ -164,8 +178,12 @@ namespace UnityEngine.Purchasing
 
 			public void InitiatePurchase(string productId)
 			{
-				var product = products.WithID(productId);
 				Debug.Log("Purchasing: purchase of " + productId);
+				Later(listener, () => Settle(products.WithID(productId), productId));
+			}
+
+			void Settle(Product product, string productId)
+			{
 				if (product == null) listener.OnPurchaseFailed(new Product(new ProductDefinition(productId, ProductType.Consumable), new ProductMetadata()), PurchaseFailureReason.ProductUnavailable);
 				else if (!TakePayment()) listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
 				else
@@ -176,7 +194,7 @@ namespace UnityEngine.Purchasing
 			}
 
 			public T GetExtension<T>() where T : IStoreExtension { return (T)(object)this; }
-			public void RegisterPurchaseDeferredListener(Action<Product> callback) { deferred = callback; }
+			public void RegisterPurchaseDeferredListener(Action<Product> callback) { }  // no purchase is ever deferred
 			public string GetLastPurchaseError() { return "{}"; }
 		}
 	}

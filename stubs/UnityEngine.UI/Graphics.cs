@@ -32,11 +32,7 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public abstract class MaskableGraphic : Graphic
-	{
-	}
-
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		string value = "";
 
@@ -47,7 +43,7 @@ namespace UnityEngine.UI
 		public float preferredHeight { get { return text.Split('\n').Length * fontSize; } }
 	}
 
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
 		public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
 
@@ -65,7 +61,7 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class RawImage : MaskableGraphic
+	public class RawImage : Graphic
 	{
 	}
 

@@ -8,7 +8,7 @@ namespace UnityEngine
     public class AnimationCurve
     {
         [Serializable]
-        internal struct Keyframe
+        public struct Keyframe
         {
             public float time, value, inSlope, outSlope;
         }
@@ -16,6 +16,7 @@ namespace UnityEngine
         [SerializeField] Keyframe[] m_Curve = new Keyframe[0];
 
         public int length { get { return m_Curve.Length; } }
+        public Keyframe this[int index] { get { return m_Curve[index]; } }
 
         public float Evaluate(float time)
         {

@@ -108,4 +108,15 @@ namespace UnityEngine
         public Vector2[] points { get { return (Vector2[])path.Clone(); } }
         public void SetPath(int index, Vector2[] points) { path = (Vector2[])points.Clone(); }
     }
+
+    public enum ForceMode2D { Force, Impulse }
+
+    // Physics keeps state only: a force adds to the velocity (mass 1) and nothing moves.
+    public sealed class Rigidbody2D : Component
+    {
+        public float gravityScale = 1f;
+        public float angularVelocity;
+        public Vector2 velocity;
+        public void AddForceAtPosition(Vector2 force, Vector2 position, ForceMode2D mode) { velocity += force; }
+    }
 }

@@ -71,9 +71,13 @@ namespace UnityEngine
         public void SetPositionAndRotation(Vector3 position, Quaternion rotation) { this.position = position; this.rotation = rotation; }
         public void Translate(Vector3 translation) { localPosition += translation; }
         public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
+        public void Translate(float x, float y, float z, Space relativeTo) { Translate(x, y, z); }
         public void Rotate(Vector3 eulers) { localEulerAngles += eulers; }
         public void Rotate(float x, float y, float z) { localEulerAngles += new Vector3(x, y, z); }
+        public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(x, y, z); }
     }
+
+    public enum Space { World, Self }
 
     public sealed class RectTransform : Transform
     {

@@ -67,6 +67,7 @@ namespace Player
                 SceneManager.builders[scene.Key] = () => Build(content);
             }
             SceneManager.LoadScene("Boot");
+            Engine.Frame();
             // --url: the app is launched by a link (dragonlife://... or the web link); the native side hands it to SystemObject.
             var url = args.SkipWhile(a => a != "--url").Skip(1).FirstOrDefault();
             var system = url == null ? null : UnityEngine.Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == "SystemObject");

@@ -46,7 +46,7 @@ namespace UnityEngine
         public Transform Find(string path)
         {
             var t = this;
-            foreach (var part in path.Split('/'))
+            foreach (var part in path.Split(new[] { '/' }, System.StringSplitOptions.RemoveEmptyEntries))
             {
                 var next = t.children.Find(c => c.name == part);
                 if (next == null)

@@ -20,16 +20,18 @@ namespace Player
                 "SystemObject/ScreenFadeSystem:ScreenFadeSystem", "SystemObject/AppTicker:AppTicker", "SystemObject/AppCoroutine:AppCoroutine",
                 "SystemObject/EffectManager:EffectManager", "SystemObject/SpriteManager:SpriteManager", "SystemObject/StorySystem:StorySystem",
                 "SystemObject/IAPManager:IAPManager", "SystemObject/NotificationSystem:NotificationSystem",
-                "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "BootScene:BootScene" } },
+                "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "SystemObject/MainCamera:PostEffectFade", "BootScene:BootScene" } },
             { "CommonUI", new[] {
-                "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
+                "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_01:UIButton",
+                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02:UIButton", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03:UIButton",
+                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04:UIButton", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
                 "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl", "StoryUI/UIRoot/BlackBand/SA/Top:Image", "StoryUI/UIRoot/BlackBand/SA/Bottom:Image",
                 "InfoMessageUI:InfoMessageUICtrl", "NotificationUI:NotificationUICtrl", "TurnIndicator:TurnIndicatorCtrl",
                 "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" } },
             { "Debug", new[] { "DebugMenu:DebugMenu" } },
             { "Dummy", new string[0] },
             { "Blank", new[] { "Blank:BlankScene" } },
-            { "Garden", new[] { "Garden:GardenCtrl", "Garden/Dragon:GardenDragonCtrl", "Garden/BreederSkillDialog:BreederSkillDialog" } },
+            { "Garden", new[] { "Garden:GardenCtrl", "Garden/Dragon:GardenDragonCtrl", "Garden/BreederSkillDialog:BreederSkillDialog" }.Concat(GardenSlots()).ToArray() },
             { "World", new[] { "World:WorldCtrl",
                 "World/UIRoot/Multi/Win/Scroll:ScrollRect", "World/UIRoot/Multi/Win/Scroll/Pages:InfiniteScroll",
                 "World/UIRoot/Multi/Win/Scroll/Pages/Page:UIMultiItemsRoot", "World/UIRoot/Multi/Win/Scroll/Pages/Page/Item0:UIButton",
@@ -48,6 +50,27 @@ namespace Player
             { "Prologue", new[] { "Prologue:PrologueScene" } },
             { "VersionUpGuide", new string[0] },
         };
+
+        // The Garden's list slots, which its layers count from the scene's children (empty component: the object only).
+        static IEnumerable<string> GardenSlots()
+        {
+            Func<string, int, string, IEnumerable<string>> slots = (path, n, component) => Enumerable.Range(0, n).Select(i => path + i + ":" + component);
+            const string ui = "Garden/UIRoot/";
+            return slots("Garden/SpriteRoot/Objects/Items/P", 7, "").Skip(1)
+                .Concat(slots(ui + "ContractMain/Mover/ExplainWin/Layout/L", 3, ""))
+                .Concat(slots(ui + "Breeder/Mover/Win/Items/Item", 15, ""))
+                .Concat(slots(ui + "Bye/Mover/Win/Items/Item", 10, ""))
+                .Concat(slots(ui + "Inventory/Mover/Tabs/Tab", 4, ""))
+                .Concat(slots(ui + "Inventory/Mover/FoodLimit/Item", 3, ""))
+                .Concat(slots(ui + "Shop/Tabs/Tab", 4, ""))
+                .Concat(slots(ui + "Equip/Mover/Tabs/Tab", 2, ""))
+                .Concat(new[] { "Inventory/Mover/Win:UIInventoryItemsRoot", "Shop/Win:UIShopItemsRoot", "Equip/Mover/Win:UIEquipItemsRoot" }.SelectMany(e =>
+                {
+                    var win = ui + e.Split(':')[0];
+                    return new[] { win + "/ScrollRect:", win + "/ScrollRect/InfiniteScroll:InfiniteScroll", win + "/ScrollRect/InfiniteScroll/Page/Items:" + e.Split(':')[1] }
+                        .Concat(slots(win + "/ScrollRect/InfiniteScroll/Page/Items/Item", 8, ""));
+                }));
+        }
 
         const int FramesPerSecond = 30;
 
@@ -88,13 +111,13 @@ namespace Player
             return 0;
         }
 
-        static void Frames(float count)
+        public static void Frames(float count)
         {
             for (var i = 0; i < count && !Engine.quitting; i++) Engine.Frame();
         }
 
         // Carries out one input line; returns the seconds to let pass after it.
-        static float Act(string line)
+        public static float Act(string line)
         {
             var parts = line.Split(new[] { ' ' }, 2);
             var rest = parts.Length > 1 ? parts[1] : "";
@@ -184,6 +207,7 @@ namespace Player
                 if (!roots.TryGetValue(path[0], out root)) roots[path[0]] = root = new GameObject(path[0]);
                 var go = path.Length == 1 ? root : root.transform.Find(string.Join("/", path.Skip(1))).gameObject;
                 if (go.name == "MainCamera") go.tag = "MainCamera";
+                if (colon == entry.Length - 1) continue;
                 var type = ComponentType(entry.Substring(colon + 1));
                 if (type == null) Console.WriteLine("Player: " + entry.Substring(colon + 1) + " is not in the build yet; skipped");
                 else go.AddComponent(type);

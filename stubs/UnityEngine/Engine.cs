@@ -235,7 +235,7 @@ namespace UnityEngine
                     else if (typeof(Component).IsAssignableFrom(t))
                     {
                         if (t.Assembly != typeof(Engine).Assembly)
-                            value = c.transform.root.gameObject.sceneData.roots.SelectMany(Hierarchy).SelectMany(g => g.components).FirstOrDefault(t.IsInstanceOfType);
+                            value = c.transform.root.gameObject.sceneData.roots.SelectMany(Hierarchy).SelectMany(g => g.components).FirstOrDefault(x => x != c && t.IsInstanceOfType(x));
                         if (value == null && !t.IsAbstract) value = Blank(f.Name, c.transform).AddComponent(t);
                     }
                     else if (t.IsArray) value = Array.CreateInstance(t.GetElementType(), 0);

@@ -32,7 +32,7 @@ namespace Player
             { "Dummy", new string[0] },
             { "Blank", new[] { "Blank:BlankScene" } },
             { "Garden", new[] { "Garden:GardenCtrl", "Garden/Dragon:GardenDragonCtrl", "Garden/BreederSkillDialog:BreederSkillDialog" }.Concat(GardenSlots()).ToArray() },
-            { "World", new[] { "World:WorldCtrl",
+            { "World", new[] { "World:WorldCtrl", "World/UIRoot/Multi/SelectButton:UIButton",
                 "World/UIRoot/Multi/Win/Scroll:ScrollRect", "World/UIRoot/Multi/Win/Scroll/Pages:InfiniteScroll",
                 "World/UIRoot/Multi/Win/Scroll/Pages/Page:UIMultiItemsRoot", "World/UIRoot/Multi/Win/Scroll/Pages/Page/Item0:UIButton",
                 "World/UIRoot/Multi/Win/Scroll/Pages/Page/Item1:UIButton", "World/UIRoot/Multi/Win/Scroll/Pages/Page/Item2:UIButton",

@@ -32,7 +32,7 @@ namespace Player
             { "Dummy", new string[0] },
             { "Blank", new[] { "Blank:BlankScene" } },
             { "Garden", new[] { "Garden:GardenCtrl", "Garden/Dragon:GardenDragonCtrl", "Garden/BreederSkillDialog:BreederSkillDialog" }.Concat(GardenSlots()).ToArray() },
-            { "World", new[] { "World:WorldCtrl",
+            { "World", new[] { "World:WorldCtrl", "World/UIRoot/Multi/SelectButton:UIButton",
                 "World/UIRoot/Multi/Win/Scroll:ScrollRect", "World/UIRoot/Multi/Win/Scroll/Pages:InfiniteScroll",
                 "World/UIRoot/Multi/Win/Scroll/Pages/Page:UIMultiItemsRoot", "World/UIRoot/Multi/Win/Scroll/Pages/Page/Item0:UIButton",
                 "World/UIRoot/Multi/Win/Scroll/Pages/Page/Item1:UIButton", "World/UIRoot/Multi/Win/Scroll/Pages/Page/Item2:UIButton",
@@ -90,6 +90,7 @@ namespace Player
                 SceneManager.builders[scene.Key] = () => Build(content);
             }
             SceneManager.LoadScene("Boot");
+            Engine.Frame();
             // --url: the app is launched by a link (dragonlife://... or the web link); the native side hands it to SystemObject.
             var url = args.SkipWhile(a => a != "--url").Skip(1).FirstOrDefault();
             var system = url == null ? null : UnityEngine.Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == "SystemObject");

@@ -46,7 +46,7 @@ namespace UnityEngine
         public Transform Find(string path)
         {
             var t = this;
-            foreach (var part in path.Split('/'))
+            foreach (var part in path.Split(new[] { '/' }, System.StringSplitOptions.RemoveEmptyEntries))
             {
                 var next = t.children.Find(c => c.name == part);
                 if (next == null)
@@ -71,9 +71,13 @@ namespace UnityEngine
         public void SetPositionAndRotation(Vector3 position, Quaternion rotation) { this.position = position; this.rotation = rotation; }
         public void Translate(Vector3 translation) { localPosition += translation; }
         public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
+        public void Translate(float x, float y, float z, Space relativeTo) { Translate(x, y, z); }
         public void Rotate(Vector3 eulers) { localEulerAngles += eulers; }
         public void Rotate(float x, float y, float z) { localEulerAngles += new Vector3(x, y, z); }
+        public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(x, y, z); }
     }
+
+    public enum Space { World, Self }
 
     public sealed class RectTransform : Transform
     {

@@ -13,10 +13,10 @@ namespace UnityEngine.UI
 
 		public bool interactable { get; set; } = true;
 
-		// The graphic on the control's own object (a blank placeholder gets an Image), as a scene would set it.
+		// The Image (else another graphic) on the control's own object, as a scene sets it; a blank placeholder gets an Image.
 		public Graphic targetGraphic
 		{
-			get { return graphic ?? (graphic = GetComponent<Graphic>() ?? GetComponent<Image>()); }
+			get { return graphic ?? (graphic = GetComponent<Image>() ?? GetComponent<Graphic>()); }
 			set { graphic = value; }
 		}
 		public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }

@@ -22,12 +22,13 @@ namespace Player
                 "SystemObject/IAPManager:IAPManager", "SystemObject/NotificationSystem:NotificationSystem",
                 "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "SystemObject/MainCamera:PostEffectFade", "BootScene:BootScene" } },
             { "CommonUI", new[] {
-                "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_01:UIButton",
+                "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "FooterUI:FooterUICtrl._activeSceneButtonSprites=4", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_01:UIButton",
                 "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02:UIButton", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03:UIButton",
                 "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04:UIButton", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
                 "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl", "StoryUI/UIRoot/BlackBand/SA/Top:Image", "StoryUI/UIRoot/BlackBand/SA/Bottom:Image",
                 "InfoMessageUI:InfoMessageUICtrl", "NotificationUI:NotificationUICtrl", "TurnIndicator:TurnIndicatorCtrl",
-                "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" } },
+                "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" }
+                .Concat(ScrollSlots("HeaderUI/Achievement/Win", "UIAchievementItemsRoot")).Concat(ScrollSlots("DragonSelect/Canvas/Mover/Win0", "UIVsDragonItemsRoot")).ToArray() },
             { "Debug", new[] { "DebugMenu:DebugMenu" } },
             { "Dummy", new string[0] },
             { "Blank", new[] { "Blank:BlankScene" } },
@@ -64,12 +65,17 @@ namespace Player
                 .Concat(slots(ui + "Inventory/Mover/FoodLimit/Item", 3, ""))
                 .Concat(slots(ui + "Shop/Tabs/Tab", 4, ""))
                 .Concat(slots(ui + "Equip/Mover/Tabs/Tab", 2, ""))
-                .Concat(new[] { "Inventory/Mover/Win:UIInventoryItemsRoot", "Shop/Win:UIShopItemsRoot", "Equip/Mover/Win:UIEquipItemsRoot" }.SelectMany(e =>
-                {
-                    var win = ui + e.Split(':')[0];
-                    return new[] { win + "/ScrollRect:", win + "/ScrollRect/InfiniteScroll:InfiniteScroll", win + "/ScrollRect/InfiniteScroll/Page/Items:" + e.Split(':')[1] }
-                        .Concat(slots(win + "/ScrollRect/InfiniteScroll/Page/Items/Item", 8, ""));
-                }));
+                .Concat(ScrollSlots(ui + "Inventory/Mover/Win", "UIInventoryItemsRoot"))
+                .Concat(ScrollSlots(ui + "Shop/Win", "UIShopItemsRoot"))
+                .Concat(ScrollSlots(ui + "Equip/Mover/Win", "UIEquipItemsRoot"));
+        }
+
+        // A paged scroll list under win: ScrollRect > InfiniteScroll > one page of items (the items root and its 8 slots).
+        static IEnumerable<string> ScrollSlots(string win, string itemsRoot)
+        {
+            var items = win + "/ScrollRect/InfiniteScroll/Page/Items";
+            return new[] { win + "/ScrollRect:", win + "/ScrollRect/InfiniteScroll:InfiniteScroll", items + ":" + itemsRoot }
+                .Concat(Enumerable.Range(0, 8).Select(i => items + "/Item" + i + ":"));
         }
 
         const int FramesPerSecond = 30;
@@ -208,10 +214,22 @@ namespace Player
                 var go = path.Length == 1 ? root : root.transform.Find(string.Join("/", path.Skip(1))).gameObject;
                 if (go.name == "MainCamera") go.tag = "MainCamera";
                 if (colon == entry.Length - 1) continue;
+                if (entry.Contains("=")) { BlankArray(go, entry.Substring(colon + 1)); continue; }
                 var type = ComponentType(entry.Substring(colon + 1));
                 if (type == null) Console.WriteLine("Player: " + entry.Substring(colon + 1) + " is not in the build yet; skipped");
                 else go.AddComponent(type);
             }
+        }
+
+        // "Component.field=n": an array of assets that the scene file fills gets n blank ones (missing art).
+        static void BlankArray(GameObject go, string spec)
+        {
+            var parts = spec.Split('.', '=');
+            var c = go.GetComponent(ComponentType(parts[0]));
+            var field = c.GetType().GetField(parts[1], BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            var array = Array.CreateInstance(field.FieldType.GetElementType(), int.Parse(parts[2]));
+            for (var i = 0; i < array.Length; i++) array.SetValue(Activator.CreateInstance(field.FieldType.GetElementType(), true), i);
+            field.SetValue(c, array);
         }
 
         static Type ComponentType(string name)

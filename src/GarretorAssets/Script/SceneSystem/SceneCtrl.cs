@@ -44,8 +44,18 @@ namespace App
         // ------------------------------------------------------
         // SceneSystemから呼ばれる
 
+        // Unity's Start leaves the system-ready call to Initialize, which SceneSystem makes once it is the current scene
+        protected new void Start()
+        {
+        }
+
         public void Initialize()
         {
+            if (!_systemReady)
+            {
+                _systemReady = true;
+                OnSystemReady();
+            }
             denyAutoStartSceneFadeIN = false;
             _sceneState = SceneState.Initialized;
         }

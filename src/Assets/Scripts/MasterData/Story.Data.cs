@@ -6,10 +6,8 @@ namespace App.MasterData {
             _recoards = new Story[] {
                 new Story(MasterEnum.Story.Unknown, 0, 0, 0, MasterEnum.StoryCmd.None, MasterEnum.Person.None, string.Empty, 0, 0, MasterEnum.Effect.None, MasterEnum.SoundEffect.None),
                 new Story(MasterEnum.Story.Story_00101, 101, 1, 1, MasterEnum.StoryCmd.StoryCmd_Msg, MasterEnum.Person.Person_001, "Prologue", 0, 0, MasterEnum.Effect.None, MasterEnum.SoundEffect.None),
-                new Story(MasterEnum.Story.Story_00102, 102, 1, 2, MasterEnum.StoryCmd.StoryCmd_Tutorial, MasterEnum.Person.None, string.Empty, 1, 0, MasterEnum.Effect.None, MasterEnum.SoundEffect.None),
                 new Story(MasterEnum.Story.Story_00103, 103, 1, 3, MasterEnum.StoryCmd.StoryCmd_ExitEpisode, MasterEnum.Person.None, string.Empty, 0, 0, MasterEnum.Effect.None, MasterEnum.SoundEffect.None),
                 new Story(MasterEnum.Story.Story_00201, 201, 2, 1, MasterEnum.StoryCmd.StoryCmd_Msg, MasterEnum.Person.Person_001, "Contract1", 0, 0, MasterEnum.Effect.None, MasterEnum.SoundEffect.None),
-                new Story(MasterEnum.Story.Story_00202, 202, 2, 2, MasterEnum.StoryCmd.StoryCmd_Tutorial, MasterEnum.Person.None, string.Empty, 2, 0, MasterEnum.Effect.None, MasterEnum.SoundEffect.None),
                 new Story(MasterEnum.Story.Story_00203, 203, 2, 3, MasterEnum.StoryCmd.StoryCmd_ExitEpisode, MasterEnum.Person.None, string.Empty, 0, 0, MasterEnum.Effect.None, MasterEnum.SoundEffect.None),
                 new Story(MasterEnum.Story.Story_00301, 301, 3, 1, MasterEnum.StoryCmd.StoryCmd_Msg, MasterEnum.Person.Person_001, "Contract2", 0, 0, MasterEnum.Effect.None, MasterEnum.SoundEffect.None),
                 new Story(MasterEnum.Story.Story_00302, 302, 3, 2, MasterEnum.StoryCmd.StoryCmd_Tutorial, MasterEnum.Person.None, string.Empty, 3, 0, MasterEnum.Effect.None, MasterEnum.SoundEffect.None),

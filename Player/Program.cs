@@ -22,9 +22,9 @@ namespace Player
                 "SystemObject/IAPManager:IAPManager", "SystemObject/NotificationSystem:NotificationSystem",
                 "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "SystemObject/MainCamera:PostEffectFade", "BootScene:BootScene" } },
             { "CommonUI", new[] {
-                "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_01:UIButton",
-                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02:UIButton", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03:UIButton",
-                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04:UIButton", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
+                "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_01:Image", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_01:UIButton",
+                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02:Image", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02:UIButton", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03:Image", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03:UIButton",
+                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04:Image", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04:UIButton", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
                 "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl", "StoryUI/UIRoot/BlackBand/SA/Top:Image", "StoryUI/UIRoot/BlackBand/SA/Bottom:Image",
                 "InfoMessageUI:InfoMessageUICtrl", "NotificationUI:NotificationUICtrl", "TurnIndicator:TurnIndicatorCtrl",
                 "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" } },

@@ -73,12 +73,12 @@ namespace UnityEngine
         public void UnPause() { playing = true; end = Time.time + left; }
     }
 
+    // No clips are loaded (scenes and prefabs are not written): as in Unity, playing a clip that isn't there plays nothing.
     public sealed class Animation : Behaviour
     {
-        string playing;
-        public bool isPlaying { get { return playing != null; } }
-        public bool Play(string animation) { playing = animation; return true; }
-        public bool IsPlaying(string name) { return playing == name; }
+        public bool isPlaying { get { return false; } }
+        public bool Play(string animation) { return false; }
+        public bool IsPlaying(string name) { return false; }
     }
 
     public enum ParticleSystemStopBehavior { StopEmittingAndClear, StopEmitting }
@@ -90,14 +90,15 @@ namespace UnityEngine
             public bool useUnscaledTime { get; set; }
         }
 
+        // A blank effect emits nothing over no duration: it has ended as soon as it is played.
         public float time { get; set; }
-        public bool isPlaying { get; private set; }
+        public bool isPlaying { get { return false; } }
         public MainModule main { get { return new MainModule(); } }
-        public void Play() { isPlaying = true; }
-        public void Play(bool withChildren) { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-        public void Stop(bool withChildren, ParticleSystemStopBehavior stopBehavior) { isPlaying = false; }
-        public bool IsAlive() { return isPlaying; }
+        public void Play() { }
+        public void Play(bool withChildren) { }
+        public void Stop() { }
+        public void Stop(bool withChildren, ParticleSystemStopBehavior stopBehavior) { }
+        public bool IsAlive() { return false; }
     }
 
     public sealed class ParticleSystemRenderer : Renderer { }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using App;
 using App.MasterEnum;
 using UnityEngine;
@@ -55,6 +56,117 @@ namespace Tests
             Assert.Equal(App.MasterEnum.DragonRace.Race_0101, game.currentDragon.race);
             Assert.Equal(bred + 1, (int)game.recordData.bredNum);
             Assert.Equal("Default", SceneSystem.GetCurrent<App.Garden.GardenCtrl>().uiCtrl.currentLayer.layerName);
+        }
+
+        // Status view and rename: the second page shows abilities; the name field renames the dragon.
+        [Fact]
+        public void StatusRenamesTheDragon()
+        {
+            var game = Garden();
+            Play("tap " + UI + "Default/Mover/st_button", "tap " + UI + "Status/Mover/Win0/Name/RenameButton",
+                "type " + UI + "Status/Mover/Win0/Name/InputField Taro");
+            Assert.Equal("Taro", game.currentDragon.name);
+            Assert.Equal("Taro", GameObject.Find(UI + "Status/Mover/Win0/Name/Name").GetComponent<UnityEngine.UI.Text>().text);
+        }
+
+        // Breeder skills: a skill learned with skill points after the confirm dialog.
+        [Fact]
+        public void BreederLearnsASkill()
+        {
+            var game = Garden(g => g.breederData.skillPoint = 5);
+            Assert.False(game.breederData.IsSkillLearned(BSkillKind.BSkillKind_HPUp));
+            Play("tap " + UI + "Default/Mover/breeder_button", "tap " + UI + "Breeder/Mover/Win/Items/Item0",
+                "tap " + UI + "Breeder/Mover/DecideButton", "tap Garden/BreederSkillDialog/Canvas/Mover/YesButton");
+            Assert.True(game.breederData.IsSkillLearned(BSkillKind.BSkillKind_HPUp));
+            Assert.True(game.breederData.skillPoint < 5);
+        }
+
+        const string InventoryItem0 = UI + "Inventory/Mover/Win/ScrollRect/InfiniteScroll/Page0/Items/Item0/Button";
+
+        // Food: a stat food raises the dragon's stat, is taken from the inventory and counts against the food limit.
+        [Fact]
+        public void FoodRaisesAStat()
+        {
+            var game = Garden(g => { g.foodConsumeData.Reset(); g.inventory.AddItem(Item.Item_0011, 2); });
+            int hp = game.currentDragon.baseHP;
+            int usable = game.foodConsumeData.GetUsableNum(1);
+            Play("tap " + UI + "Default/Mover/item_button", "tap " + InventoryItem0, "tap " + UI + "Inventory/Mover/BuyButton",
+                "tap " + UI + "Inventory/Mover/UseDialog/Mover/YesButton", "wait 4", "tap GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "wait 2");
+            Assert.True(game.currentDragon.baseHP > hp);
+            Assert.Equal(1, game.inventory.GetItemNum(Item.Item_0011));
+            Assert.Equal(usable - 1, game.foodConsumeData.GetUsableNum(1));
+        }
+
+        const string ShopItem0 = UI + "Shop/Win/ScrollRect/InfiniteScroll/Page0/Items/Item0";
+
+        // Shop: a rod bought is paid for, and "equip now?" equips it.
+        [Fact]
+        public void ShopSellsARodAndEquipsIt()
+        {
+            var game = Garden(g => g.AddMoney(1000000, false));
+            long money = game.GetMoney();
+            int rods = game.inventory.RodNum();
+            Play("tap " + UI + "Default/Mover/shop_button", "tap " + ShopItem0, "tap " + UI + "Shop/BuyButton",
+                "tap " + UI + "Shop/BuyDialog/YesButton", "wait 2", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 1");
+            Assert.Equal(rods + 1, game.inventory.RodNum());
+            Assert.True(game.GetMoney() < money);
+            Assert.Equal(game.inventory._rodList.Count - 1, game.breederData.equipRodIndex);
+        }
+
+        // Equip: an accessory put on the boy breeder, then taken off again.
+        [Fact]
+        public void EquipPutsOnAnAccessory()
+        {
+            var game = Garden(g => { g.inventory.AddItem(Item.Item_3001); g.breederData.EquipAcceBoy(Accessory.None); });
+            Play("tap " + UI + "Default/Mover/equ_button", "tap " + UI + "Equip/Mover/Tabs/Tab1", "wait 1",
+                "tap " + UI + "Equip/Mover/Win/ScrollRect/InfiniteScroll/Page0/Items/Item0/Button", "tap " + UI + "Equip/Mover/BoyButton");
+            Assert.NotEqual(Accessory.None, game.breederData.boyEquipAcce);
+            Play("tap " + UI + "Equip/Mover/BoyButton");
+            Assert.Equal(Accessory.None, game.breederData.boyEquipAcce);
+        }
+
+        // Bye: by choice, after two confirms the dragon leaves and the Garden goes back to the contract.
+        [Fact]
+        public void ByeEndsTheContract()
+        {
+            var game = Garden();
+            Play("tap " + UI + "Default/Mover/bye_button", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 1",
+                "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 10", "tap " + UI + "Bye/Mover/Button", "wait 3",
+                "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "tap DialogWindow/DialogCanvas/Root/NoButton", "wait 10");
+            Assert.Null(game.currentDragon);
+            Assert.Equal("Contract", SceneSystem.GetCurrent<App.Garden.GardenCtrl>().uiCtrl.currentLayer.layerName);
+        }
+
+        // The stand point's touch, as a tap on the character there reaches it.
+        static void TouchChara(string point)
+        {
+            GameObject.Find("Garden/SpriteRoot/Objects/Chara/" + point).GetComponent<TouchRect>().OnTouch();
+            Player.Program.Frames(30);
+        }
+
+        // Switch breeder: the waiting breeder, touched and confirmed, takes the active place.
+        [Fact]
+        public void WaitingBreederTakesOver()
+        {
+            var game = Garden(g => g.breederData.sex = Sex.Male);
+            TouchChara("P3");
+            Play("tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5");
+            Assert.Equal(Sex.Female, game.breederData.sex);
+        }
+
+        // Lucky event: while the dragon is away, the lucky NPC's box gives the event's reward and the event is used up.
+        [Fact]
+        public void LuckyBoxGivesItsReward()
+        {
+            var lucky = new EventData.LuckyEvent { index = 0, randomSeed = 5 };
+            var game = Garden(g => { g.advData.goingOn = true; g.eventData.happenLuckyEventList.Clear(); g.eventData.happenLuckyEventList.Add(lucky); });
+            long money = game.GetMoney();
+            int items = game.inventory._itemDict.Values.Sum(i => i.num);
+            TouchChara("P6");
+            Play("wait 3", "tap ItemGetDialog/UIRoot/Canvas/Win/Button", "wait 1", "tap ItemGetDialog/UIRoot/Canvas/Win/Button", "wait 3");
+            game.advData.goingOn = false;
+            Assert.True(lucky.consume);
+            Assert.True(game.GetMoney() > money || game.inventory._itemDict.Values.Sum(i => i.num) > items);
         }
     }
 }

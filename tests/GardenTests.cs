@@ -38,7 +38,7 @@ namespace Tests
             return game;
         }
 
-        // Contract: with no dragon the Garden opens the contract; the first race is taken, an empty name is refused, then named.
+        // Contract: with no dragon the Garden opens the contract; the first race is taken; an empty or unsafe name is refused.
         [Fact]
         public void ContractGivesANamedDragon()
         {
@@ -49,6 +49,9 @@ namespace Tests
                 "type " + UI + "ContractNameInput/InputField", "tap " + UI + "ContractNameInput/decide_button");
             Assert.NotNull(game.currentDragon);
             Assert.False(DialogWindow.isOpen);
+            Play("type " + UI + "ContractNameInput/InputField {Taro}", "tap " + UI + "ContractNameInput/decide_button");
+            Assert.NotNull(GameObject.Find("DialogWindow/DialogCanvas/Root/YesButtonMid"));
+            Play("tap DialogWindow/DialogCanvas/Root/YesButtonMid");
 
             Play("type " + UI + "ContractNameInput/InputField Taro", "tap " + UI + "ContractNameInput/decide_button",
                 "tap DialogWindow/DialogCanvas/Root/YesButton", "touch 100 100", "wait 5");
@@ -167,6 +170,30 @@ namespace Tests
             game.advData.goingOn = false;
             Assert.True(lucky.consume);
             Assert.True(game.GetMoney() > money || game.inventory._itemDict.Values.Sum(i => i.num) > items);
+        }
+
+        // Money check: with too little money the shop sells nothing.
+        [Fact]
+        public void ShopRefusesWithoutMoney()
+        {
+            var game = Garden(g => g.ConsumeMoney((int)g.GetMoney()));
+            int rods = game.inventory.RodNum();
+            Play("tap " + UI + "Default/Mover/shop_button", "tap " + ShopItem0, "tap " + UI + "Shop/BuyButton", "tap " + UI + "Shop/BuyDialog/YesButton");
+            Assert.Equal(rods, game.inventory.RodNum());
+            Assert.Equal(0L, game.GetMoney());
+        }
+
+        // Food limit: once the dragon's rank has eaten its limit of a food level, that food can't be used.
+        [Fact]
+        public void FoodLimitStopsFeeding()
+        {
+            var game = Garden(g => { g.foodConsumeData.Reset(); g.inventory.AddItem(Item.Item_0011, 1); });
+            game.foodConsumeData.Consume(App.MasterData.Item.Select(Item.Item_0011), game.foodConsumeData.GetUsableNum(1));
+            int hp = game.currentDragon.baseHP, num = game.inventory.GetItemNum(Item.Item_0011);
+            Play("tap " + UI + "Default/Mover/item_button", "tap " + InventoryItem0, "tap " + UI + "Inventory/Mover/BuyButton",
+                "tap " + UI + "Inventory/Mover/UseDialog/Mover/YesButton", "wait 4", "tap GrowUPUI/Canvas/UIStatusGrowUP/NextButton");
+            Assert.Equal(hp, game.currentDragon.baseHP);
+            Assert.Equal(num, game.inventory.GetItemNum(Item.Item_0011));
         }
     }
 }

@@ -128,16 +128,22 @@ namespace Tests
             Assert.Equal(Accessory.None, game.breederData.boyEquipAcce);
         }
 
-        // Bye: by choice, after two confirms the dragon leaves and the Garden goes back to the contract.
+        // Bye at contract end: album entry, breeder exp, PvP member registered; a second dragon of the race overwrites it (Diff).
         [Fact]
-        public void ByeEndsTheContract()
+        public void ContractEndSaysByeAndRegistersTheDragon()
         {
-            var game = Garden();
-            Play("tap " + UI + "Default/Mover/bye_button", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 1",
-                "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 10", "tap " + UI + "Bye/Mover/Button", "wait 3",
-                "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "tap DialogWindow/DialogCanvas/Root/NoButton", "wait 10");
-            Assert.Null(game.currentDragon);
-            Assert.Equal("Contract", SceneSystem.GetCurrent<App.Garden.GardenCtrl>().uiCtrl.currentLayer.layerName);
+            foreach (var name in new[] { "Pochi", "Taro" })
+            {
+                var game = Garden(g => { g.currentDragon.name = name; g.currentDragon.contractTurn = g.currentDragon.contractPeriod; });
+                int album = game.albumData.dragonHistory.Count, exp = game.breederData.exp;
+                for (var i = 0; i < 10 && (game.currentDragon != null || SceneSystem.GetCurrent<App.Garden.GardenCtrl>().uiCtrl.currentLayer.layerName != "Contract"); i++)
+                    Play("wait 3", "tap " + UI + "Bye/Mover/Button", "tap GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButtonMid",
+                        "tap " + UI + "Diff/Mover/YesButton", "tap " + UI + "Diff/Dialog/Canvas/Mover/YesButton");
+                Assert.Null(game.currentDragon);
+                Assert.Equal(album + 1, game.albumData.dragonHistory.Count);
+                Assert.True(game.breederData.exp > exp);
+                Assert.Equal(name, game.pvpMemberData.Get(App.MasterEnum.DragonRace.Race_0101).data.name);
+            }
         }
 
         // The stand point's touch, as a tap on the character there reaches it.

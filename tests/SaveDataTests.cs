@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using App;
 using App.MasterEnum;
@@ -9,23 +10,30 @@ namespace Tests
     // The save through GameDataManager: MessagePack with the generated formatters, CRC32 and Crypt, in Application.persistentDataPath.
     public class SaveDataTests
     {
-        static SaveDataTests()
-        {
-            App.MasterData.MasterDataExtension.Preprocess();
-        }
-
         static string NewDataFolder()
         {
             return Path.Combine(Path.GetTempPath(), "save-test-" + Path.GetRandomFileName());
         }
 
-        // Loads the save of the folder (a new game when there is none), as system setup does.
+        // Loads the save of the folder (a new game when there is none), as system setup does (the game is started once).
         static void Load(string data)
         {
+            if (GameData.current == null)
+                Player.Program.Run(new[] { "--data", NewDataFolder() }, new StringReader(""));
             Engine.dataPath = data;
-            var manager = GameDataManager.instance ?? new GameObject("GameDataManager").AddComponent<GameDataManager>();
-            var routine = manager.CoLoadGameData();
+            var routine = GameDataManager.instance.CoLoadGameData();
             while (routine.MoveNext()) { }
+        }
+
+        // The scene that BootScene goes to with a new game (SystemFlag_GameInit set) as setup leaves it.
+        static SceneName Boot(Action<GameData> setup)
+        {
+            Load(NewDataFolder());
+            SystemFlagData.SetFlag(SystemFlag.SystemFlag_GameInit, true);
+            setup(GameData.current);
+            new GameObject("BootScene").AddComponent<BootScene>();
+            Player.Program.Frames(30 * 6);
+            return SceneSystem.GetCurrentSceneName();
         }
 
         [Fact]
@@ -84,6 +92,15 @@ namespace Tests
 
             Load(data);
             Assert.Equal(0, GameData.current.GetMoney());
+        }
+
+        // In the tutorial BootScene goes to the scene of its step; at first launch to the Prologue; after the tutorial to the Garden.
+        [Fact]
+        public void BootRoutesByTheSave()
+        {
+            Assert.Equal(SceneName.Areana, Boot(game => game.storyProgress = StoryProgress.SelectEnemy));
+            Assert.Equal(SceneName.Prologue, Boot(game => SystemFlagData.SetFlag(SystemFlag.SystemFlag_GameInit, false)));
+            Assert.Equal(SceneName.Garden, Boot(game => game.storyProgress = StoryProgress.DoneTutorial));
         }
     }
 }

@@ -10,6 +10,44 @@ namespace Tests
 {
     public class BattleTests
     {
+        static void NewGame()
+        {
+            Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "battle_" + Guid.NewGuid()) }, new StringReader(""));
+        }
+
+        // Runs frames while the scene is still the one named (at least two seconds), pressing what the player would press.
+        static void RunWhile(SceneName scene, params string[] buttons)
+        {
+            for (int i = 0; i < 600 && (i < 2 || SceneSystem.GetCurrentSceneName() == scene); i++)
+            {
+                Player.Program.Frames(30);
+                foreach (var b in buttons)
+                {
+                    var go = GameObject.Find(b);
+                    if (b == "touch" || (go != null && go.activeInHierarchy)) Player.Program.Act(b == "touch" ? "touch 100 100" : "tap " + b);
+                }
+            }
+        }
+
+        const string TutorialNext = "InfoMessageUI/Canvas/Tutorial/NextButton", DialogOK = "DialogWindow/DialogCanvas/Root/YesButtonMid";
+
+        // An arena match as UIAreana_EnemySelect starts it, with the contracted dragon.
+        static App.Result.AreanaMatchMasterWrapper StartAreanaBattle(DragonData dragon)
+        {
+            GameData.current.currentDragon = dragon;
+            var sp = BattleCtrl.startParam;
+            sp.SetPlayerByGameData();
+            var w = new App.Result.AreanaMatchMasterWrapper(App.MasterData.Areana.Select(App.MasterEnum.Areana.Areana_0001));
+            sp._enemyCharaID = w.chara;
+            sp._enemyRod = Inventory.Rod.Create(w.rod);
+            for (int i = 0; i < w.rounds.Length; ++i)
+                sp._enemyDragonDataArray[i] = w.rounds[i] == App.MasterEnum.Enemy.None ? null : DragonData.CreateFromEnemy(w.rounds[i]);
+            sp._mstWrapper = w;
+            sp._randomSeed = 5;
+            SceneSystem.instance.ChangeScene(SceneName.Battle, true);
+            return w;
+        }
+
         // One auto battle as AutoBattlePrepareCtrl starts it; returns the battle's CRC once the battle is back in AutoBattlePrepare.
         static uint AutoBattle(int seed)
         {
@@ -25,7 +63,8 @@ namespace Tests
             sp._enemyCharaID = AppPath.ShortFilename_PlayerCharaSPA(Sex.Female);
             AutoBattlePrepareCtrl.previousBattleCRC = 0;
             SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(SceneName.Battle, true);
-            for (int i = 0; i < 30 * 600 && (i < 60 || SceneSystem.GetCurrentSceneName() != SceneName.AutoBattlePrepare); i++) Engine.Frame();
+            RunWhile(SceneName.Battle);
+            Assert.Equal(SceneName.AutoBattlePrepare, SceneSystem.GetCurrentSceneName());
             return AutoBattlePrepareCtrl.previousBattleCRC;
         }
 
@@ -33,10 +72,30 @@ namespace Tests
         [Fact]
         public void SameSeedGivesSameBattle()
         {
-            Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "battle_" + Guid.NewGuid()) }, new StringReader(""));
+            NewGame();
             uint first = AutoBattle(777);
             Assert.NotEqual(0u, first);
             Assert.Equal(first, AutoBattle(777));
+        }
+
+        // An arena battle won: the result pays the first-clear reward, grows the dragon, adds breeder exp, ranks up, then goes back to the arena.
+        [Fact]
+        public void ArenaWinRewardsGrowsAndRanksUp()
+        {
+            NewGame();
+            var dragon = DragonData.Create(App.MasterEnum.DragonRace.Race_0101);
+            dragon.SetBaseStatusValues(AppConst.StatusMaxValueArray);
+            var w = StartAreanaBattle(dragon);
+            RunWhile(SceneName.Battle, TutorialNext);
+            Assert.Equal(SceneName.Result, SceneSystem.GetCurrentSceneName());
+            Assert.True(App.Result.ResultCtrl.startParam._won);
+            RunWhile(SceneName.Result, TutorialNext, DialogOK, "touch", "GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "GrowUPUI/Canvas/UISpecialGrowUP/NextButton",
+                "GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "Result/UIRoot/RankUp/FoodLimitDialog/Image/Button");
+            Assert.Equal(SceneName.Areana, SceneSystem.GetCurrentSceneName());
+            Assert.Equal(w.firstRwdMoney, GameData.current.GetMoney());
+            Assert.True(GameData.current.areanaData.ranks[0].complete);
+            Assert.Equal(w.winExp, (int)GameData.current.breederData.exp);
+            Assert.Equal(1, (int)dragon.battleResult.totalWin);
         }
     }
 }

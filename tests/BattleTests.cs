@@ -21,12 +21,20 @@ namespace Tests
             for (int i = 0; i < 600 && (i < 2 || SceneSystem.GetCurrentSceneName() == scene); i++)
             {
                 Player.Program.Frames(30);
-                foreach (var b in buttons)
-                {
-                    var go = GameObject.Find(b);
-                    if (b == "touch" || (go != null && go.activeInHierarchy)) Player.Program.Act(b == "touch" ? "touch 100 100" : "tap " + b);
-                }
+                Press(buttons);
             }
+        }
+
+        static void Press(params string[] buttons)
+        {
+            foreach (var b in buttons)
+                if (b == "touch" || Shown(b)) Player.Program.Act(b == "touch" ? "touch 100 100" : "tap " + b);
+        }
+
+        static bool Shown(string path)
+        {
+            var go = GameObject.Find(path);
+            return go != null && go.activeInHierarchy;
         }
 
         const string TutorialNext = "InfoMessageUI/Canvas/Tutorial/NextButton", DialogOK = "DialogWindow/DialogCanvas/Root/YesButtonMid";
@@ -96,6 +104,38 @@ namespace Tests
             Assert.True(GameData.current.areanaData.ranks[0].complete);
             Assert.Equal(w.winExp, (int)GameData.current.breederData.exp);
             Assert.Equal(1, (int)dragon.battleResult.totalWin);
+        }
+    
+        // Pauses the battle once it is in combat and answers the pause dialog's "No" (retire), then the next dialog with confirm.
+        static void PauseAndRetire(string confirm)
+        {
+            for (int i = 0; i < 60 && !Shown("Battle/PauseDialog/Panel/NoButton"); i++)
+            {
+                Player.Program.Frames(15);
+                Press(TutorialNext, "Battle/UIRoot/Canvas/BackSprite/Button_Pause");
+            }
+            Player.Program.Act("tap Battle/PauseDialog/Panel/NoButton");
+            Player.Program.Frames(30);
+            Player.Program.Act("tap " + confirm);
+            RunWhile(SceneName.Battle, TutorialNext);
+            Assert.Equal(SceneName.Result, SceneSystem.GetCurrentSceneName());
+        }
+
+        // The player may retire from a battle (and loses it), but not while the tutorial is going on.
+        [Fact]
+        public void RetireIsRefusedInTheTutorial()
+        {
+            NewGame();
+            var dragon = DragonData.Create(App.MasterEnum.DragonRace.Race_0101);
+            dragon.SetBaseStatusValues(AppConst.StatusMaxValueArray);
+            StartAreanaBattle(dragon);
+            PauseAndRetire(DialogOK);
+            Assert.True(App.Result.ResultCtrl.startParam._won);
+
+            GameData.current.storyProgress = StoryProgress.DoneTutorial;
+            StartAreanaBattle(dragon);
+            PauseAndRetire("DialogWindow/DialogCanvas/Root/YesButton");
+            Assert.False(App.Result.ResultCtrl.startParam._won);
         }
     }
 }

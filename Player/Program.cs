@@ -27,7 +27,8 @@ namespace Player
                 "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04:UIButton", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
                 "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl", "StoryUI/UIRoot/BlackBand/SA/Top:Image", "StoryUI/UIRoot/BlackBand/SA/Bottom:Image",
                 "InfoMessageUI:InfoMessageUICtrl", "NotificationUI:NotificationUICtrl", "TurnIndicator:TurnIndicatorCtrl",
-                "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" } },
+                "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect", "HeaderUI/Purchase/Win:" }
+                .Concat(Scroll("HeaderUI/Achievement/Win", "UIAchievementItemsRoot", 4)).ToArray() },
             { "Debug", new[] { "DebugMenu:DebugMenu" } },
             { "Dummy", new string[0] },
             { "Blank", new[] { "Blank:BlankScene" } },
@@ -41,7 +42,8 @@ namespace Player
                 "ADV/UIRoot/Destination/Win/Items/Item0:UIButton", "ADV/UIRoot/Destination/Win/Items/Item1:UIButton",
                 "ADV/UIRoot/Destination/Win/Items/Item2:UIButton", "ADV/UIRoot/Destination/Win/Items/Item3:UIButton",
                 "ADV/UIRoot/Destination/Win/Items/Item4:UIButton", "ADV/UIRoot/Destination/Win/Items/Item5:UIButton" } },
-            { "Areana", new[] { "Areana:AreanaCtrl" } },
+            { "Areana", new[] { "Areana:AreanaCtrl" }.Concat(Scroll("Areana/UIRoot/EnemySelect/win", "UIEnemyItemsRoot", 4))
+                .Concat(Scroll("Areana/UIRoot/VsRoomSelect/Mover/Win0", "UIVsDragonItemsRoot", 4)).ToArray() },
             { "Battle", new[] { "Battle:BattleCtrl", "Battle/PauseDialog:PauseDialogWindow" } },
             { "BattlePrepare", new[] { "BattlePrepare:BattlePrepareCtrl" } },
             { "AutoBattlePrepare", new[] { "AutoBattlePrepare:AutoBattlePrepareCtrl" } },
@@ -70,6 +72,14 @@ namespace Player
                     return new[] { win + "/ScrollRect:", win + "/ScrollRect/InfiniteScroll:InfiniteScroll", win + "/ScrollRect/InfiniteScroll/Page/Items:" + e.Split(':')[1] }
                         .Concat(slots(win + "/ScrollRect/InfiniteScroll/Page/Items/Item", 8, ""));
                 }));
+        }
+
+        // A paged list in a window: its scroll view, the page template with its items root, and n item slots.
+        static IEnumerable<string> Scroll(string win, string itemsRoot, int n)
+        {
+            var page = win + "/ScrollRect/InfiniteScroll/Page";
+            return new[] { win + "/ScrollRect:ScrollRect", win + "/ScrollRect/InfiniteScroll:InfiniteScroll", page + ":" + itemsRoot }
+                .Concat(Enumerable.Range(0, n).Select(i => page + "/Item" + i + ":"));
         }
 
         const int FramesPerSecond = 30;
@@ -210,8 +220,15 @@ namespace Player
                 if (colon == entry.Length - 1) continue;
                 var type = ComponentType(entry.Substring(colon + 1));
                 if (type == null) Console.WriteLine("Player: " + entry.Substring(colon + 1) + " is not in the build yet; skipped");
-                else go.AddComponent(type);
+                else SceneValues(go.AddComponent(type));
             }
+        }
+
+        // Serialized values that the scene file gives a component beyond its objects (art stays blank).
+        static void SceneValues(Component c)
+        {
+            // the footer's four active-scene button sprites
+            if (c.GetType().Name == "FooterUICtrl") c.GetType().GetField("_activeSceneButtonSprites", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(c, new Sprite[4]);
         }
 
         static Type ComponentType(string name)

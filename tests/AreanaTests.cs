@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using App;
 using UnityEngine;
@@ -8,7 +9,61 @@ namespace Tests
 {
     public class AreanaTests
     {
-        static BLESystem.PlayerData Player(int seed)
+        // A save with a contracted dragon at the given story point, made as the game makes one; edit changes it before it is saved.
+        static string Save(StoryProgress story, Action<GameData> edit = null)
+        {
+            App.MasterData.MasterDataExtension.Preprocess();
+            Engine.dataPath = Path.Combine(Path.GetTempPath(), "areana-test-" + Path.GetRandomFileName());
+            var manager = GameDataManager.instance ?? new GameObject("GameDataManager").AddComponent<GameDataManager>();
+            var routine = manager.CoLoadGameData();
+            while (routine.MoveNext()) { }
+            var game = GameData.current;
+            game.currentDragon = DragonData.Create(App.MasterEnum.DragonRace.Race_0101);
+            game.currentDragonPvPBattleResult = new DragonData.BattleResult();
+            game.storyProgress = story;
+            SystemFlagData.SetFlag(App.MasterEnum.SystemFlag.SystemFlag_GameInit, true);
+            if (edit != null) edit(game);
+            GameData.Save();
+            return Engine.dataPath;
+        }
+
+        // Runs the Player on the save with the player's input lines; returns what it printed.
+        static string Play(string data, params string[] input)
+        {
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try { Player.Program.Run(new[] { "--data", data }, new StringReader(string.Join("\n", input))); }
+            finally { Console.SetOut(console); }
+            File.WriteAllText(data + ".log", output.ToString());
+            return output.ToString();
+        }
+
+        const string Enemy = "Areana/UIRoot/EnemySelect/win/ScrollRect/InfiniteScroll/Page0/Item0";
+
+        // Arena: rank D, its first opponent, confirm -> battle -> result; a won first clear marks the battle cleared and opens rank C.
+        [Fact]
+        public void ArenaBattleFromRankSelectToResult()
+        {
+            var data = Save(StoryProgress.SelectEnemy, game =>
+            {
+                var d = game.currentDragon;
+                d.baseHP = d.basePOW = d.baseHIT = d.baseDEF = d.baseAVO = d.baseSPD = 9999;
+            });
+            var log = Play(data, "tap Areana/UIRoot/Default/Mover/AreanaButton",
+                "tap Areana/UIRoot/RankSelect/win/RankButton0", "tap " + Enemy, "tap Areana/UIRoot/EnemySelect/win/NextButton",
+                "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 120",
+                "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "wait 5");
+            Assert.Contains("[" + Enemy + "/Name] ", log);
+            Assert.Contains("ChangeScene Areana ==> Battle", log);
+            Assert.Contains("StartScene: Result", log);
+            var areana = GameData.current.areanaData;
+            Assert.True(areana.ranks[0].battleList.TrueForAll(b => b.cleared));
+            Assert.True(areana.ranks[1].opened);
+            Assert.True(GameData.current.GetMoney() > 0);
+        }
+
+        static BLESystem.PlayerData PvPPlayer(int seed)
         {
             var data = new BLESystem.PlayerData();
             data.dragon = new PvPMember.DragonInfo { data = DragonData.CreateRandom(seed), date = new DateTime(2026, 1, 2) };
@@ -21,7 +76,7 @@ namespace Tests
         [Fact]
         public void PlayerDataRoundTrip()
         {
-            var sent = Player(7);
+            var sent = PvPPlayer(7);
             var read = BLESystem.PlayerData.CreateFrom(sent.ToByteArray());
             Assert.False(read.missmatchedVer);
             Assert.Equal(sent.dragon.data.race, read.dragon.data.race);
@@ -44,13 +99,13 @@ namespace Tests
             bool ready = false;
             BLESystem.PlayerData joined = null;
             int left = 0;
-            host.CreateRoom(new BLEHostSystem.CreateRoomParam(Player(1), () => ready = true, p => joined = p, () => left++));
+            host.CreateRoom(new BLEHostSystem.CreateRoomParam(PvPPlayer(1), () => ready = true, p => joined = p, () => left++));
             Assert.True(ready);
 
             var write = typeof(BLEHostSystem).GetMethod("OnWriteCharacteristic", BindingFlags.NonPublic | BindingFlags.Instance);
             Action<string, BLESystem.CharacteristicID, byte[]> guest = (central, id, data) =>
                 write.Invoke(host, new object[] { central, BLESystem.GetCharacteristicUUID(id), data });
-            var guestData = Player(2).ToByteArray();
+            var guestData = PvPPlayer(2).ToByteArray();
 
             guest("A", BLESystem.CharacteristicID.JoinReq, BitConverter.GetBytes(11));
             guest("B", BLESystem.CharacteristicID.JoinReq, BitConverter.GetBytes(22));

@@ -39,7 +39,7 @@ namespace Tests
             return output.ToString();
         }
 
-        const string Enemy = "Areana/UIRoot/EnemySelect/win/ScrollRect/InfiniteScroll/Page0/Item0";
+        const string Enemy = "Areana/UIRoot/EnemySelect/win/ScrollRect/InfiniteScroll/Page0/Items/Item0";
 
         // Arena: rank D, its first opponent, confirm -> battle -> result; a won first clear marks the battle cleared and opens rank C.
         [Fact]
@@ -61,6 +61,19 @@ namespace Tests
             Assert.True(areana.ranks[0].battleList.TrueForAll(b => b.cleared));
             Assert.True(areana.ranks[1].opened);
             Assert.True(GameData.current.GetMoney() > 0);
+        }
+
+        // Championship: the current dragon's race category lists its matches; confirm -> battle -> result.
+        [Fact]
+        public void ChampionshipBattleOfTheDragonsCategory()
+        {
+            var data = Save(StoryProgress.DoneTutorial, game => game.championshipData.GetCategory(game.currentDragon.raceData.category).opened = true);
+            var log = Play(data, "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03", "wait 3",
+                "tap Areana/UIRoot/Default/Mover/ChampionshipButton", "tap " + Enemy, "tap Areana/UIRoot/EnemySelect/win/NextButton",
+                "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 120");
+            Assert.Contains("[" + Enemy + "/Name] ", log);
+            Assert.Contains("ChangeScene Areana ==> Battle", log);
+            Assert.Contains("StartScene: Result", log);
         }
 
         static BLESystem.PlayerData PvPPlayer(int seed)

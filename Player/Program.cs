@@ -42,7 +42,7 @@ namespace Player
                 "ADV/UIRoot/Destination/Win/Items/Item0:UIButton", "ADV/UIRoot/Destination/Win/Items/Item1:UIButton",
                 "ADV/UIRoot/Destination/Win/Items/Item2:UIButton", "ADV/UIRoot/Destination/Win/Items/Item3:UIButton",
                 "ADV/UIRoot/Destination/Win/Items/Item4:UIButton", "ADV/UIRoot/Destination/Win/Items/Item5:UIButton" } },
-            { "Areana", new[] { "Areana:AreanaCtrl" }.Concat(ScrollSlots("Areana/UIRoot/EnemySelect/win", "UIEnemyItemsRoot"))
+            { "Areana", new[] { "Areana:AreanaCtrl", "Areana/UIRoot/VsRoom/Mover/Win/Wait/Circle:Image" }.Concat(ScrollSlots("Areana/UIRoot/EnemySelect/win", "UIEnemyItemsRoot"))
                 .Concat(ScrollSlots("Areana/UIRoot/VsRoomSelect/Mover/Win0", "UIVsDragonItemsRoot")).ToArray() },
             { "Battle", new[] { "Battle:BattleCtrl", "Battle/PauseDialog:PauseDialogWindow" } },
             { "BattlePrepare", new[] { "BattlePrepare:BattlePrepareCtrl" } },

@@ -76,6 +76,24 @@ namespace Tests
             Assert.Contains("StartScene: Result", log);
         }
 
+        // PvP: dragon select, mode select, a room as host (no other phone: it waits), then search as guest (no room found).
+        [Fact]
+        public void PvPRoomAsHostThenSearchAsGuest()
+        {
+            const string mode = "Areana/UIRoot/VsModeSelect/Mover/";
+            var log = Play(Save(StoryProgress.DoneTutorial), "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03",
+                "wait 3", "tap Areana/UIRoot/Default/Mover/PvPButton", "wait 2", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 2",
+                "tap DragonSelect/Canvas/Mover/Win0/ScrollRect/InfiniteScroll/Page0/Items/Item0", "tap DragonSelect/Canvas/Mover/Win0/NextButton", "wait 2",
+                "tap " + mode + "CreateRoomButton", "tap " + mode + "NextButton", "wait 10", "tap Areana/UIRoot/VsRoom/Mover/Win/CloseButton", "wait 2",
+                "tap " + mode + "SearchRoomButton", "tap " + mode + "NextButton", "wait 10");
+            Assert.Contains("UIChagne => VsRoom\n", log);
+            Assert.Contains("VsRoom: readyToAcceptJoin", log);
+            Assert.Contains("UIChagne => VsRoomSelect", log);
+            Assert.Contains("Guest:CoScanRoom: ScanForPeripheralsWithServiceUUIDs", log);
+            Assert.Contains("[Areana/UIRoot/VsRoomSelect/Mover/Win0/PageIndex] 1/1", log);
+            Assert.Null(BLEHostSystem.instance);
+        }
+
         static BLESystem.PlayerData PvPPlayer(int seed)
         {
             var data = new BLESystem.PlayerData();

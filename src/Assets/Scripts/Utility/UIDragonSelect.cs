@@ -262,7 +262,7 @@ namespace App
 
 			int dragonIndex = scrollItemIndex * _uiItemNumInPage;
 
-			var uiItemRoot = scrollItemRoot.GetComponentInChildren<UIScrollItemsRoot>();
+			var uiItemRoot = scrollItemRoot.GetComponentInChildren<UIScrollItemsRoot>(true);
 			DragonData CurrentDragon = GameData.current.currentDragon;
 
 			for (int i = 0; i < uiItemRoot.uiItems.Length; ++i)

@@ -48,7 +48,12 @@ namespace Player
             { "BattlePrepare", new[] { "BattlePrepare:BattlePrepareCtrl" } },
             { "AutoBattlePrepare", new[] { "AutoBattlePrepare:AutoBattlePrepareCtrl" } },
             { "Result", new[] { "Result:ResultCtrl" } },
-            { "MISC", new[] { "MISC:MISCCtrl" } },
+            { "MISC", new[] { "MISC:MISCCtrl" }.Concat(new[] { "Record:2", "AlbumTop:2", "Tips:5", "Credit:2" }.SelectMany(tabs =>
+                    Enumerable.Range(0, int.Parse(tabs.Split(':')[1])).Select(i => "MISC/UIRoot/" + tabs.Split(':')[0] + "/Tabs/Tab" + i + ":Toggle")))
+                .Concat(new[] { "Left/LabelItems", "Left/ValueItems", "Right/LabelItems", "Right/ValueItems" }.SelectMany(side =>
+                    Enumerable.Range(0, 8).Select(i => "MISC/UIRoot/Record/Mover/Win0/" + side + "/Item" + i + ":Text"))).Concat(ScrollSlots("MISC/UIRoot/Record/Mover/Win1", "UIRecordMedalItemsRoot"))
+                .Concat(ScrollSlots("MISC/UIRoot/AlbumTop/Mover/WinDragon", "UIAlbumDragonItemsRoot")).Concat(ScrollSlots("MISC/UIRoot/AlbumTop/Mover/WinPerson", "UIAlbumPersonItemsRoot"))
+                .Concat(ScrollSlots("MISC/UIRoot/Tips/Mover/Win", "UITipsItemsRoot")).ToArray() },
             { "Prologue", new[] { "Prologue:PrologueScene" } },
             { "VersionUpGuide", new string[0] },
         };

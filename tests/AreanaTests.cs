@@ -94,6 +94,28 @@ namespace Tests
             Assert.Null(BLEHostSystem.instance);
         }
 
+        // MISC: BGM/SE mute, records, medals, albums, credits with the rights text, and the replay of a seen tutorial from the tips.
+        [Fact]
+        public void MISCMenuRecordsAlbumsCreditsTipsAndMutes()
+        {
+            const string misc = "MISC/UIRoot/";
+            var data = Save(StoryProgress.DoneTutorial, game => game.recordData.bredNum = 3);
+            var log = Play(data, "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04", "wait 3",
+                "tap " + misc + "Default/BGM", "tap " + misc + "Default/SE",
+                "tap " + misc + "Default/Record", "tap " + misc + "Record/Tabs/Tab1", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap " + misc + "Record/CloseButton",
+                "tap " + misc + "Default/Album", "tap " + misc + "AlbumTop/Tabs/Tab1", "tap " + misc + "AlbumTop/CloseButton",
+                "tap " + misc + "Default/Credit", "tap " + misc + "Credit/Tabs/Tab1", "tap " + misc + "Credit/CloseButton",
+                "tap " + misc + "Default/Tips", "tap " + misc + "Tips/Tabs/Tab4", "tap " + misc + "Tips/Mover/Win/ScrollRect/InfiniteScroll/Page0/Items/Item1",
+                "tap " + misc + "Tips/SelectButton");
+            Assert.True(GameData.current.muteBGM && GameData.current.muteSE);
+            Assert.Contains("[" + misc + "Default/BGM/Stat] off", log);
+            Assert.Contains("[" + misc + "Record/Mover/Win0/Left/ValueItems/Item0] 3 ", log);
+            Assert.Contains("[" + misc + "Record/Mover/Win1/ScrollRect/InfiniteScroll/Page0/Items/Item0]", log);
+            Assert.Contains("[" + misc + "AlbumTop/Mover/WinPerson/ScrollRect/InfiniteScroll/Page0/Items/Item0]", log);
+            Assert.Contains("[" + misc + "Credit/Mover/Win1] MessagePack for C#", log);
+            Assert.True(StoryUICtrl.instance.showingTutorial);
+        }
+
         static BLESystem.PlayerData PvPPlayer(int seed)
         {
             var data = new BLESystem.PlayerData();

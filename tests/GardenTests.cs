@@ -9,9 +9,16 @@ using Xunit;
 namespace Tests
 {
     // The Garden's jobs, played through the Player's input lines on the scene the Player builds.
-    public class GardenTests
+    public class GardenTests : IDisposable
     {
         const string UI = "Garden/UIRoot/";
+        GameData kept;
+
+        // Each test plays a new game of its own; the one that was there comes back after it.
+        public void Dispose()
+        {
+            if (kept != null) typeof(GameDataManager).GetProperty("gameData").SetValue(null, kept);
+        }
 
         // The Player's hand: each line as the Player carries it out, with its time passing.
         static void Play(params string[] lines)
@@ -19,14 +26,17 @@ namespace Tests
             foreach (var line in lines) Player.Program.Frames(Player.Program.Act(line) * 30);
         }
 
-        // Starts the game once (new save), lets any story end, then opens the Garden with the game set up by setup.
-        static GameData Garden(Action<GameData> setup = null)
+        // Starts the game once, lets any story end, then opens the Garden on a new game set up by setup.
+        GameData Garden(Action<GameData> setup = null)
         {
             if (GameData.current == null)
                 Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "garden-test-" + Path.GetRandomFileName()) }, new StringReader(""));
             for (var i = 0; i < 20 && StorySystem.instance.isPlayingEpisode; i++)
                 Play("tap InfoMessageUI/Canvas/Story/NextButton", "tap InfoMessageUI/Canvas/Tutorial/NextButton");
-            var game = GameData.current;
+            kept = kept ?? GameData.current;
+            var game = new GameData();
+            game.Initialize();
+            typeof(GameDataManager).GetProperty("gameData").SetValue(null, game);
             foreach (Tutorial t in Enum.GetValues(typeof(Tutorial))) SystemFlagData.SetTutorialFlag(t, true);
             foreach (Episode e in Enum.GetValues(typeof(Episode))) SystemFlagData.SetEpisodeFlag(e, true);
             game.storyProgress = StoryProgress.DoneTutorial;

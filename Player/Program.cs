@@ -44,7 +44,8 @@ namespace Player
                 "ADV/UIRoot/Destination/Win/Items/Item4:UIButton", "ADV/UIRoot/Destination/Win/Items/Item5:UIButton" } },
             { "Areana", new[] { "Areana:AreanaCtrl" } },
             { "Battle", new[] { "Battle:BattleCtrl", "Battle/PauseDialog:PauseDialogWindow" }
-                .Concat(new[] { "Player", "Enemy" }.SelectMany(side => Enumerable.Range(0, 6).Select(i => "Battle/UIRoot/Canvas/" + side + "/Status/item_" + i + ":Image"))).ToArray() },
+                .Concat(new[] { "Player", "Enemy" }.SelectMany(side => Enumerable.Range(0, 6).SelectMany(i => new[] {
+                    "Battle/UIRoot/Canvas/" + side + "/Status/item_" + i + ":Image", "Battle/UIRoot/Canvas/" + side + "/StatusEffect/item_" + i + ":" }))).ToArray() },
             { "BattlePrepare", new[] { "BattlePrepare:BattlePrepareCtrl" } },
             { "AutoBattlePrepare", new[] { "AutoBattlePrepare:AutoBattlePrepareCtrl" } },
             { "Result", new[] { "Result:ResultCtrl" }.Concat(Enumerable.Range(0, 3).Select(i => "Result/UIRoot/RankUp/FoodLimitDialog/Image/Items/Item" + i + ":")).ToArray() },

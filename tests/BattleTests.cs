@@ -10,9 +10,13 @@ namespace Tests
 {
     public class BattleTests
     {
-        static void NewGame()
+        static bool booted;
+
+        // A new game started by the Player (once: the engine stand-in is one world for all the tests).
+        static void Boot()
         {
-            Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "battle_" + Guid.NewGuid()) }, new StringReader(""));
+            if (!booted) Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "battle_" + Guid.NewGuid()) }, new StringReader(""));
+            booted = true;
         }
 
         // Runs frames while the scene is still the one named (at least two seconds), pressing what the player would press.
@@ -80,7 +84,7 @@ namespace Tests
         [Fact]
         public void SameSeedGivesSameBattle()
         {
-            NewGame();
+            Boot();
             uint first = AutoBattle(777);
             Assert.NotEqual(0u, first);
             Assert.Equal(first, AutoBattle(777));
@@ -90,7 +94,7 @@ namespace Tests
         [Fact]
         public void ArenaWinRewardsGrowsAndRanksUp()
         {
-            NewGame();
+            Boot();
             var dragon = DragonData.Create(App.MasterEnum.DragonRace.Race_0101);
             dragon.SetBaseStatusValues(AppConst.StatusMaxValueArray);
             var w = StartAreanaBattle(dragon);
@@ -106,8 +110,7 @@ namespace Tests
             Assert.Equal(1, (int)dragon.battleResult.totalWin);
         }
     
-        // Pauses the battle once it is in combat and answers the pause dialog's "No" (retire), then the next dialog with confirm.
-        static void PauseAndRetire(string confirm)
+        static void PauseAndAnswerNo()
         {
             for (int i = 0; i < 60 && !Shown("Battle/PauseDialog/Panel/NoButton"); i++)
             {
@@ -116,26 +119,55 @@ namespace Tests
             }
             Player.Program.Act("tap Battle/PauseDialog/Panel/NoButton");
             Player.Program.Frames(30);
-            Player.Program.Act("tap " + confirm);
-            RunWhile(SceneName.Battle, TutorialNext);
-            Assert.Equal(SceneName.Result, SceneSystem.GetCurrentSceneName());
         }
 
         // The player may retire from a battle (and loses it), but not while the tutorial is going on.
         [Fact]
         public void RetireIsRefusedInTheTutorial()
         {
-            NewGame();
+            Boot();
+            GameData.current.storyProgress = StoryProgress.Initial;
             var dragon = DragonData.Create(App.MasterEnum.DragonRace.Race_0101);
             dragon.SetBaseStatusValues(AppConst.StatusMaxValueArray);
             StartAreanaBattle(dragon);
-            PauseAndRetire(DialogOK);
-            Assert.True(App.Result.ResultCtrl.startParam._won);
+            PauseAndAnswerNo();
+            Assert.Equal(LTX.Battle_RefuseRetireInTutorial, GameObject.Find("DialogWindow/DialogCanvas/Root/MessageText").GetComponent<UnityEngine.UI.Text>().text);
+            Player.Program.Act("tap " + DialogOK);
+            Player.Program.Frames(30);
+            Assert.True(BattleCtrl.instance.inCombat);
 
             GameData.current.storyProgress = StoryProgress.DoneTutorial;
-            StartAreanaBattle(dragon);
-            PauseAndRetire("DialogWindow/DialogCanvas/Root/YesButton");
+            PauseAndAnswerNo();
+            Player.Program.Act("tap DialogWindow/DialogCanvas/Root/YesButton");
+            RunWhile(SceneName.Battle);
+            Assert.Equal(SceneName.Result, SceneSystem.GetCurrentSceneName());
             Assert.False(App.Result.ResultCtrl.startParam._won);
+        }
+
+        // Rules of a battle in progress: a buff and the matching debuff cancel; a counter-stance always evades, unless the attacker's hits are sure.
+        [Fact]
+        public void StatusEffectsCancelAndDecideEvasion()
+        {
+            Boot();
+            StartAreanaBattle(DragonData.Create(App.MasterEnum.DragonRace.Race_0101));
+            for (int i = 0; i < 60 && (BattleCtrl.instance == null || !BattleCtrl.instance.inCombat); i++)
+            {
+                Player.Program.Frames(15);
+                Press(TutorialNext);
+            }
+            DragonCtrl player = BattleCtrl.instance.GetDragonCtrl(0), enemy = BattleCtrl.instance.GetDragonCtrl(1);
+            var kind = App.MasterEnum.StatusEffectKind.BstPOW;
+            enemy.status.AddStatusEffect(kind, 1);
+            Assert.True(enemy.status.IsEnabledEffect(kind));
+            enemy.status.AddStatusEffect(App.MasterEnum.StatusEffectKind.RedPOW, 1);
+            Assert.False(enemy.status.IsEnabledEffect(kind));
+            Assert.False(enemy.status.IsEnabledEffect(App.MasterEnum.StatusEffectKind.RedPOW));
+
+            enemy.status.AddStatusEffect(App.MasterEnum.StatusEffectKind.AvoidCounter, 1);
+            Assert.True(enemy.CheckAvoidDamage(player));
+            player.status.AddStatusEffect(App.MasterEnum.StatusEffectKind.SureHIT, 1);
+            Assert.False(enemy.CheckAvoidDamage(player));
+            RunWhile(SceneName.Battle);
         }
     }
 }

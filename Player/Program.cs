@@ -22,12 +22,12 @@ namespace Player
                 "SystemObject/IAPManager:IAPManager", "SystemObject/NotificationSystem:NotificationSystem",
                 "SystemObject/MainCamera:Camera", "SystemObject/MainCamera:AppCamera", "SystemObject/MainCamera:PostEffectFade", "BootScene:BootScene" } },
             { "CommonUI", new[] {
-                "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "FooterUI:FooterUICtrl._activeSceneButtonSprites=4", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_01:UIButton",
-                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02:UIButton", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03:UIButton",
-                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04:UIButton", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
+                "HeaderUI:HeaderUICtrl", "FooterUI:FooterUICtrl", "FooterUI:FooterUICtrl._activeSceneButtonSprites=4", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_01:Image", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_01:UIButton",
+                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02:Image", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02:UIButton", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03:Image", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03:UIButton",
+                "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04:Image", "FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04:UIButton", "DialogWindow:DialogWindow", "DialogWindowWithIcon:DialogWindowWithIcon",
                 "ItemGetDialog:ItemGetDialog", "PurchaseDialogWindow:PurchaseDialogWindow", "StoryUI:StoryUICtrl", "StoryUI/UIRoot/BlackBand/SA/Top:Image", "StoryUI/UIRoot/BlackBand/SA/Bottom:Image",
                 "InfoMessageUI:InfoMessageUICtrl", "NotificationUI:NotificationUICtrl", "TurnIndicator:TurnIndicatorCtrl",
-                "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect" }
+                "GrowUPUI:GrowUPUIRoot", "DropRodSelect:UIDropRodSelect", "DragonSelect:UIDragonSelect", "HeaderUI/Purchase/Win:" }
                 .Concat(ScrollSlots("HeaderUI/Achievement/Win", "UIAchievementItemsRoot")).Concat(ScrollSlots("DragonSelect/Canvas/Mover/Win0", "UIVsDragonItemsRoot")).ToArray() },
             { "Debug", new[] { "DebugMenu:DebugMenu" } },
             { "Dummy", new string[0] },
@@ -42,14 +42,20 @@ namespace Player
                 "ADV/UIRoot/Destination/Win/Items/Item0:UIButton", "ADV/UIRoot/Destination/Win/Items/Item1:UIButton",
                 "ADV/UIRoot/Destination/Win/Items/Item2:UIButton", "ADV/UIRoot/Destination/Win/Items/Item3:UIButton",
                 "ADV/UIRoot/Destination/Win/Items/Item4:UIButton", "ADV/UIRoot/Destination/Win/Items/Item5:UIButton" } },
-            { "Areana", new[] { "Areana:AreanaCtrl" } },
+            { "Areana", new[] { "Areana:AreanaCtrl", "Areana/UIRoot/VsRoom/Mover/Win/Wait/Circle:Image" }.Concat(ScrollSlots("Areana/UIRoot/EnemySelect/win", "UIEnemyItemsRoot"))
+                .Concat(ScrollSlots("Areana/UIRoot/VsRoomSelect/Mover/Win0", "UIVsDragonItemsRoot")).ToArray() },
             { "Battle", new[] { "Battle:BattleCtrl", "Battle/PauseDialog:PauseDialogWindow" }
                 .Concat(new[] { "Player", "Enemy" }.SelectMany(side => Enumerable.Range(0, 6).SelectMany(i => new[] {
                     "Battle/UIRoot/Canvas/" + side + "/Status/item_" + i + ":Image", "Battle/UIRoot/Canvas/" + side + "/StatusEffect/item_" + i + ":" }))).ToArray() },
             { "BattlePrepare", new[] { "BattlePrepare:BattlePrepareCtrl" } },
             { "AutoBattlePrepare", new[] { "AutoBattlePrepare:AutoBattlePrepareCtrl" } },
             { "Result", new[] { "Result:ResultCtrl" }.Concat(Enumerable.Range(0, 3).Select(i => "Result/UIRoot/RankUp/FoodLimitDialog/Image/Items/Item" + i + ":")).ToArray() },
-            { "MISC", new[] { "MISC:MISCCtrl" } },
+            { "MISC", new[] { "MISC:MISCCtrl" }.Concat(new[] { "Record:2", "AlbumTop:2", "Tips:5", "Credit:2" }.SelectMany(tabs =>
+                    Enumerable.Range(0, int.Parse(tabs.Split(':')[1])).Select(i => "MISC/UIRoot/" + tabs.Split(':')[0] + "/Tabs/Tab" + i + ":Toggle")))
+                .Concat(new[] { "Left/LabelItems", "Left/ValueItems", "Right/LabelItems", "Right/ValueItems" }.SelectMany(side =>
+                    Enumerable.Range(0, 8).Select(i => "MISC/UIRoot/Record/Mover/Win0/" + side + "/Item" + i + ":Text"))).Concat(ScrollSlots("MISC/UIRoot/Record/Mover/Win1", "UIRecordMedalItemsRoot"))
+                .Concat(ScrollSlots("MISC/UIRoot/AlbumTop/Mover/WinDragon", "UIAlbumDragonItemsRoot")).Concat(ScrollSlots("MISC/UIRoot/AlbumTop/Mover/WinPerson", "UIAlbumPersonItemsRoot"))
+                .Concat(ScrollSlots("MISC/UIRoot/Tips/Mover/Win", "UITipsItemsRoot")).ToArray() },
             { "Prologue", new[] { "Prologue:PrologueScene" } },
             { "VersionUpGuide", new string[0] },
         };

@@ -160,7 +160,7 @@ namespace Player
             return 0f;
         }
 
-        // Clicks the GameObject at path as a pointer would: the nearest click handler on it or above it gets the click
+        // Taps the GameObject at path as a finger would: the nearest click handler on it or above it is pressed, then clicked
         // (the control itself decides whether it takes it).
         static void Tap(string path)
         {
@@ -171,7 +171,10 @@ namespace Player
                     var click = c.GetType().GetMethod("OnPointerClick");
                     if (click == null || click.GetParameters().Length != 1) continue;
                     var ctor = click.GetParameters()[0].ParameterType.GetConstructors().OrderBy(x => x.GetParameters().Length).First();
-                    click.Invoke(c, new[] { ctor.Invoke(new object[ctor.GetParameters().Length]) });
+                    var pointer = new[] { ctor.Invoke(new object[ctor.GetParameters().Length]) };
+                    var down = c.GetType().GetMethod("OnPointerDown");
+                    if (down != null) down.Invoke(c, pointer);
+                    click.Invoke(c, pointer);
                     return;
                 }
             Console.WriteLine("Nothing to tap at " + path);

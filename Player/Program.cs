@@ -45,7 +45,8 @@ namespace Player
             { "Areana", new[] { "Areana:AreanaCtrl", "Areana/UIRoot/VsRoom/Mover/Win/Wait/Circle:Image" }.Concat(ScrollSlots("Areana/UIRoot/EnemySelect/win", "UIEnemyItemsRoot"))
                 .Concat(ScrollSlots("Areana/UIRoot/VsRoomSelect/Mover/Win0", "UIVsDragonItemsRoot")).ToArray() },
             { "Battle", new[] { "Battle:BattleCtrl", "Battle/PauseDialog:PauseDialogWindow" }
-                .Concat(new[] { "Player", "Enemy" }.SelectMany(side => Enumerable.Range(0, 6).Select(i => "Battle/UIRoot/Canvas/" + side + "/Status/item_" + i + ":Image"))).ToArray() },
+                .Concat(new[] { "Player", "Enemy" }.SelectMany(side => Enumerable.Range(0, 6).SelectMany(i => new[] {
+                    "Battle/UIRoot/Canvas/" + side + "/Status/item_" + i + ":Image", "Battle/UIRoot/Canvas/" + side + "/StatusEffect/item_" + i + ":" }))).ToArray() },
             { "BattlePrepare", new[] { "BattlePrepare:BattlePrepareCtrl" } },
             { "AutoBattlePrepare", new[] { "AutoBattlePrepare:AutoBattlePrepareCtrl" } },
             { "Result", new[] { "Result:ResultCtrl" }.Concat(Enumerable.Range(0, 3).Select(i => "Result/UIRoot/RankUp/FoodLimitDialog/Image/Items/Item" + i + ":")).ToArray() },
@@ -159,7 +160,7 @@ namespace Player
             return 0f;
         }
 
-        // Clicks the GameObject at path as a pointer would: the nearest click handler on it or above it gets the click
+        // Taps the GameObject at path as a finger would: the nearest click handler on it or above it is pressed, then clicked
         // (the control itself decides whether it takes it).
         static void Tap(string path)
         {
@@ -170,7 +171,10 @@ namespace Player
                     var click = c.GetType().GetMethod("OnPointerClick");
                     if (click == null || click.GetParameters().Length != 1) continue;
                     var ctor = click.GetParameters()[0].ParameterType.GetConstructors().OrderBy(x => x.GetParameters().Length).First();
-                    click.Invoke(c, new[] { ctor.Invoke(new object[ctor.GetParameters().Length]) });
+                    var pointer = new[] { ctor.Invoke(new object[ctor.GetParameters().Length]) };
+                    var down = c.GetType().GetMethod("OnPointerDown");
+                    if (down != null) down.Invoke(c, pointer);
+                    click.Invoke(c, pointer);
                     return;
                 }
             Console.WriteLine("Nothing to tap at " + path);

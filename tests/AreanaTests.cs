@@ -116,6 +116,21 @@ namespace Tests
             Assert.True(StoryUICtrl.instance.showingTutorial);
         }
 
+        // Header achievements: 12 wins reach Win levels 1 (100 G) and 2 (200 G); claim one takes level 1 only, claim all then takes level 2.
+        [Fact]
+        public void AchievementsClaimOneThenClaimAll()
+        {
+            const string win = "HeaderUI/Achievement/", item = win + "Win/ScrollRect/InfiniteScroll/Page0/Items/Item7";
+            var data = Save(StoryProgress.DoneTutorial, game => AchievementUtil.SetProgress(App.MasterEnum.AchievementKind.Win, 12));
+            var log = Play(data, "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap HeaderUI/Canvas/Mover1/achievement_button", "wait 2",
+                "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap " + item, "tap " + win + "GetButton", "tap DialogWindow/DialogCanvas/Root/YesButtonMid",
+                "tap " + win + "AllGetButton", "tap DialogWindow/DialogCanvas/Root/YesButtonMid");
+            Assert.Contains("[FooterUI/UIRoot/Canvas/Mover/Gold/value] 100\n", log);
+            Assert.Equal(300, GameData.current.GetMoney());
+            Assert.True(GameData.current.achievementData.GetProgress(App.MasterEnum.Achievement.Achievement_0802).received);
+            Assert.False(GameData.current.achievementData.GetProgress(App.MasterEnum.Achievement.Achievement_0803).received);
+        }
+
         static BLESystem.PlayerData PvPPlayer(int seed)
         {
             var data = new BLESystem.PlayerData();

@@ -131,6 +131,16 @@ namespace Tests
             Assert.False(GameData.current.achievementData.GetProgress(App.MasterEnum.Achievement.Achievement_0803).received);
         }
 
+        // Purchase: the billing stand-in answers unpaid, so the player sees the failure dialog and gets no gold.
+        [Fact]
+        public void PurchaseRefusedAsUnpaidAddsNoGold()
+        {
+            var log = Play(Save(StoryProgress.DoneTutorial), "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap HeaderUI/Canvas/Mover1/purchase_button", "wait 2",
+                "tap HeaderUI/Purchase/Win/Item0", "tap HeaderUI/Purchase/GetButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3");
+            Assert.Contains("[DialogWindow/DialogCanvas/Root/MessageText] " + LTX.PurchaseUI_FailedBuy.Split('{')[0], log);
+            Assert.Equal(0, GameData.current.GetMoney());
+        }
+
         static BLESystem.PlayerData PvPPlayer(int seed)
         {
             var data = new BLESystem.PlayerData();

@@ -141,6 +141,32 @@ namespace Tests
             Assert.Equal(0, GameData.current.GetMoney());
         }
 
+        // Notifications: starting an expedition schedules its end; arriving (time advanced with gold) cancels it.
+        [Fact]
+        public void ExpeditionEndNotificationScheduledThenCancelledOnArrival()
+        {
+            var log = Play(Save(StoryProgress.DoneTutorial, game => game.AddMoney(10000)), "tap InfoMessageUI/Canvas/Tutorial/NextButton",
+                "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02", "wait 3", "tap World/UIRoot/Default/DestIcon_01", "tap World/UIRoot/DetailDialog/win/Courses/Course_0",
+                "tap World/UIRoot/DetailDialog/win/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3",
+                "tap ADV/UIRoot/Default/win/AdvanceButton", "tap DialogWindow/DialogCanvas/Root/YesButton");
+            var scheduled = log.IndexOf("UTNotifications: notification 1 ", StringComparison.Ordinal);
+            Assert.True(scheduled > 0);
+            Assert.True(log.IndexOf("UnscheduleADV", scheduled, StringComparison.Ordinal) > 0);
+            Assert.Empty(UTNotifications.Manager.Instance.scheduled);
+        }
+
+        // Ads: the ad services are never ready, so AdUtility ends in its error dialog and gives no reward.
+        [Fact]
+        public void AdEndsInErrorDialogWithoutReward()
+        {
+            Play(Save(StoryProgress.DoneTutorial));
+            SceneSystem.instance.StartCoroutine(AdUtility.CoShow(500, false));
+            Player.Program.Frames(10 * 30);
+            Assert.Equal(LTX.Common_ShowAdError, GameObject.Find("DialogWindow/DialogCanvas/Root/MessageText").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.False(AdUtility.lastShowAdvertiseGotReward);
+            Assert.Equal(0, GameData.current.GetMoney());
+        }
+
         static BLESystem.PlayerData PvPPlayer(int seed)
         {
             var data = new BLESystem.PlayerData();

@@ -12,6 +12,7 @@ namespace Tests
         // A save with a contracted dragon at the given story point, made as the game makes one; edit changes it before it is saved.
         static string Save(StoryProgress story, Action<GameData> edit = null)
         {
+            NewWorld();
             App.MasterData.MasterDataExtension.Preprocess();
             Engine.dataPath = Path.Combine(Path.GetTempPath(), "areana-test-" + Path.GetRandomFileName());
             var manager = GameDataManager.instance ?? new GameObject("GameDataManager").AddComponent<GameDataManager>();
@@ -24,7 +25,17 @@ namespace Tests
             SystemFlagData.SetFlag(App.MasterEnum.SystemFlag.SystemFlag_GameInit, true);
             if (edit != null) edit(game);
             GameData.Save();
+            NewWorld();
             return Engine.dataPath;
+        }
+
+        // Ends every object of an earlier run, so that the Player starts the app anew (system setup and loading the save included).
+        static void NewWorld()
+        {
+            if (SystemObject.instance != null) Utility.SetEventSystemEanble(true, Utility.EventSystemSetEnableLayer.Everyone);
+            foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+                if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
+            SystemObject.systemSetupDone = false;
         }
 
         // Runs the Player on the save with the player's input lines; returns what it printed.

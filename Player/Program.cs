@@ -44,10 +44,11 @@ namespace Player
                 "ADV/UIRoot/Destination/Win/Items/Item4:UIButton", "ADV/UIRoot/Destination/Win/Items/Item5:UIButton" } },
             { "Areana", new[] { "Areana:AreanaCtrl", "Areana/UIRoot/VsRoom/Mover/Win/Wait/Circle:Image" }.Concat(ScrollSlots("Areana/UIRoot/EnemySelect/win", "UIEnemyItemsRoot"))
                 .Concat(ScrollSlots("Areana/UIRoot/VsRoomSelect/Mover/Win0", "UIVsDragonItemsRoot")).ToArray() },
-            { "Battle", new[] { "Battle:BattleCtrl", "Battle/PauseDialog:PauseDialogWindow" } },
+            { "Battle", new[] { "Battle:BattleCtrl", "Battle/PauseDialog:PauseDialogWindow" }
+                .Concat(new[] { "Player", "Enemy" }.SelectMany(side => Enumerable.Range(0, 6).Select(i => "Battle/UIRoot/Canvas/" + side + "/Status/item_" + i + ":Image"))).ToArray() },
             { "BattlePrepare", new[] { "BattlePrepare:BattlePrepareCtrl" } },
             { "AutoBattlePrepare", new[] { "AutoBattlePrepare:AutoBattlePrepareCtrl" } },
-            { "Result", new[] { "Result:ResultCtrl" } },
+            { "Result", new[] { "Result:ResultCtrl" }.Concat(Enumerable.Range(0, 3).Select(i => "Result/UIRoot/RankUp/FoodLimitDialog/Image/Items/Item" + i + ":")).ToArray() },
             { "MISC", new[] { "MISC:MISCCtrl" }.Concat(new[] { "Record:2", "AlbumTop:2", "Tips:5", "Credit:2" }.SelectMany(tabs =>
                     Enumerable.Range(0, int.Parse(tabs.Split(':')[1])).Select(i => "MISC/UIRoot/" + tabs.Split(':')[0] + "/Tabs/Tab" + i + ":Toggle")))
                 .Concat(new[] { "Left/LabelItems", "Left/ValueItems", "Right/LabelItems", "Right/ValueItems" }.SelectMany(side =>

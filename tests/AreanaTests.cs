@@ -12,6 +12,7 @@ namespace Tests
         // A save with a contracted dragon at the given story point, made as the game makes one; edit changes it before it is saved.
         static string Save(StoryProgress story, Action<GameData> edit = null)
         {
+            NewWorld();
             App.MasterData.MasterDataExtension.Preprocess();
             Engine.dataPath = Path.Combine(Path.GetTempPath(), "areana-test-" + Path.GetRandomFileName());
             var manager = GameDataManager.instance ?? new GameObject("GameDataManager").AddComponent<GameDataManager>();
@@ -24,7 +25,17 @@ namespace Tests
             SystemFlagData.SetFlag(App.MasterEnum.SystemFlag.SystemFlag_GameInit, true);
             if (edit != null) edit(game);
             GameData.Save();
+            NewWorld();
             return Engine.dataPath;
+        }
+
+        // Ends every object of an earlier run, so that the Player starts the app anew (system setup and loading the save included).
+        static void NewWorld()
+        {
+            if (SystemObject.instance != null) Utility.SetEventSystemEanble(true, Utility.EventSystemSetEnableLayer.Everyone);
+            foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+                if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
+            SystemObject.systemSetupDone = false;
         }
 
         // Runs the Player on the save with the player's input lines; returns what it printed.
@@ -114,6 +125,57 @@ namespace Tests
             Assert.Contains("[" + misc + "AlbumTop/Mover/WinPerson/ScrollRect/InfiniteScroll/Page0/Items/Item0]", log);
             Assert.Contains("[" + misc + "Credit/Mover/Win1] MessagePack for C#", log);
             Assert.True(StoryUICtrl.instance.showingTutorial);
+        }
+
+        // Header achievements: 12 wins reach Win levels 1 (100 G) and 2 (200 G); claim one takes level 1 only, claim all then takes level 2.
+        [Fact]
+        public void AchievementsClaimOneThenClaimAll()
+        {
+            const string win = "HeaderUI/Achievement/", item = win + "Win/ScrollRect/InfiniteScroll/Page0/Items/Item7";
+            var data = Save(StoryProgress.DoneTutorial, game => AchievementUtil.SetProgress(App.MasterEnum.AchievementKind.Win, 12));
+            var log = Play(data, "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap HeaderUI/Canvas/Mover1/achievement_button", "wait 2",
+                "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap " + item, "tap " + win + "GetButton", "tap DialogWindow/DialogCanvas/Root/YesButtonMid",
+                "tap " + win + "AllGetButton", "tap DialogWindow/DialogCanvas/Root/YesButtonMid");
+            Assert.Contains("[FooterUI/UIRoot/Canvas/Mover/Gold/value] 100\n", log);
+            Assert.Equal(300, GameData.current.GetMoney());
+            Assert.True(GameData.current.achievementData.GetProgress(App.MasterEnum.Achievement.Achievement_0802).received);
+            Assert.False(GameData.current.achievementData.GetProgress(App.MasterEnum.Achievement.Achievement_0803).received);
+        }
+
+        // Purchase: the billing stand-in answers unpaid, so the player sees the failure dialog and gets no gold.
+        [Fact]
+        public void PurchaseRefusedAsUnpaidAddsNoGold()
+        {
+            var log = Play(Save(StoryProgress.DoneTutorial), "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap HeaderUI/Canvas/Mover1/purchase_button", "wait 2",
+                "tap HeaderUI/Purchase/Win/Item0", "tap HeaderUI/Purchase/GetButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3");
+            Assert.Contains("[DialogWindow/DialogCanvas/Root/MessageText] " + LTX.PurchaseUI_FailedBuy.Split('{')[0], log);
+            Assert.Equal(0, GameData.current.GetMoney());
+        }
+
+        // Notifications: starting an expedition schedules its end; arriving (time advanced with gold) cancels it.
+        [Fact]
+        public void ExpeditionEndNotificationScheduledThenCancelledOnArrival()
+        {
+            var log = Play(Save(StoryProgress.DoneTutorial, game => game.AddMoney(10000)), "tap InfoMessageUI/Canvas/Tutorial/NextButton",
+                "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02", "wait 3", "tap World/UIRoot/Default/DestIcon_01", "tap World/UIRoot/DetailDialog/win/Courses/Course_0",
+                "tap World/UIRoot/DetailDialog/win/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3",
+                "tap ADV/UIRoot/Default/win/AdvanceButton", "tap DialogWindow/DialogCanvas/Root/YesButton");
+            var scheduled = log.IndexOf("UTNotifications: notification 1 ", StringComparison.Ordinal);
+            Assert.True(scheduled > 0);
+            Assert.True(log.IndexOf("UnscheduleADV", scheduled, StringComparison.Ordinal) > 0);
+            Assert.Empty(UTNotifications.Manager.Instance.scheduled);
+        }
+
+        // Ads: the ad services are never ready, so AdUtility ends in its error dialog and gives no reward.
+        [Fact]
+        public void AdEndsInErrorDialogWithoutReward()
+        {
+            Play(Save(StoryProgress.DoneTutorial));
+            SceneSystem.instance.StartCoroutine(AdUtility.CoShow(500, false));
+            Player.Program.Frames(10 * 30);
+            Assert.Equal(LTX.Common_ShowAdError, GameObject.Find("DialogWindow/DialogCanvas/Root/MessageText").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.False(AdUtility.lastShowAdvertiseGotReward);
+            Assert.Equal(0, GameData.current.GetMoney());
         }
 
         static BLESystem.PlayerData PvPPlayer(int seed)

@@ -10,7 +10,7 @@ namespace Tests
     public class AreanaTests
     {
         // A save with a contracted dragon at the given story point, made as the game makes one; edit changes it before it is saved.
-        static string Save(StoryProgress story, Action<GameData> edit = null)
+        internal static string Save(StoryProgress story, Action<GameData> edit = null)
         {
             NewWorld();
             App.MasterData.MasterDataExtension.Preprocess();
@@ -30,7 +30,7 @@ namespace Tests
         }
 
         // Ends every object of an earlier run, so that the Player starts the app anew (system setup and loading the save included).
-        static void NewWorld()
+        internal static void NewWorld()
         {
             if (SystemObject.instance != null) Utility.SetEventSystemEanble(true, Utility.EventSystemSetEnableLayer.Everyone);
             foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>())
@@ -39,7 +39,7 @@ namespace Tests
         }
 
         // Runs the Player on the save with the player's input lines; returns what it printed.
-        static string Play(string data, params string[] input)
+        internal static string Play(string data, params string[] input)
         {
             var output = new StringWriter();
             var console = Console.Out;

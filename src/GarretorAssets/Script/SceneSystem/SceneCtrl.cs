@@ -72,6 +72,7 @@ namespace App
         {
             _sceneState = SceneState.Ended;
             OnEndScene();
+            _uiCtrl.OnDestroy();
         }
 
         public void StartTick()

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using App;
 using Xunit;
@@ -64,6 +65,45 @@ namespace Tests
                 Assert.Equal(MapEarnReason.Share, got.earnReason);
             }
             Assert.Null(URLSchemeUtil.Decode("https://example.com/?p=abc"));
+        }
+
+        // Expedition: island -> course (paid) -> ADV, skipped with gold -> arrival in World -> results (growth, items, breeder exp) -> World, one turn on.
+        [Fact]
+        public void ExpeditionFromIslandToResults()
+        {
+            var data = AreanaTests.Save(StoryProgress.DoneTutorial, g => g.AddMoney(100000, false));
+            var lines = new List<string> { "wait 5", "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02", "wait 5",
+                "tap World/UIRoot/Default/DestIcon_01", "wait 2", "tap World/UIRoot/DetailDialog/win/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5",
+                "tap ADV/UIRoot/Default/win/AdvanceButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 10", "tap World/UIRoot/Result/Button", "wait 3" };
+            for (var i = 0; i < 4; i++)
+                lines.AddRange(new[] { "tap GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "wait 2", "tap GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "wait 2",
+                    "tap GrowUPUI/Canvas/UIAbilityGrowUP/NewWindow/Item/ForgetButton", "wait 2", "tap World/UIRoot/ResultDetail/SA/Window/Item/NextButton", "wait 3",
+                    "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "wait 3" });
+            var log = AreanaTests.Play(data, lines.ToArray());
+            Assert.Contains("ChangeScene World ==> ADV", log);
+            Assert.Contains("Click ADV Advance by money:1000", log);
+            Assert.Contains("UIChagne => ResultDetail", log);
+            Assert.Contains("[TurnIndicator/Canvas/Root/Text] 1", log);
+            Assert.DoesNotContain("Exception", log);
+            var game = GameData.current;
+            Assert.Equal(100000 - 100 - 1000, game.GetMoney());
+            Assert.False(game.advData.goingOn);
+            Assert.Equal(1, (int)game.recordData.adventureNum);
+            Assert.True(game.breederData.exp > 0);
+            Assert.Equal(SceneName.World, SceneSystem.GetCurrentSceneName());
+        }
+
+        // Tutorial chain: a game saved after the contract starts in World's tutorial map (only the tutorial island); its course starts the ADV (PlayAdv).
+        [Fact]
+        public void TutorialLeadsToTheFirstExpedition()
+        {
+            var log = AreanaTests.Play(AreanaTests.Save(StoryProgress.GotoAdvScene), "wait 3", "tap World/UIRoot/Default/DestIcon_10", "wait 2",
+                "tap World/UIRoot/DetailDialog/win/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5");
+            Assert.Contains("BootScene. General launch in Tutorial. nextScene:World", log);
+            Assert.DoesNotContain("[World/UIRoot/Default/DestIcon_01]", log);
+            Assert.Contains("ChangeScene World ==> ADV", log);
+            Assert.Equal(StoryProgress.PlayAdv, GameData.current.storyProgress);
+            Assert.Equal(App.MasterEnum.ADV.Adventure_1001, GameData.current.advData.GetCurrentDest().advID);
         }
     }
 }

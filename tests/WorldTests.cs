@@ -105,5 +105,27 @@ namespace Tests
             Assert.Equal(StoryProgress.PlayAdv, GameData.current.storyProgress);
             Assert.Equal(App.MasterEnum.ADV.Adventure_1001, GameData.current.advData.GetCurrentDest().advID);
         }
+
+        // Multi-course board (MultiADV skill): two courses queued, the last cancelled, a map queued from the maps tab; decide starts both, first going, and pays.
+        [Fact]
+        public void MultiBoardQueuesCoursesAndMaps()
+        {
+            MapData map = null;
+            var data = AreanaTests.Save(StoryProgress.DoneTutorial, g => { g.AddMoney(100000, false); g.breederData.DevelopSkill(App.MasterEnum.BSkillKind.BSkillKind_MultiADV);
+                g.inventory.AddMap(map = Utility.CreateMapData(App.MasterEnum.MapCategory.Special, MapLevel.Bronze)); });
+            const string M = "World/UIRoot/Multi/", Item = M + "Win/Scroll/Pages/Page0/Item";
+            var log = AreanaTests.Play(data, "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02", "wait 5",
+                "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 1", "tap World/UIRoot/Default/Buttons/Multi", "wait 2", "tap " + Item + "0", "tap " + M + "SelectButton",
+                "tap " + Item + "1", "tap " + M + "SelectButton", "tap " + M + "CancelButton", "tap " + M + "Win/Tabs/Tab1", "wait 1", "tap " + Item + "0", "tap " + M + "SelectButton",
+                "tap " + M + "DecideButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5");
+            Assert.Contains("[" + Item + "1/Number] 2", log);
+            Assert.Contains("ChangeScene World ==> ADV", log);
+            var dests = GameData.current.advData.destinations;
+            Assert.Equal(2, dests.Length);
+            Assert.Equal(App.MasterEnum.ADV.Adventure_0101, dests[0].advID);
+            Assert.Equal(ADVData.DestStatus.Going, dests[0].status);
+            Assert.Equal(map.UID, dests[1].mapUID);
+            Assert.Equal(100000 - 100 - App.MasterData.MapSpecial.Select((App.MasterEnum.MapSpecial)map.GetMasterID(0)).moneyCost * 3, GameData.current.GetMoney());
+        }
     }
 }

@@ -127,5 +127,28 @@ namespace Tests
             Assert.Equal(map.UID, dests[1].mapUID);
             Assert.Equal(100000 - 100 - App.MasterData.MapSpecial.Select((App.MasterEnum.MapSpecial)map.GetMasterID(0)).moneyCost * 3, GameData.current.GetMoney());
         }
+
+        // Maps: a shared map's URL typed into Get map joins the inventory (once); a received map can't be shared on; used, it starts an ADV, and cancelled, back to World.
+        [Fact]
+        public void MapFromURLIsReceivedAndUsed()
+        {
+            var data = AreanaTests.Save(StoryProgress.DoneTutorial, g => g.AddMoney(100000, false));
+            var map = Utility.CreateMapData(App.MasterEnum.MapCategory.Special, MapLevel.Bronze);
+            const string G = "World/UIRoot/GetMap/", U = "World/UIRoot/UseMap/Win/";
+            var log = AreanaTests.Play(data, "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02", "wait 5",
+                "tap World/UIRoot/Default/Buttons/Get", "wait 1", "tap " + G + "Select/InputButton", "type " + G + "Input/InputField " + URLSchemeUtil.Encode(map),
+                "tap " + G + "Input/LoadButton", "wait 1", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 1", "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "wait 2",
+                "tap World/UIRoot/Default/Buttons/Share", "wait 1", "tap " + U + "Items/Item0", "tap " + U + "DecideButton", "wait 1",
+                "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "wait 1", "tap " + U + "CloseButton", "wait 1",
+                "tap World/UIRoot/Default/Buttons/Use", "wait 1", "tap " + U + "Items/Item0", "tap " + U + "DecideButton", "wait 1", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5",
+                "tap ADV/UIRoot/Default/win/CancelButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5");
+            var inventory = GameData.current.inventory;
+            Assert.Contains(inventory._mapList, m => m.UID == map.UID);
+            Assert.True(inventory.CheckMapBlackList(map.UID));
+            Assert.Contains("World_UseMap_CannotShareReason_Limit", log);
+            Assert.Contains("SyncToProperTime: 0, 5400, 5400", log);
+            Assert.Contains("ChangeScene ADV ==> World", log);
+            Assert.False(GameData.current.advData.goingOn);
+        }
     }
 }

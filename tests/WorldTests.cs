@@ -150,5 +150,20 @@ namespace Tests
             Assert.Contains("ChangeScene ADV ==> World", log);
             Assert.False(GameData.current.advData.goingOn);
         }
+
+        // Event: the character of a happening event, touched in the Garden, starts the event's context of its kind and plays its next episode, which ends it.
+        [Fact]
+        public void HappeningEventCharaStartsItsEpisode()
+        {
+            var ev = App.MasterEnum.Event.Event_Blue;
+            AreanaTests.Play(AreanaTests.Save(StoryProgress.DoneTutorial, g => { g.eventData.Open(ev); g.eventData.happenEventList.Clear(); g.eventData.happenEventList.Add(new EventData.HappenEvent { id = ev }); }),
+                "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 1");
+            UnityEngine.GameObject.Find("Garden/SpriteRoot/Objects/Chara/P1").GetComponent<TouchRect>().OnTouch();
+            Assert.IsType<EventContextGetItem>(EventUtility.currentContext);
+            Assert.True(StorySystem.instance.isPlayingEpisode);
+            Player.Program.Frames(Player.Program.Act("wait 10") * 30);
+            Assert.Null(EventUtility.currentContext);
+            Assert.False(StorySystem.instance.isPlayingEpisode);
+        }
     }
 }

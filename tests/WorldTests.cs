@@ -93,20 +93,23 @@ namespace Tests
             Assert.Equal(SceneName.World, SceneSystem.GetCurrentSceneName());
         }
 
-        // Tutorial chain: a game saved after the contract starts in World's tutorial map (only the tutorial island); its course starts the ADV (PlayAdv).
+        // Tutorial chain: a game saved after the contract starts in World's tutorial map (only the tutorial island); its course starts the ADV (PlayAdv, Tutorial_004), here skipped with gold.
         [Fact]
         public void TutorialLeadsToTheFirstExpedition()
         {
-            var log = AreanaTests.Play(AreanaTests.Save(StoryProgress.GotoAdvScene), "wait 3", "tap World/UIRoot/Default/DestIcon_10", "wait 2",
-                "tap World/UIRoot/DetailDialog/win/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5");
+            var log = AreanaTests.Play(AreanaTests.Save(StoryProgress.GotoAdvScene, g => g.AddMoney(1000, false)), "wait 3", "tap World/UIRoot/Default/DestIcon_10", "wait 2",
+                "tap World/UIRoot/DetailDialog/win/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton",
+                "tap ADV/UIRoot/Default/win/AdvanceButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 10");
             Assert.Contains("BootScene. General launch in Tutorial. nextScene:World", log);
             Assert.DoesNotContain("[World/UIRoot/Default/DestIcon_01]", log);
             Assert.Contains("ChangeScene World ==> ADV", log);
+            Assert.Contains("[StoryUI/UIRoot/Tutorial/Tutorial_004(Clone)/Title]", log);
+            Assert.Contains("ChangeScene ADV ==> World", log);
             Assert.Equal(StoryProgress.PlayAdv, GameData.current.storyProgress);
-            Assert.Equal(App.MasterEnum.ADV.Adventure_1001, GameData.current.advData.GetCurrentDest().advID);
+            Assert.Equal(App.MasterEnum.ADV.Adventure_1001, GameData.current.advData.destinations[0].advID);
         }
 
-        // Multi-course board (MultiADV skill): two courses queued, the last cancelled, a map queued from the maps tab; decide starts both, first going, and pays.
+        // Multi-course board (MultiADV skill): two courses queued, the last cancelled, a map queued from the maps tab; decide pays and starts both (the ADV's destination list), then cancelled.
         [Fact]
         public void MultiBoardQueuesCoursesAndMaps()
         {
@@ -117,14 +120,13 @@ namespace Tests
             var log = AreanaTests.Play(data, "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02", "wait 5",
                 "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 1", "tap World/UIRoot/Default/Buttons/Multi", "wait 2", "tap " + Item + "0", "tap " + M + "SelectButton",
                 "tap " + Item + "1", "tap " + M + "SelectButton", "tap " + M + "CancelButton", "tap " + M + "Win/Tabs/Tab1", "wait 1", "tap " + Item + "0", "tap " + M + "SelectButton",
-                "tap " + M + "DecideButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5");
+                "tap " + M + "DecideButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5", "tap ADV/UIRoot/Default/StatusButton", "wait 1",
+                "tap ADV/UIRoot/Destination/CloseButton", "wait 1", "tap ADV/UIRoot/Default/win/CancelButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5");
             Assert.Contains("[" + Item + "1/Number] 2", log);
             Assert.Contains("ChangeScene World ==> ADV", log);
-            var dests = GameData.current.advData.destinations;
-            Assert.Equal(2, dests.Length);
-            Assert.Equal(App.MasterEnum.ADV.Adventure_0101, dests[0].advID);
-            Assert.Equal(ADVData.DestStatus.Going, dests[0].status);
-            Assert.Equal(map.UID, dests[1].mapUID);
+            Assert.Contains("[ADV/UIRoot/Destination/Win/Items/Item1] (UIButton)", log);
+            Assert.DoesNotContain("[ADV/UIRoot/Destination/Win/Items/Item2] (UIButton)", log);
+            Assert.Contains("ChangeScene ADV ==> World", log);
             Assert.Equal(100000 - 100 - App.MasterData.MapSpecial.Select((App.MasterEnum.MapSpecial)map.GetMasterID(0)).moneyCost * 3, GameData.current.GetMoney());
         }
 

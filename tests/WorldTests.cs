@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using App;
@@ -5,8 +6,16 @@ using Xunit;
 
 namespace Tests
 {
-    public class WorldTests
+    public class WorldTests : IDisposable
     {
+        readonly GameData kept = GameData.current;
+
+        // The game that was there before the test comes back after it (the tests that run the Player play games of their own).
+        public void Dispose()
+        {
+            if (kept != null) typeof(GameDataManager).GetProperty("gameData").SetValue(null, kept);
+        }
+
         // Boots the game once (new save) and gives it a contracted dragon.
         static GameData Game()
         {

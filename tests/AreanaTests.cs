@@ -7,8 +7,15 @@ using Xunit;
 
 namespace Tests
 {
-    public class AreanaTests
+    public class AreanaTests : IDisposable
     {
+        // After each test the app is started anew on a new save, as the other tests expect to find it.
+        public void Dispose()
+        {
+            NewWorld();
+            Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "areana-test-" + Path.GetRandomFileName()) }, new StringReader(""));
+        }
+
         // A save with a contracted dragon at the given story point, made as the game makes one; edit changes it before it is saved.
         static string Save(StoryProgress story, Action<GameData> edit = null)
         {

@@ -81,17 +81,24 @@ namespace Tests
             Assert.True(GameData.current.GetMoney() > 0);
         }
 
-        // Championship: the current dragon's race category lists its matches; confirm -> battle -> result.
+        // Championship: the current dragon's race category lists its matches; confirm -> battle -> result, the won match cleared.
         [Fact]
         public void ChampionshipBattleOfTheDragonsCategory()
         {
-            var data = Save(StoryProgress.DoneTutorial, game => game.championshipData.GetCategory(game.currentDragon.raceData.category).opened = true);
+            var data = Save(StoryProgress.DoneTutorial, game =>
+            {
+                game.championshipData.GetCategory(game.currentDragon.raceData.category).opened = true;
+                var d = game.currentDragon;
+                d.baseHP = d.basePOW = d.baseHIT = d.baseDEF = d.baseAVO = d.baseSPD = 9999;
+            });
             var log = Play(data, "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03", "wait 3",
                 "tap Areana/UIRoot/Default/Mover/ChampionshipButton", "tap " + Enemy, "tap Areana/UIRoot/EnemySelect/win/NextButton",
                 "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 120");
             Assert.Contains("[" + Enemy + "/Name] ", log);
             Assert.Contains("ChangeScene Areana ==> Battle", log);
             Assert.Contains("StartScene: Result", log);
+            var category = GameData.current.championshipData.GetCategory(GameData.current.currentDragon.raceData.category);
+            Assert.Equal(1, category.GetClearedBattleNum());
         }
 
         // PvP: dragon select, mode select, a room as host (no other phone: it waits), then search as guest (no room found).

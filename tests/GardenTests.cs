@@ -9,9 +9,16 @@ using Xunit;
 namespace Tests
 {
     // The Garden's jobs, played through the Player's input lines on the scene the Player builds.
-    public class GardenTests
+    public class GardenTests : IDisposable
     {
         const string UI = "Garden/UIRoot/";
+        GameData kept;
+
+        // Each test plays a new game of its own; the one that was there comes back after it.
+        public void Dispose()
+        {
+            if (kept != null) typeof(GameDataManager).GetProperty("gameData").SetValue(null, kept);
+        }
 
         // The Player's hand: each line as the Player carries it out, with its time passing.
         static void Play(params string[] lines)
@@ -19,14 +26,17 @@ namespace Tests
             foreach (var line in lines) Player.Program.Frames(Player.Program.Act(line) * 30);
         }
 
-        // Starts the game once (new save), lets any story end, then opens the Garden with the game set up by setup.
-        static GameData Garden(Action<GameData> setup = null)
+        // Starts the game once, lets any story end, then opens the Garden on a new game set up by setup.
+        GameData Garden(Action<GameData> setup = null)
         {
             if (GameData.current == null)
                 Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "garden-test-" + Path.GetRandomFileName()) }, new StringReader(""));
             for (var i = 0; i < 20 && StorySystem.instance.isPlayingEpisode; i++)
                 Play("tap InfoMessageUI/Canvas/Story/NextButton", "tap InfoMessageUI/Canvas/Tutorial/NextButton");
-            var game = GameData.current;
+            kept = kept ?? GameData.current;
+            var game = new GameData();
+            game.Initialize();
+            typeof(GameDataManager).GetProperty("gameData").SetValue(null, game);
             foreach (Tutorial t in Enum.GetValues(typeof(Tutorial))) SystemFlagData.SetTutorialFlag(t, true);
             foreach (Episode e in Enum.GetValues(typeof(Episode))) SystemFlagData.SetEpisodeFlag(e, true);
             game.storyProgress = StoryProgress.DoneTutorial;
@@ -128,16 +138,22 @@ namespace Tests
             Assert.Equal(Accessory.None, game.breederData.boyEquipAcce);
         }
 
-        // Bye: by choice, after two confirms the dragon leaves and the Garden goes back to the contract.
+        // Bye at contract end: album entry, breeder exp, PvP member registered; a second dragon of the race overwrites it (Diff).
         [Fact]
-        public void ByeEndsTheContract()
+        public void ContractEndSaysByeAndRegistersTheDragon()
         {
-            var game = Garden();
-            Play("tap " + UI + "Default/Mover/bye_button", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 1",
-                "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 10", "tap " + UI + "Bye/Mover/Button", "wait 3",
-                "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "tap DialogWindow/DialogCanvas/Root/NoButton", "wait 10");
-            Assert.Null(game.currentDragon);
-            Assert.Equal("Contract", SceneSystem.GetCurrent<App.Garden.GardenCtrl>().uiCtrl.currentLayer.layerName);
+            foreach (var name in new[] { "Pochi", "Taro" })
+            {
+                var game = Garden(g => { g.currentDragon.name = name; g.currentDragon.contractTurn = g.currentDragon.contractPeriod; });
+                int album = game.albumData.dragonHistory.Count, exp = game.breederData.exp;
+                for (var i = 0; i < 10 && (game.currentDragon != null || SceneSystem.GetCurrent<App.Garden.GardenCtrl>().uiCtrl.currentLayer.layerName != "Contract"); i++)
+                    Play("wait 3", "tap " + UI + "Bye/Mover/Button", "tap GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButtonMid",
+                        "tap " + UI + "Diff/Mover/YesButton", "tap " + UI + "Diff/Dialog/Canvas/Mover/YesButton");
+                Assert.Null(game.currentDragon);
+                Assert.Equal(album + 1, game.albumData.dragonHistory.Count);
+                Assert.True(game.breederData.exp > exp);
+                Assert.Equal(name, game.pvpMemberData.Get(App.MasterEnum.DragonRace.Race_0101).data.name);
+            }
         }
 
         // The stand point's touch, as a tap on the character there reaches it.

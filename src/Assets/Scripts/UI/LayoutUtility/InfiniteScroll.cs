@@ -64,9 +64,10 @@ namespace App
             RefreshScrollItem();
         }
 
-        /// 指定ページを表示する
+        /// 指定ページを表示する（表示中の項目も更新する）
         public void SetViewItemIndex(int index)
         {
+            RefreshScrollItem();
             var pos = new Vector2(0f, 0f);
             if (direction == Direction.Vertical) pos.y = itemScale * index;
             else pos.x = -itemScale * index;

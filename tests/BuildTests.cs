@@ -13,6 +13,9 @@ namespace Tests
         {
             var data = Path.Combine(Path.GetTempPath(), "player-test-" + Path.GetRandomFileName());
             Assert.Equal(0, Player.Program.Run(new[] { "--data", data }, new StringReader("")));
+            // Boot's system setup ran through SingletoneMonoBehaviour's Start coroutine, and BootScene routed the new game.
+            Assert.True(App.SystemObject.systemSetupDone);
+            Assert.Equal(App.SceneName.Prologue, App.SceneSystem.GetCurrentSceneName());
         }
     }
 }

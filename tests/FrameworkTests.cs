@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using App;
 using UnityEngine;
 using Xunit;
@@ -38,5 +39,36 @@ namespace Tests
             Assert.Equal("Item1", found.go.name);
             Assert.Equal("Page1", found.go.transform.parent.name);
         }
-    }
+    
+        // A scene change through SceneSystem: the old scene ends and goes, the new one loads and starts, the screen
+        // fades back in; then a UI layer opens and closes through the scene's UICtrl (UILayer.Open waits in the engine loop).
+        [Fact]
+        public void SceneChangeAndUILayer()
+        {
+            if (GameData.current == null)
+                Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "framework-test-" + Path.GetRandomFileName()) }, new StringReader(""));
+            if (SceneSystem.GetCurrentSceneName() == SceneName.MISC)
+            {
+                SceneSystem.instance.ChangeScene(SceneName.Garden);
+                Player.Program.Frames(30 * 4);
+            }
+            var from = SceneSystem.GetCurrent<SceneCtrl>();
+            SceneSystem.instance.ChangeScene(SceneName.MISC);
+            Player.Program.Frames(30 * 4);
+            var misc = SceneSystem.GetCurrent<App.MISC.MISCCtrl>();
+            Assert.NotNull(misc);
+            Assert.True(from == null);
+            Assert.Equal(ScreenFadeSystem.Status.FadeIN_Completely, ScreenFadeSystem.instance.status);
+            Assert.Equal("Default", misc.uiCtrl.currentLayer.layerName);
+
+            misc.uiCtrl.Change("Credit");
+            Player.Program.Frames(30 * 2);
+            var credit = misc.uiCtrl.currentLayer.rootObject;
+            Assert.Equal("Credit", misc.uiCtrl.currentLayer.layerName);
+            Assert.True(credit.activeSelf);
+            misc.uiCtrl.ChangeDefault();
+            Player.Program.Frames(30 * 2);
+            Assert.False(credit.activeSelf);
+        }
+}
 }

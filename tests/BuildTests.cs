@@ -12,6 +12,7 @@ namespace Tests
         public void PlayerStarts()
         {
             var data = Path.Combine(Path.GetTempPath(), "player-test-" + Path.GetRandomFileName());
+            AreanaTests.NewWorld();
             Assert.Equal(0, Player.Program.Run(new[] { "--data", data }, new StringReader("")));
             // Boot's system setup ran through SingletoneMonoBehaviour's Start coroutine, and BootScene routed the new game.
             Assert.True(App.SystemObject.systemSetupDone);

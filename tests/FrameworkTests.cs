@@ -45,13 +45,8 @@ namespace Tests
         [Fact]
         public void SceneChangeAndUILayer()
         {
-            if (GameData.current == null)
-                Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "framework-test-" + Path.GetRandomFileName()) }, new StringReader(""));
-            if (SceneSystem.GetCurrentSceneName() == SceneName.MISC)
-            {
-                SceneSystem.instance.ChangeScene(SceneName.Garden);
-                Player.Program.Frames(30 * 4);
-            }
+            AreanaTests.NewWorld();
+            Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "framework-test-" + Path.GetRandomFileName()) }, new StringReader(""));
             var from = SceneSystem.GetCurrent<SceneCtrl>();
             SceneSystem.instance.ChangeScene(SceneName.MISC);
             Player.Program.Frames(30 * 4);

@@ -12,11 +12,14 @@ namespace Tests
     {
         static bool booted;
 
-        // A new game started by the Player (once: the engine stand-in is one world for all the tests).
+        // The game started by the Player (once: the engine stand-in is one world for all the tests), then a new game.
         static void Boot()
         {
             if (!booted) Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "battle_" + Guid.NewGuid()) }, new StringReader(""));
             booted = true;
+            Engine.dataPath = Path.Combine(Path.GetTempPath(), "battle_" + Guid.NewGuid());
+            var load = GameDataManager.instance.CoLoadGameData();
+            while (load.MoveNext()) { }
         }
 
         // Runs frames while the scene is still the one named (at least two seconds), pressing what the player would press.
@@ -27,6 +30,7 @@ namespace Tests
                 Player.Program.Frames(30);
                 Press(buttons);
             }
+            Player.Program.Frames(60);  // the next scene settles
         }
 
         static void Press(params string[] buttons)
@@ -108,6 +112,9 @@ namespace Tests
             Assert.True(GameData.current.areanaData.ranks[0].complete);
             Assert.Equal(w.winExp, (int)GameData.current.breederData.exp);
             Assert.Equal(1, (int)dragon.battleResult.totalWin);
+            // The arena scene stays cached (DontDestroyOnLoad): leave it, so that a later test's boot that routes to it changes scene.
+            SceneSystem.instance.ChangeScene(SceneName.Garden);
+            Player.Program.Frames(90);
         }
     
         static void PauseAndAnswerNo()

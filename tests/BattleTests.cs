@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using App;
-using App.AutoBattlePrepare;
 using App.Battle;
 using UnityEngine;
 using Xunit;
@@ -64,34 +63,30 @@ namespace Tests
             return w;
         }
 
-        // One auto battle as AutoBattlePrepareCtrl starts it; returns the battle's CRC once the battle is back in AutoBattlePrepare.
-        static uint AutoBattle(int seed)
-        {
-            var sp = BattleCtrl.startParam;
-            sp._playerDraonData = DragonData.CreateRandom(11);
-            sp._enemyDragonDataArray = new[] { DragonData.CreateRandom(12) };
-            sp._playerRod = Inventory.Rod.Create(App.MasterEnum.Rod.Rod_0001);
-            sp._enemyRod = Inventory.Rod.Create(App.MasterEnum.Rod.Rod_0001);
-            sp._autoBattle = true;
-            sp._randomSeed = seed;
-            sp._sceneCaller = BattleSceneCaller.AutoBattlePrepare;
-            sp._playerCharaID = AppPath.ShortFilename_PlayerCharaSPA(Sex.Male);
-            sp._enemyCharaID = AppPath.ShortFilename_PlayerCharaSPA(Sex.Female);
-            AutoBattlePrepareCtrl.previousBattleCRC = 0;
-            SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(SceneName.Battle, true);
-            RunWhile(SceneName.Battle);
-            Assert.Equal(SceneName.AutoBattlePrepare, SceneSystem.GetCurrentSceneName());
-            return AutoBattlePrepareCtrl.previousBattleCRC;
-        }
-
-        // A battle runs to its winner, and the same seed gives the same battle.
+        // The debug auto-battle scene: one match-up run twice with the same seeds gives the same battle CRC.
         [Fact]
-        public void SameSeedGivesSameBattle()
+        public void AutoBattleRunsEachMatchTwiceWithTheSameCRC()
         {
             Boot();
-            uint first = AutoBattle(777);
-            Assert.NotEqual(0u, first);
-            Assert.Equal(first, AutoBattle(777));
+            SceneSystem.instance.ChangeScene(SceneName.AutoBattlePrepare);
+            Player.Program.Frames(60);
+            const string panel = "AutoBattlePrepare/Canvas/Panel/";
+            Player.Program.Act("type " + panel + "ExecuteNum 1");
+            Player.Program.Act("type " + panel + "ParamRandomSeed 11");
+            Player.Program.Act("type " + panel + "BattleRandomSeed 777");
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                Player.Program.Act("tap " + panel + "StartButton");
+                for (int i = 0; i < 1200 && !output.ToString().Contains("BattleCRC"); i++) Player.Program.Frames(30);
+            }
+            finally { Console.SetOut(console); }
+            Player.Program.Frames(90);
+            UnityEngine.Random.InitState(Environment.TickCount);  // the scene seeded the engine's random for its match-ups
+            Assert.Contains("BattleCRC OK", output.ToString());
+            Assert.NotEqual("0", GameObject.Find(panel + "CRC/Value").GetComponent<UnityEngine.UI.Text>().text);
         }
 
         // An arena battle won: the result pays the first-clear reward, grows the dragon, adds breeder exp, ranks up, then goes back to the arena.

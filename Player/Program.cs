@@ -49,11 +49,11 @@ namespace Player
                     "Battle/UIRoot/Canvas/" + side + "/Status/item_" + i + ":Image", "Battle/UIRoot/Canvas/" + side + "/StatusEffect/item_" + i + ":" }))).ToArray() },
             { "BattlePrepare", new[] { "BattlePrepare:BattlePrepareCtrl" } },
             { "AutoBattlePrepare", new[] { "AutoBattlePrepare:AutoBattlePrepareCtrl" } },
-            { "Result", new[] { "Result:ResultCtrl" }.Concat(Enumerable.Range(0, 3).Select(i => "Result/UIRoot/RankUp/FoodLimitDialog/Image/Items/Item" + i + ":")).ToArray() },
+            { "Result", new[] { "Result:ResultCtrl" }.Concat(Slots("Result/UIRoot/RankUp/FoodLimitDialog/Image/Items/Item", 3, "")).ToArray() },
             { "MISC", new[] { "MISC:MISCCtrl" }.Concat(new[] { "Record:2", "AlbumTop:2", "Tips:5", "Credit:2" }.SelectMany(tabs =>
-                    Enumerable.Range(0, int.Parse(tabs.Split(':')[1])).Select(i => "MISC/UIRoot/" + tabs.Split(':')[0] + "/Tabs/Tab" + i + ":Toggle")))
+                    Slots("MISC/UIRoot/" + tabs.Split(':')[0] + "/Tabs/Tab", int.Parse(tabs.Split(':')[1]), "Toggle")))
                 .Concat(new[] { "Left/LabelItems", "Left/ValueItems", "Right/LabelItems", "Right/ValueItems" }.SelectMany(side =>
-                    Enumerable.Range(0, 8).Select(i => "MISC/UIRoot/Record/Mover/Win0/" + side + "/Item" + i + ":Text"))).Concat(ScrollSlots("MISC/UIRoot/Record/Mover/Win1", "UIRecordMedalItemsRoot"))
+                    Slots("MISC/UIRoot/Record/Mover/Win0/" + side + "/Item", 8, "Text"))).Concat(ScrollSlots("MISC/UIRoot/Record/Mover/Win1", "UIRecordMedalItemsRoot"))
                 .Concat(ScrollSlots("MISC/UIRoot/AlbumTop/Mover/WinDragon", "UIAlbumDragonItemsRoot")).Concat(ScrollSlots("MISC/UIRoot/AlbumTop/Mover/WinPerson", "UIAlbumPersonItemsRoot"))
                 .Concat(ScrollSlots("MISC/UIRoot/Tips/Mover/Win", "UITipsItemsRoot")).ToArray() },
             { "Prologue", new[] { "Prologue:PrologueScene" } },
@@ -63,19 +63,24 @@ namespace Player
         // The Garden's list slots, which its layers count from the scene's children (empty component: the object only).
         static IEnumerable<string> GardenSlots()
         {
-            Func<string, int, string, IEnumerable<string>> slots = (path, n, component) => Enumerable.Range(0, n).Select(i => path + i + ":" + component);
             const string ui = "Garden/UIRoot/";
-            return slots("Garden/SpriteRoot/Objects/Items/P", 7, "").Skip(1)
-                .Concat(slots(ui + "ContractMain/Mover/ExplainWin/Layout/L", 3, ""))
-                .Concat(slots(ui + "Breeder/Mover/Win/Items/Item", 15, ""))
-                .Concat(slots(ui + "Bye/Mover/Win/Items/Item", 10, ""))
-                .Concat(slots(ui + "Inventory/Mover/Tabs/Tab", 4, ""))
-                .Concat(slots(ui + "Inventory/Mover/FoodLimit/Item", 3, ""))
-                .Concat(slots(ui + "Shop/Tabs/Tab", 4, ""))
-                .Concat(slots(ui + "Equip/Mover/Tabs/Tab", 2, ""))
+            return Slots("Garden/SpriteRoot/Objects/Items/P", 7, "").Skip(1)
+                .Concat(Slots(ui + "ContractMain/Mover/ExplainWin/Layout/L", 3, ""))
+                .Concat(Slots(ui + "Breeder/Mover/Win/Items/Item", 15, ""))
+                .Concat(Slots(ui + "Bye/Mover/Win/Items/Item", 10, ""))
+                .Concat(Slots(ui + "Inventory/Mover/Tabs/Tab", 4, ""))
+                .Concat(Slots(ui + "Inventory/Mover/FoodLimit/Item", 3, ""))
+                .Concat(Slots(ui + "Shop/Tabs/Tab", 4, ""))
+                .Concat(Slots(ui + "Equip/Mover/Tabs/Tab", 2, ""))
                 .Concat(ScrollSlots(ui + "Inventory/Mover/Win", "UIInventoryItemsRoot"))
                 .Concat(ScrollSlots(ui + "Shop/Win", "UIShopItemsRoot"))
                 .Concat(ScrollSlots(ui + "Equip/Mover/Win", "UIEquipItemsRoot"));
+        }
+
+        // Numbered slots path0..path(n-1), each with the component (empty: the object only).
+        static IEnumerable<string> Slots(string path, int n, string component)
+        {
+            return Enumerable.Range(0, n).Select(i => path + i + ":" + component);
         }
 
         // A paged scroll list under win: ScrollRect > InfiniteScroll > one page of items (the items root and its 8 slots).
@@ -83,7 +88,7 @@ namespace Player
         {
             var items = win + "/ScrollRect/InfiniteScroll/Page/Items";
             return new[] { win + "/ScrollRect:", win + "/ScrollRect/InfiniteScroll:InfiniteScroll", items + ":" + itemsRoot }
-                .Concat(Enumerable.Range(0, 8).Select(i => items + "/Item" + i + ":"));
+                .Concat(Slots(items + "/Item", 8, ""));
         }
 
         const int FramesPerSecond = 30;

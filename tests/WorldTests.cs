@@ -88,6 +88,7 @@ namespace Tests
                 lines.AddRange(new[] { "tap GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "wait 2", "tap GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "wait 2",
                     "tap GrowUPUI/Canvas/UIAbilityGrowUP/NewWindow/Item/ForgetButton", "wait 2", "tap World/UIRoot/ResultDetail/SA/Window/Item/NextButton", "wait 3",
                     "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "wait 3" });
+            UnityEngine.Random.InitState(1); // the results' lotteries: no special learned here
             var log = AreanaTests.Play(data, lines.ToArray());
             Assert.Contains("ChangeScene World ==> ADV", log);
             Assert.Contains("Click ADV Advance by money:1000", log);
@@ -162,7 +163,7 @@ namespace Tests
             Assert.False(GameData.current.advData.goingOn);
         }
 
-        // Event: the character of a happening event, touched in the Garden, starts the event's context of its kind and plays its next episode, which ends it.
+        // Event: the character of a happening event, touched in the Garden, starts the event's context of its kind and plays its next episode: its message, its reward (GetItem), the end.
         [Fact]
         public void HappeningEventCharaStartsItsEpisode()
         {
@@ -172,9 +173,11 @@ namespace Tests
             UnityEngine.GameObject.Find("Garden/SpriteRoot/Objects/Chara/P1").GetComponent<TouchRect>().OnTouch();
             Assert.IsType<EventContextGetItem>(EventUtility.currentContext);
             Assert.True(StorySystem.instance.isPlayingEpisode);
-            Player.Program.Frames(Player.Program.Act("wait 10") * 30);
+            foreach (var line in new[] { "wait 6", "tap InfoMessageUI/Canvas/Story/NextButton", "wait 3", "tap ItemGetDialog/UIRoot/Canvas/Win/Button", "wait 5" })
+                Player.Program.Frames(Player.Program.Act(line) * 30);
             Assert.Null(EventUtility.currentContext);
             Assert.False(StorySystem.instance.isPlayingEpisode);
+            Assert.True(GameData.current.eventData.happenEventList[0].consume);
         }
     }
 }

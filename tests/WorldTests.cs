@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using App;
 using Xunit;
 
@@ -163,21 +164,74 @@ namespace Tests
             Assert.False(GameData.current.advData.goingOn);
         }
 
-        // Event: the character of a happening event, touched in the Garden, starts the event's context of its kind and plays its next episode: its message, its reward (GetItem), the end.
+        const string StoryNext = "tap InfoMessageUI/Canvas/Story/NextButton", Yes = "tap DialogWindow/DialogCanvas/Root/YesButton", ItemOK = "tap ItemGetDialog/UIRoot/Canvas/Win/Button";
+
+        // A game with the event happening, in the event's scene; its character touched, the lines played; gives the context the touch started.
+        static EventContext Happen(App.MasterEnum.Event ev, Action<GameData> edit, params string[] lines)
+        {
+            var mst = App.MasterData.Event.Select(ev);
+            AreanaTests.Play(AreanaTests.Save(StoryProgress.DoneTutorial, g => { g.eventData.Open(ev); g.eventData.happenEventList.Clear(); g.eventData.happenEventList.Add(new EventData.HappenEvent { id = ev }); if (edit != null) edit(g); }),
+                "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", mst.sceneName == SceneName.Areana ? "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03" : "wait 1", "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton");
+            UnityEngine.GameObject.Find(mst.sceneName + "/SpriteRoot/Objects/Chara/P" + (mst.position + 1)).GetComponent<TouchRect>().OnTouch();
+            var context = EventUtility.currentContext;
+            Assert.True(StorySystem.instance.isPlayingEpisode);
+            foreach (var line in new[] { "wait 6" }.Concat(lines)) Player.Program.Frames(Player.Program.Act(line) * 30);
+            return context;
+        }
+
+        // Event: the character of a happening event, touched in the Garden, starts the event's context of its kind and plays its next episode to the end:
+        // GetItem gives its reward, a sub story goes on to its next episode; both are used up.
         [Fact]
         public void HappeningEventCharaStartsItsEpisode()
         {
-            var ev = App.MasterEnum.Event.Event_Blue;
-            AreanaTests.Play(AreanaTests.Save(StoryProgress.DoneTutorial, g => { g.eventData.Open(ev); g.eventData.happenEventList.Clear(); g.eventData.happenEventList.Add(new EventData.HappenEvent { id = ev }); }),
-                "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 1");
-            UnityEngine.GameObject.Find("Garden/SpriteRoot/Objects/Chara/P1").GetComponent<TouchRect>().OnTouch();
-            Assert.IsType<EventContextGetItem>(EventUtility.currentContext);
-            Assert.True(StorySystem.instance.isPlayingEpisode);
-            foreach (var line in new[] { "wait 6", "tap InfoMessageUI/Canvas/Story/NextButton", "wait 3", "tap ItemGetDialog/UIRoot/Canvas/Win/Button", "wait 5" })
-                Player.Program.Frames(Player.Program.Act(line) * 30);
+            Assert.IsType<EventContextGetItem>(Happen(App.MasterEnum.Event.Event_Blue, null, StoryNext, "wait 3", ItemOK, "wait 5"));
             Assert.Null(EventUtility.currentContext);
             Assert.False(StorySystem.instance.isPlayingEpisode);
             Assert.True(GameData.current.eventData.happenEventList[0].consume);
+
+            Assert.IsType<EventContextSubStory>(Happen(App.MasterEnum.Event.Event_SunnyStory, null, StoryNext, "wait 5"));
+            Assert.True(GameData.current.eventData.happenEventList[0].consume);
+            Assert.Equal(App.MasterEnum.Episode.Episode_SunnyStory2, GameData.current.eventData.GetOpenData(App.MasterEnum.Event.Event_SunnyStory).nextEpisode);
+        }
+
+        // Grow-dragon event: the drug taken, its good and bad effects change the dragon's status.
+        [Fact]
+        public void GrowDragonEventChangesTheStatus()
+        {
+            int[] before = null;
+            Assert.IsType<EventContextGrowDragon>(Happen(App.MasterEnum.Event.Event_Shosai, g => before = g.currentDragon.GetBaseStatusValues(), StoryNext, "wait 3", Yes, "wait 5",
+                "tap GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "wait 5"));
+            Assert.NotEqual(before, GameData.current.currentDragon.GetBaseStatusValues());
+            Assert.True(GameData.current.eventData.happenEventList[0].consume);
+        }
+
+        // Rod smith: the rod is paid for at one visit and handed over at the next (progress on).
+        [Fact]
+        public void RodSmithEventMakesTheRodPaidFor()
+        {
+            var rod = App.MasterData.RodSmithEventReward.recoards[0];
+            Happen(App.MasterEnum.Event.Event_MasterCalibur, g => g.AddMoney(1000000, false), StoryNext, "wait 3", StoryNext, "wait 3", Yes, "wait 3", StoryNext, "wait 5");
+            var game = GameData.current;
+            Assert.Equal(1000000 - rod.gold, game.GetMoney());
+            Assert.Equal(rod.rod, game.eventData.rodSmithEvent.madeRod);
+
+            Assert.True(EventUtility.StartHappenEvent(0, new EventData.HappenEvent { id = App.MasterEnum.Event.Event_MasterCalibur }));
+            foreach (var line in new[] { "wait 6", StoryNext, "wait 3", ItemOK, "wait 5" }) Player.Program.Frames(Player.Program.Act(line) * 30);
+            Assert.Contains(game.inventory._rodList, r => r.mstRod.id == rod.rod);
+            Assert.Equal(1, game.eventData.rodSmithEvent.progress);
+            Assert.Equal(App.MasterEnum.Rod.None, game.eventData.rodSmithEvent.madeRod);
+        }
+
+        // Memorial battle (a happening event in the Areana): accepted, a dragon chosen, the battle starts; the context stays for the after-battle episode.
+        [Fact]
+        public void BattleEventStartsTheBattle()
+        {
+            var context = Happen(App.MasterEnum.Event.Event_Sany, null, Yes, "wait 3", "tap DragonSelect/Canvas/Mover/Win0/ScrollRect/InfiniteScroll/Page0/Items/Item0",
+                "tap DragonSelect/Canvas/Mover/Win0/NextButton", "wait 5");
+            Assert.Equal(SceneName.Battle, SceneSystem.GetCurrentSceneName());
+            Assert.Equal(App.Battle.BattleSceneCaller.Event, App.Battle.BattleCtrl.startParam._sceneCaller);
+            Assert.Equal((int)App.MasterEnum.Episode.Episode_Sany1, EventContextBattle.afterBattleEpisodeNumber);
+            Assert.Same(context, EventUtility.currentContext);
         }
     }
 }

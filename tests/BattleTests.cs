@@ -146,17 +146,41 @@ namespace Tests
             Assert.False(App.Result.ResultCtrl.startParam._won);
         }
 
-        // Rules of a battle in progress: a buff and the matching debuff cancel; a counter-stance always evades, unless the attacker's hits are sure.
-        [Fact]
-        public void StatusEffectsCancelAndDecideEvasion()
+        // An arena battle with the contracted dragon, run until the combat is on.
+        static void StartCombat()
         {
-            Boot();
             StartAreanaBattle(DragonData.Create(App.MasterEnum.DragonRace.Race_0101));
             for (int i = 0; i < 60 && (BattleCtrl.instance == null || !BattleCtrl.instance.inCombat); i++)
             {
                 Player.Program.Frames(15);
                 Press(TutorialNext);
             }
+        }
+
+        // The breeder's rod (the new game's Rod_0001): damage taken fills its gauge, and when full its heal special restores 10% of the dragon's HP.
+        [Fact]
+        public void RodSkillFilledByDamageHeals()
+        {
+            Boot();
+            StartCombat();
+            var breeder = BattleCtrl.instance.GetBreederCtrl(0);
+            Assert.Equal(App.MasterEnum.Rod.Rod_0001, breeder.rodData.ID);
+            var dragon = breeder.dragonCtrl;
+            dragon.status.HP = 1;
+            breeder.AddGuageDamge(1f);
+            breeder.AddGuageDamge(1f);
+            Assert.Equal(BreederSkillStatus.Triggered, breeder.skillStatus);
+            for (int i = 0; i < 30 && breeder.skillStatus != BreederSkillStatus.None; i++) Player.Program.Frames(10);
+            Assert.Equal(1 + (int)(dragon.status.MaxHP * 0.1f), (int)dragon.status.HP);
+            RunWhile(SceneName.Battle);
+        }
+
+        // Rules of a battle in progress: a buff and the matching debuff cancel; a counter-stance always evades, unless the attacker's hits are sure.
+        [Fact]
+        public void StatusEffectsCancelAndDecideEvasion()
+        {
+            Boot();
+            StartCombat();
             DragonCtrl player = BattleCtrl.instance.GetDragonCtrl(0), enemy = BattleCtrl.instance.GetDragonCtrl(1);
             var kind = App.MasterEnum.StatusEffectKind.BstPOW;
             enemy.status.AddStatusEffect(kind, 1);

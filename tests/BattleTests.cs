@@ -147,14 +147,31 @@ namespace Tests
         }
 
         // An arena battle with the contracted dragon, run until the combat is on.
-        static void StartCombat()
+        static void StartCombat(DragonData dragon = null)
         {
-            StartAreanaBattle(DragonData.Create(App.MasterEnum.DragonRace.Race_0101));
+            StartAreanaBattle(dragon ?? DragonData.Create(App.MasterEnum.DragonRace.Race_0101));
             for (int i = 0; i < 60 && (BattleCtrl.instance == null || !BattleCtrl.instance.inCombat); i++)
             {
                 Player.Program.Frames(15);
                 Press(TutorialNext);
             }
+        }
+
+        // The battle's time runs out: the arena counts it a loss; the result uses up the dragon's last contract turn, so it leads to the Garden's farewell.
+        [Fact]
+        public void TimeUpLosesAndTheLastTurnEndsInTheGarden()
+        {
+            Boot();
+            var dragon = DragonData.Create(App.MasterEnum.DragonRace.Race_0101);
+            dragon.contractTurn = dragon.contractPeriod - 1;
+            StartCombat(dragon);
+            BattleCtrl.instance.roundTime.ForceSetTime(0.1f);
+            RunWhile(SceneName.Battle);
+            Assert.False(App.Result.ResultCtrl.startParam._won);
+            RunWhile(SceneName.Result, TutorialNext, DialogOK, "touch", "GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "GrowUPUI/Canvas/UISpecialGrowUP/NextButton",
+                "GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "GrowUPUI/Canvas/UIBreederGrowUP/NextButton");
+            Assert.Equal(SceneName.Garden, SceneSystem.GetCurrentSceneName());
+            Assert.Equal(0, dragon.GetRemainTurn());
         }
 
         // The breeder's rod (the new game's Rod_0001): damage taken fills its gauge, and when full its heal special restores 10% of the dragon's HP.

@@ -102,6 +102,24 @@ namespace Tests
             Assert.Equal(SceneName.World, SceneSystem.GetCurrentSceneName());
         }
 
+        // Cave: a cave map's expedition ends in World's results, which meet the cave's dragon (VS); the battle runs and goes back to World,
+        // whose results go on from the cave battle's outcome (a win).
+        [Fact]
+        public void CaveMapResultsBattleTheCavesDragon()
+        {
+            var data = AreanaTests.Save(StoryProgress.DoneTutorial, g => { g.AddMoney(100000, false); g.inventory.AddMap(Utility.CreateMapData(App.MasterEnum.MapCategory.Cave, MapLevel.Bronze));
+                var d = g.currentDragon; d.baseHP = d.basePOW = d.baseHIT = d.baseDEF = d.baseAVO = d.baseSPD = 9999; });
+            var log = AreanaTests.Play(data, "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02", "wait 5",
+                "tap World/UIRoot/Default/Buttons/Use", "wait 1", "tap World/UIRoot/UseMap/Win/Items/Item0", "tap World/UIRoot/UseMap/Win/DecideButton", "wait 1",
+                "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5", "tap ADV/UIRoot/Default/win/AdvanceButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 10",
+                "tap World/UIRoot/Result/Button", "wait 5", "tap World/UIRoot/ResultDetail/SA/Window/Versus/NextButton", "wait 40", "tap World/UIRoot/Result/Button", "wait 5");
+            Assert.Contains("[InfoMessageUI/Canvas/Default/Text] World_Result_EncountAtCave", log);
+            Assert.Contains("ChangeScene World ==> Battle", log);
+            Assert.Contains("ChangeScene Battle ==> World", log);
+            Assert.Equal(ADVResult.CaveBattleResult.Win, GameData.current.advData.destinations[0].result.caveBattleResult);
+            Assert.Equal(1, (int)GameData.current.currentDragon.battleResult.totalWin);
+        }
+
         // Tutorial chain: a game saved after the contract starts in World's tutorial map (only the tutorial island); its course starts the ADV (PlayAdv, Tutorial_004), here skipped with gold.
         [Fact]
         public void TutorialLeadsToTheFirstExpedition()

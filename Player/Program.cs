@@ -166,7 +166,7 @@ namespace Player
         }
 
         // Taps the GameObject at path as a finger would: the nearest click handler on it or above it is pressed, then clicked
-        // (the control itself decides whether it takes it).
+        // (the control itself decides whether it takes it); else a character's touch area on it is touched.
         static void Tap(string path)
         {
             var go = GameObject.Find(path);
@@ -182,6 +182,9 @@ namespace Player
                     click.Invoke(c, pointer);
                     return;
                 }
+            // A character in the scene (its TouchRect; the stand points all lie at one place here, so a touch can't single one out).
+            var rect = go == null ? null : go.GetComponents<Component>().OfType<App.TouchRect>().FirstOrDefault();
+            if (rect != null && rect.CalcSqrDistance(rect.transform.position) >= 0f) { rect.OnTouch(); return; }
             Console.WriteLine("Nothing to tap at " + path);
         }
 

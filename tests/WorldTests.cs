@@ -190,7 +190,7 @@ namespace Tests
             var mst = App.MasterData.Event.Select(ev);
             AreanaTests.Play(AreanaTests.Save(StoryProgress.DoneTutorial, g => { g.eventData.Open(ev); g.eventData.happenEventList.Clear(); g.eventData.happenEventList.Add(new EventData.HappenEvent { id = ev }); if (edit != null) edit(g); }),
                 "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", mst.sceneName == SceneName.Areana ? "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03" : "wait 1", "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton");
-            UnityEngine.GameObject.Find(mst.sceneName + "/SpriteRoot/Objects/Chara/P" + (mst.position + 1)).GetComponent<TouchRect>().OnTouch();
+            Player.Program.Act("tap " + mst.sceneName + "/SpriteRoot/Objects/Chara/P" + (mst.position + 1));
             var context = EventUtility.currentContext;
             Assert.True(StorySystem.instance.isPlayingEpisode);
             foreach (var line in new[] { "wait 6" }.Concat(lines)) Player.Program.Frames(Player.Program.Act(line) * 30);

@@ -166,7 +166,7 @@ namespace Player
         }
 
         // Taps the GameObject at path as a finger would: the nearest click handler on it or above it is pressed, then clicked
-        // (the control itself decides whether it takes it); else a character's touch area on it is touched.
+        // (the control itself decides whether it takes it); else a character's touch area on it, or the screen where a sprite is, is touched.
         static void Tap(string path)
         {
             var go = GameObject.Find(path);
@@ -185,6 +185,9 @@ namespace Player
             // A character in the scene (its TouchRect; the stand points all lie at one place here, so a touch can't single one out).
             var rect = go == null ? null : go.GetComponents<Component>().OfType<App.TouchRect>().FirstOrDefault();
             if (rect != null && rect.CalcSqrDistance(rect.transform.position) >= 0f) { rect.OnTouch(); return; }
+            // A sprite in the scene (an ADV balloon): a finger on the screen where the camera shows it.
+            var cam = go != null && go.GetComponents<Component>().OfType<Renderer>().Any() ? Camera.main : null;
+            if (cam != null) { var p = (go.transform.position - cam.transform.position) * Screen.height / (cam.orthographicSize * 2f); Engine.Touch(Screen.width / 2f + p.x, Screen.height / 2f + p.y); return; }
             Console.WriteLine("Nothing to tap at " + path);
         }
 

@@ -182,6 +182,26 @@ namespace Tests
             Assert.False(GameData.current.advData.goingOn);
         }
 
+        // ADV under way with a balloon due at once: a touch passes time, the balloon comes down, tapped it gives its gold; the item window uses each item once for the destination.
+        [Fact]
+        public void ADVBalloonAndItems()
+        {
+            var data = AreanaTests.Save(StoryProgress.DoneTutorial, g => {
+                g.advData.goingOn = true;
+                g.advData.destinations = new[] { new ADVData.Destination { advID = App.MasterEnum.ADV.Adventure_0101, takeTime = 10, startTime = GameClock.Now,
+                    status = ADVData.DestStatus.Going, _balloons = new[] { new ADVData.Balloon { prize = 50 } } } };
+                g.inventory.AddItem(App.MasterEnum.Item.Item_0081, 2); g.inventory.AddItem(App.MasterEnum.Item.Item_0091, 1); });
+            const string W = "tap ADV/UIRoot/Default/ItemWin/";
+            AreanaTests.Play(data, "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02", "wait 3", "touch 100 100", "wait 8", "tap ADV/_balloonsRoot/_pfBalloon(Clone)", "wait 6",
+                "tap ADV/UIRoot/Default/win/ItemButton", W + "Item0", W + "Item0", W + "Item2", W + "CloseButton");
+            var game = GameData.current;
+            Assert.Equal(50, game.GetMoney());
+            Assert.Equal(1, (int)game.recordData.balloonTapNum);
+            Assert.True(game.advData.destinations[0].itemUseClickBooster1 && game.advData.destinations[0].itemUseFastSpendner);
+            Assert.Equal(1, game.inventory.GetItemNum(App.MasterEnum.Item.Item_0081));
+            Assert.Equal(0, game.inventory.GetItemNum(App.MasterEnum.Item.Item_0091));
+        }
+
         const string StoryNext = "tap InfoMessageUI/Canvas/Story/NextButton", Yes = "tap DialogWindow/DialogCanvas/Root/YesButton", ItemOK = "tap ItemGetDialog/UIRoot/Canvas/Win/Button";
 
         // A game with the event happening, in the event's scene; its character touched, the lines played; gives the context the touch started.

@@ -108,12 +108,16 @@ namespace Player
                 var content = scene.Value;
                 SceneManager.builders[scene.Key] = () => Build(content);
             }
+            // --url: the app is launched by a link (dragonlife://... or the web link); the native side hands it to SystemObject once Boot is up, before it starts.
+            var url = args.SkipWhile(a => a != "--url").Skip(1).FirstOrDefault();
+            SceneManager.builders["Boot"] = () =>
+            {
+                Build(Scenes["Boot"]);
+                var system = url == null ? null : UnityEngine.Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == "SystemObject");
+                if (system != null) system.GetType().GetMethod("OnOpenURL", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(system, new object[] { url });
+            };
             SceneManager.LoadScene("Boot");
             Engine.Frame();
-            // --url: the app is launched by a link (dragonlife://... or the web link); the native side hands it to SystemObject.
-            var url = args.SkipWhile(a => a != "--url").Skip(1).FirstOrDefault();
-            var system = url == null ? null : UnityEngine.Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == "SystemObject");
-            if (system != null) system.GetType().GetMethod("OnOpenURL", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(system, new object[] { url });
             Frames(10 * FramesPerSecond);
             var shown = new Dictionary<string, string>();
             Show(shown);

@@ -182,6 +182,19 @@ namespace Tests
             Assert.False(GameData.current.advData.goingOn);
         }
 
+        // URL-scheme launch (--url): the app started by a shared map's link opens World's Get map with it; accepted, the map joins the inventory, the link the history.
+        [Fact]
+        public void LaunchByMapURLReceivesTheMap()
+        {
+            var data = AreanaTests.Save(StoryProgress.DoneTutorial);
+            var map = Utility.CreateMapData(App.MasterEnum.MapCategory.Special, MapLevel.Bronze);
+            var url = URLSchemeUtil.Encode(map);
+            Player.Program.Run(new[] { "--data", data, "--url", url }, new StringReader("tap DialogWindow/DialogCanvas/Root/YesButton\nwait 1\ntap DialogWindow/DialogCanvas/Root/YesButtonMid\nwait 2"));
+            Assert.Equal(SceneName.World, SceneSystem.GetCurrentSceneName());
+            Assert.Contains(GameData.current.inventory._mapList, m => m.UID == map.UID);
+            Assert.Contains(MapHistoryData.current._mapList, h => h._url == url);
+        }
+
         // ADV under way with a balloon due at once: a touch passes time, the balloon comes down, tapped it gives its gold; the item window uses each item once for the destination.
         [Fact]
         public void ADVBalloonAndItems()

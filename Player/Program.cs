@@ -190,7 +190,7 @@ namespace Player
             var rect = go == null ? null : go.GetComponents<Component>().OfType<App.TouchRect>().FirstOrDefault();
             if (rect != null && rect.CalcSqrDistance(rect.transform.position) >= 0f) { rect.OnTouch(); return; }
             // A sprite in the scene (an ADV balloon): a finger on the screen where the camera shows it.
-            var cam = go != null && go.GetComponents<Component>().OfType<Renderer>().Any() ? Camera.main : null;
+            var cam = rect == null && go != null && go.GetComponents<Component>().OfType<Renderer>().Any() ? Camera.main : null;
             if (cam != null) { var p = (go.transform.position - cam.transform.position) * Screen.height / (cam.orthographicSize * 2f); Engine.Touch(Screen.width / 2f + p.x, Screen.height / 2f + p.y); return; }
             Console.WriteLine("Nothing to tap at " + path);
         }

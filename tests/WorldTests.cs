@@ -44,17 +44,30 @@ namespace Tests
             Assert.NotEmpty(dest.result.items);
         }
 
-        // Event lottery: an event just opened is preferred and happens at the next lottery; at most three happen.
+        // Event opening: the tutorial's last episode opens the Sunny story ("event opened"); an event just opened is preferred,
+        // so the next lottery makes it happen (at most three happen), and its character in the Garden starts its first episode.
         [Fact]
-        public void OpenedEventHappensFirst()
+        public void TutorialEndOpensAnEventThatHappens()
         {
-            var events = Game().eventData;
-            events.Open(App.MasterEnum.Event.Event_SunnyStory);
+            AreanaTests.Play(AreanaTests.Save(StoryProgress.PlayBattle, g => {
+                for (var e = App.MasterEnum.Episode.Episode_Prologue; e < App.MasterEnum.Episode.Episode_Areana2; e++) SystemFlagData.SetEpisodeFlag(e, true);
+                g.eventData.GetOpenData(App.MasterEnum.Event.Event_MainStory).nextEpisode = App.MasterEnum.Episode.Episode_Areana2; }), "wait 5");
+            Assert.True(StorySystem.instance.TryPlayEpisode(App.MasterEnum.Episode.Episode_Areana2, true, true));
+            foreach (var line in new[] { "wait 6", StoryNext, "wait 2", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 3", "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "wait 5" })
+                Player.Program.Frames(Player.Program.Act(line) * 30);
+            var events = GameData.current.eventData;
+            Assert.Equal(new[] { App.MasterEnum.Event.Event_MainStory, App.MasterEnum.Event.Event_SunnyStory }, events.openEventList.Select(o => o.id));
+            Assert.Equal(StoryProgress.DoneTutorial, GameData.current.storyProgress);
+
             UnityEngine.Random.InitState(3);
             events.LotteryEventHappen();
-
             Assert.Contains(events.happenEventList, h => h.id == App.MasterEnum.Event.Event_SunnyStory);
             Assert.InRange(events.happenEventList.Count, 1, 3);
+            SceneSystem.instance.ChangeSceneAcrossBlank(SceneName.Garden);
+            Player.Program.Frames(30 * 6);
+            Player.Program.Act("tap Garden/SpriteRoot/Objects/Chara/P5");
+            Assert.IsType<EventContextSubStory>(EventUtility.currentContext);
+            Assert.True(StorySystem.instance.isPlayingEpisode);
         }
 
         // A shared map goes out as a URL (web link or dragonlife:// scheme) and comes back as the same map, received by share.
@@ -240,7 +253,7 @@ namespace Tests
             Assert.False(StorySystem.instance.isPlayingEpisode);
             Assert.True(GameData.current.eventData.happenEventList[0].consume);
 
-            Assert.IsType<EventContextSubStory>(Happen(App.MasterEnum.Event.Event_SunnyStory, null, StoryNext, "wait 5"));
+            Assert.IsType<EventContextSubStory>(Happen(App.MasterEnum.Event.Event_SunnyStory, g => SystemFlagData.SetEpisodeFlag(App.MasterEnum.Episode.Episode_Areana2, true), StoryNext, "wait 5"));
             Assert.True(GameData.current.eventData.happenEventList[0].consume);
             Assert.Equal(App.MasterEnum.Episode.Episode_SunnyStory2, GameData.current.eventData.GetOpenData(App.MasterEnum.Event.Event_SunnyStory).nextEpisode);
         }

@@ -16,6 +16,7 @@ namespace Tests
         {
             if (!booted) Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "battle_" + Guid.NewGuid()) }, new StringReader(""));
             booted = true;
+            if (SceneSystem.GetCurrentSceneName() == SceneName.Result) RunWhile(SceneName.Result, ResultButtons);  // a result left by the test before ends first
             Engine.dataPath = Path.Combine(Path.GetTempPath(), "battle_" + Guid.NewGuid());
             var load = GameDataManager.instance.CoLoadGameData();
             while (load.MoveNext()) { }
@@ -45,6 +46,9 @@ namespace Tests
         }
 
         const string TutorialNext = "InfoMessageUI/Canvas/Tutorial/NextButton", DialogOK = "DialogWindow/DialogCanvas/Root/YesButtonMid";
+        // What the player presses through the result's layers.
+        static readonly string[] ResultButtons = { TutorialNext, DialogOK, "touch", "GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "GrowUPUI/Canvas/UISpecialGrowUP/NextButton",
+            "GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "Result/UIRoot/RankUp/FoodLimitDialog/Image/Button" };
 
         // An arena match as UIAreana_EnemySelect starts it, with the contracted dragon.
         static App.Result.AreanaMatchMasterWrapper StartAreanaBattle(DragonData dragon)
@@ -100,8 +104,7 @@ namespace Tests
             RunWhile(SceneName.Battle, TutorialNext);
             Assert.Equal(SceneName.Result, SceneSystem.GetCurrentSceneName());
             Assert.True(App.Result.ResultCtrl.startParam._won);
-            RunWhile(SceneName.Result, TutorialNext, DialogOK, "touch", "GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "GrowUPUI/Canvas/UISpecialGrowUP/NextButton",
-                "GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "Result/UIRoot/RankUp/FoodLimitDialog/Image/Button");
+            RunWhile(SceneName.Result, ResultButtons);
             Assert.Equal(SceneName.Areana, SceneSystem.GetCurrentSceneName());
             Assert.Equal(w.firstRwdMoney, GameData.current.GetMoney());
             Assert.True(GameData.current.areanaData.ranks[0].complete);
@@ -112,6 +115,41 @@ namespace Tests
             Player.Program.Frames(90);
         }
     
+        // Event battle: the happening battle event's character in the Areana, yes, a dragon chosen, the battle won; its result goes back to the
+        // event's episode at the after-battle episode, which gives the win's reward and ends the event.
+        [Fact]
+        public void EventBattleReturnsToItsEpisodeForTheReward()
+        {
+            var ev = App.MasterEnum.Event.Event_Sany;
+            Boot();
+            var game = GameData.current;
+            game.storyProgress = StoryProgress.DoneTutorial;
+            game.currentDragon = DragonData.Create(App.MasterEnum.DragonRace.Race_0101);
+            game.currentDragon.SetBaseStatusValues(AppConst.StatusMaxValueArray);
+            game.eventData.Open(ev);
+            game.eventData.happenEventList.Clear();
+            game.eventData.happenEventList.Add(new EventData.HappenEvent { id = ev });
+            SceneSystem.instance.ChangeSceneAcrossBlank(SceneName.Areana);
+            Player.Program.Frames(90);
+            GameObject.Find("Areana/SpriteRoot/Objects/Chara/P" + (App.MasterData.Event.Select(ev).position + 1)).GetComponent<TouchRect>().OnTouch();
+            Assert.IsType<EventContextBattle>(EventUtility.currentContext);
+            foreach (var line in new[] { "wait 6", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3", "tap DragonSelect/Canvas/Mover/Win0/ScrollRect/InfiniteScroll/Page0/Items/Item0",
+                "tap DragonSelect/Canvas/Mover/Win0/NextButton", "wait 60" })
+                Player.Program.Frames(Player.Program.Act(line) * 30);
+            Assert.True(App.Result.ResultCtrl.startParam._won);
+            RunWhile(SceneName.Result, ResultButtons);
+            Assert.Equal(SceneName.Areana, SceneSystem.GetCurrentSceneName());
+            for (int i = 0; i < 20 && EventUtility.currentContext != null; i++)
+            {
+                Player.Program.Frames(30);
+                Press("ItemGetDialog/UIRoot/Canvas/Win/Button", DialogOK, TutorialNext);
+            }
+            Assert.Null(EventUtility.currentContext);
+            Assert.True(GameData.current.eventData.happenEventList[0].consume);
+            SceneSystem.instance.ChangeScene(SceneName.Garden);  // leave the cached arena scene, as above
+            Player.Program.Frames(90);
+        }
+
         static void PauseAndAnswerNo()
         {
             for (int i = 0; i < 60 && !Shown("Battle/PauseDialog/Panel/NoButton"); i++)
@@ -168,8 +206,7 @@ namespace Tests
             BattleCtrl.instance.roundTime.ForceSetTime(0.1f);
             RunWhile(SceneName.Battle);
             Assert.False(App.Result.ResultCtrl.startParam._won);
-            RunWhile(SceneName.Result, TutorialNext, DialogOK, "touch", "GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "GrowUPUI/Canvas/UISpecialGrowUP/NextButton",
-                "GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "GrowUPUI/Canvas/UIBreederGrowUP/NextButton");
+            RunWhile(SceneName.Result, ResultButtons);
             Assert.Equal(SceneName.Garden, SceneSystem.GetCurrentSceneName());
             Assert.Equal(0, dragon.GetRemainTurn());
         }

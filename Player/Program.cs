@@ -108,12 +108,16 @@ namespace Player
                 var content = scene.Value;
                 SceneManager.builders[scene.Key] = () => Build(content);
             }
+            // --url: the app is launched by a link (dragonlife://... or the web link); the native side hands it to SystemObject once Boot is up, before it starts.
+            var url = args.SkipWhile(a => a != "--url").Skip(1).FirstOrDefault();
+            SceneManager.builders["Boot"] = () =>
+            {
+                Build(Scenes["Boot"]);
+                var system = url == null ? null : UnityEngine.Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == "SystemObject");
+                if (system != null) system.GetType().GetMethod("OnOpenURL", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(system, new object[] { url });
+            };
             SceneManager.LoadScene("Boot");
             Engine.Frame();
-            // --url: the app is launched by a link (dragonlife://... or the web link); the native side hands it to SystemObject.
-            var url = args.SkipWhile(a => a != "--url").Skip(1).FirstOrDefault();
-            var system = url == null ? null : UnityEngine.Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == "SystemObject");
-            if (system != null) system.GetType().GetMethod("OnOpenURL", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(system, new object[] { url });
             Frames(10 * FramesPerSecond);
             var shown = new Dictionary<string, string>();
             Show(shown);
@@ -166,7 +170,7 @@ namespace Player
         }
 
         // Taps the GameObject at path as a finger would: the nearest click handler on it or above it is pressed, then clicked
-        // (the control itself decides whether it takes it).
+        // (the control itself decides whether it takes it); else a character's touch area on it, or the screen where a sprite is, is touched.
         static void Tap(string path)
         {
             var go = GameObject.Find(path);
@@ -182,6 +186,12 @@ namespace Player
                     click.Invoke(c, pointer);
                     return;
                 }
+            // A character in the scene (its TouchRect; the stand points all lie at one place here, so a touch can't single one out).
+            var rect = go == null ? null : go.GetComponents<Component>().OfType<App.TouchRect>().FirstOrDefault();
+            if (rect != null && rect.CalcSqrDistance(rect.transform.position) >= 0f) { rect.OnTouch(); return; }
+            // A sprite in the scene (an ADV balloon): a finger on the screen where the camera shows it.
+            var cam = rect == null && go != null && go.GetComponents<Component>().OfType<Renderer>().Any() ? Camera.main : null;
+            if (cam != null) { var p = (go.transform.position - cam.transform.position) * Screen.height / (cam.orthographicSize * 2f); Engine.Touch(Screen.width / 2f + p.x, Screen.height / 2f + p.y); return; }
             Console.WriteLine("Nothing to tap at " + path);
         }
 

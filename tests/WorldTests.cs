@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using App;
 using Xunit;
 
@@ -181,21 +182,107 @@ namespace Tests
             Assert.False(GameData.current.advData.goingOn);
         }
 
-        // Event: the character of a happening event, touched in the Garden, starts the event's context of its kind and plays its next episode: its message, its reward (GetItem), the end.
+        // URL-scheme launch (--url): the app started by a shared map's link opens World's Get map with it; accepted, the map joins the inventory, the link the history.
+        [Fact]
+        public void LaunchByMapURLReceivesTheMap()
+        {
+            var data = AreanaTests.Save(StoryProgress.DoneTutorial);
+            var map = Utility.CreateMapData(App.MasterEnum.MapCategory.Special, MapLevel.Bronze);
+            var url = URLSchemeUtil.Encode(map);
+            Player.Program.Run(new[] { "--data", data, "--url", url }, new StringReader("tap DialogWindow/DialogCanvas/Root/YesButton\nwait 1\ntap DialogWindow/DialogCanvas/Root/YesButtonMid\nwait 2"));
+            Assert.Equal(SceneName.World, SceneSystem.GetCurrentSceneName());
+            Assert.Contains(GameData.current.inventory._mapList, m => m.UID == map.UID);
+            Assert.Contains(MapHistoryData.current._mapList, h => h._url == url);
+        }
+
+        // ADV under way with a balloon due at once: a touch passes time, the balloon comes down, tapped it gives its gold; the item window uses each item once for the destination.
+        [Fact]
+        public void ADVBalloonAndItems()
+        {
+            var data = AreanaTests.Save(StoryProgress.DoneTutorial, g => {
+                g.advData.goingOn = true;
+                g.advData.destinations = new[] { new ADVData.Destination { advID = App.MasterEnum.ADV.Adventure_0101, takeTime = 10, startTime = GameClock.Now,
+                    status = ADVData.DestStatus.Going, _balloons = new[] { new ADVData.Balloon { prize = 50 } } } };
+                g.inventory.AddItem(App.MasterEnum.Item.Item_0081, 2); g.inventory.AddItem(App.MasterEnum.Item.Item_0091, 1); });
+            const string W = "tap ADV/UIRoot/Default/ItemWin/";
+            AreanaTests.Play(data, "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02", "wait 3", "touch 100 100", "wait 8", "tap ADV/_balloonsRoot/_pfBalloon(Clone)", "wait 6",
+                "tap ADV/UIRoot/Default/win/ItemButton", W + "Item0", W + "Item0", W + "Item2", W + "CloseButton");
+            var game = GameData.current;
+            Assert.Equal(50, game.GetMoney());
+            Assert.Equal(1, (int)game.recordData.balloonTapNum);
+            Assert.True(game.advData.destinations[0].itemUseClickBooster1 && game.advData.destinations[0].itemUseFastSpendner);
+            Assert.Equal(1, game.inventory.GetItemNum(App.MasterEnum.Item.Item_0081));
+            Assert.Equal(0, game.inventory.GetItemNum(App.MasterEnum.Item.Item_0091));
+        }
+
+        const string StoryNext = "tap InfoMessageUI/Canvas/Story/NextButton", Yes = "tap DialogWindow/DialogCanvas/Root/YesButton", ItemOK = "tap ItemGetDialog/UIRoot/Canvas/Win/Button";
+
+        // A game with the event happening, in the event's scene; its character touched, the lines played; gives the context the touch started.
+        static EventContext Happen(App.MasterEnum.Event ev, Action<GameData> edit, params string[] lines)
+        {
+            var mst = App.MasterData.Event.Select(ev);
+            AreanaTests.Play(AreanaTests.Save(StoryProgress.DoneTutorial, g => { g.eventData.Open(ev); g.eventData.happenEventList.Clear(); g.eventData.happenEventList.Add(new EventData.HappenEvent { id = ev }); if (edit != null) edit(g); }),
+                "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", mst.sceneName == SceneName.Areana ? "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03" : "wait 1", "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton");
+            Player.Program.Act("tap " + mst.sceneName + "/SpriteRoot/Objects/Chara/P" + (mst.position + 1));
+            var context = EventUtility.currentContext;
+            Assert.True(StorySystem.instance.isPlayingEpisode);
+            foreach (var line in new[] { "wait 6" }.Concat(lines)) Player.Program.Frames(Player.Program.Act(line) * 30);
+            return context;
+        }
+
+        // Event: the character of a happening event, touched in the Garden, starts the event's context of its kind and plays its next episode to the end:
+        // GetItem gives its reward, a sub story goes on to its next episode; both are used up.
         [Fact]
         public void HappeningEventCharaStartsItsEpisode()
         {
-            var ev = App.MasterEnum.Event.Event_Blue;
-            AreanaTests.Play(AreanaTests.Save(StoryProgress.DoneTutorial, g => { g.eventData.Open(ev); g.eventData.happenEventList.Clear(); g.eventData.happenEventList.Add(new EventData.HappenEvent { id = ev }); }),
-                "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 1");
-            UnityEngine.GameObject.Find("Garden/SpriteRoot/Objects/Chara/P1").GetComponent<TouchRect>().OnTouch();
-            Assert.IsType<EventContextGetItem>(EventUtility.currentContext);
-            Assert.True(StorySystem.instance.isPlayingEpisode);
-            foreach (var line in new[] { "wait 6", "tap InfoMessageUI/Canvas/Story/NextButton", "wait 3", "tap ItemGetDialog/UIRoot/Canvas/Win/Button", "wait 5" })
-                Player.Program.Frames(Player.Program.Act(line) * 30);
+            Assert.IsType<EventContextGetItem>(Happen(App.MasterEnum.Event.Event_Blue, null, StoryNext, "wait 3", ItemOK, "wait 5"));
             Assert.Null(EventUtility.currentContext);
             Assert.False(StorySystem.instance.isPlayingEpisode);
             Assert.True(GameData.current.eventData.happenEventList[0].consume);
+
+            Assert.IsType<EventContextSubStory>(Happen(App.MasterEnum.Event.Event_SunnyStory, null, StoryNext, "wait 5"));
+            Assert.True(GameData.current.eventData.happenEventList[0].consume);
+            Assert.Equal(App.MasterEnum.Episode.Episode_SunnyStory2, GameData.current.eventData.GetOpenData(App.MasterEnum.Event.Event_SunnyStory).nextEpisode);
+        }
+
+        // Grow-dragon event: the drug taken, its good and bad effects change the dragon's status.
+        [Fact]
+        public void GrowDragonEventChangesTheStatus()
+        {
+            int[] before = null;
+            Assert.IsType<EventContextGrowDragon>(Happen(App.MasterEnum.Event.Event_Shosai, g => before = g.currentDragon.GetBaseStatusValues(), StoryNext, "wait 3", Yes, "wait 5",
+                "tap GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "wait 5"));
+            Assert.NotEqual(before, GameData.current.currentDragon.GetBaseStatusValues());
+            Assert.True(GameData.current.eventData.happenEventList[0].consume);
+        }
+
+        // Rod smith: the rod is paid for at one visit and handed over at the next (progress on).
+        [Fact]
+        public void RodSmithEventMakesTheRodPaidFor()
+        {
+            var rod = App.MasterData.RodSmithEventReward.recoards[0];
+            Happen(App.MasterEnum.Event.Event_MasterCalibur, g => g.AddMoney(1000000, false), StoryNext, "wait 3", StoryNext, "wait 3", Yes, "wait 3", StoryNext, "wait 5");
+            var game = GameData.current;
+            Assert.Equal(1000000 - rod.gold, game.GetMoney());
+            Assert.Equal(rod.rod, game.eventData.rodSmithEvent.madeRod);
+
+            Assert.True(EventUtility.StartHappenEvent(0, new EventData.HappenEvent { id = App.MasterEnum.Event.Event_MasterCalibur }));
+            foreach (var line in new[] { "wait 6", StoryNext, "wait 3", ItemOK, "wait 5" }) Player.Program.Frames(Player.Program.Act(line) * 30);
+            Assert.Contains(game.inventory._rodList, r => r.mstRod.id == rod.rod);
+            Assert.Equal(1, game.eventData.rodSmithEvent.progress);
+            Assert.Equal(App.MasterEnum.Rod.None, game.eventData.rodSmithEvent.madeRod);
+        }
+
+        // Memorial battle (a happening event in the Areana): accepted, a dragon chosen, the battle starts; the context stays for the after-battle episode.
+        [Fact]
+        public void BattleEventStartsTheBattle()
+        {
+            var context = Happen(App.MasterEnum.Event.Event_Sany, null, Yes, "wait 3", "tap DragonSelect/Canvas/Mover/Win0/ScrollRect/InfiniteScroll/Page0/Items/Item0",
+                "tap DragonSelect/Canvas/Mover/Win0/NextButton", "wait 5");
+            Assert.Equal(SceneName.Battle, SceneSystem.GetCurrentSceneName());
+            Assert.Equal(App.Battle.BattleSceneCaller.Event, App.Battle.BattleCtrl.startParam._sceneCaller);
+            Assert.Equal((int)App.MasterEnum.Episode.Episode_Sany1, EventContextBattle.afterBattleEpisodeNumber);
+            Assert.Same(context, EventUtility.currentContext);
         }
     }
 }

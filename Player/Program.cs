@@ -131,6 +131,7 @@ namespace Player
                 Show(shown);
             }
             if (!Engine.quitting) Frames(FramesPerSecond);
+            if (!Engine.quitting) Engine.Pause(true);  // the player leaves: the app goes to the background
             return 0;
         }
 

@@ -117,6 +117,18 @@ namespace Tests
             Assert.Equal(SceneName.World, SceneSystem.GetCurrentSceneName());
         }
 
+        // The app leaves during an expedition (to the background): ADV saves it, and the next start has it.
+        [Fact]
+        public void ExpeditionIsKeptWhenTheAppLeaves()
+        {
+            var data = AreanaTests.Save(StoryProgress.DoneTutorial, g => g.AddMoney(100000, false));
+            AreanaTests.Play(data, "wait 5", "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_02", "wait 5", "tap World/UIRoot/Default/DestIcon_01", "wait 2",
+                "tap World/UIRoot/DetailDialog/win/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 5");
+            AreanaTests.NewWorld();
+            AreanaTests.Play(data, "wait 2");
+            Assert.True(GameData.current.advData.goingOn);
+        }
+
         // Cave: a cave map's expedition ends in World's results, which meet the cave's dragon (VS); the battle runs and goes back to World,
         // whose results go on from the cave battle's outcome (a win).
         [Fact]

@@ -59,6 +59,19 @@ namespace UnityEngine
             }
         }
 
+        // The app goes to the background (true) or comes back (false): OnApplicationPause(bool) to every behaviour.
+        public static void Pause(bool paused)
+        {
+            foreach (var mb in behaviours.ToArray())
+            {
+                if (!mb.started || !mb || !mb.isActiveAndEnabled) continue;
+                MethodInfo m = null;
+                for (var t = mb.GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+                    m = t.GetMethod("OnApplicationPause", Instance | BindingFlags.DeclaredOnly, null, new[] { typeof(bool) }, null);
+                if (m != null) m.Invoke(mb, new object[] { paused });
+            }
+        }
+
         static void Send(string message)
         {
             foreach (var mb in behaviours.ToArray())

@@ -146,6 +146,7 @@ namespace Tests
             }
             Assert.Null(EventUtility.currentContext);
             Assert.True(GameData.current.eventData.happenEventList[0].consume);
+            Assert.NotNull(GameData.current.eventData.GetOpenData(App.MasterEnum.Event.Event_Burney));  // the win opens the event after the memorial battle
             SceneSystem.instance.ChangeScene(SceneName.Garden);  // leave the cached arena scene, as above
             Player.Program.Frames(90);
         }

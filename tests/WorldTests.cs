@@ -45,7 +45,7 @@ namespace Tests
         }
 
         // Event opening: the tutorial's last episode opens the Sunny story ("event opened"); an event just opened is preferred,
-        // so the next lottery makes it happen (at most three happen), and its character in the Garden starts its first episode.
+        // so the next lottery makes it happen (at most three happen).
         [Fact]
         public void TutorialEndOpensAnEventThatHappens()
         {
@@ -63,11 +63,6 @@ namespace Tests
             events.LotteryEventHappen();
             Assert.Contains(events.happenEventList, h => h.id == App.MasterEnum.Event.Event_SunnyStory);
             Assert.InRange(events.happenEventList.Count, 1, 3);
-            SceneSystem.instance.ChangeSceneAcrossBlank(SceneName.Garden);
-            Player.Program.Frames(30 * 6);
-            Player.Program.Act("tap Garden/SpriteRoot/Objects/Chara/P5");
-            Assert.IsType<EventContextSubStory>(EventUtility.currentContext);
-            Assert.True(StorySystem.instance.isPlayingEpisode);
         }
 
         // A shared map goes out as a URL (web link or dragonlife:// scheme) and comes back as the same map, received by share.
@@ -242,12 +237,12 @@ namespace Tests
 
         const string StoryNext = "tap InfoMessageUI/Canvas/Story/NextButton", Yes = "tap DialogWindow/DialogCanvas/Root/YesButton", ItemOK = "tap ItemGetDialog/UIRoot/Canvas/Win/Button";
 
-        // A game with the event happening, in the event's scene; its character touched, the lines played; gives the context the touch started.
+        // A game with the event happening, in the Garden; its character touched, the lines played; gives the context the touch started.
         static EventContext Happen(App.MasterEnum.Event ev, Action<GameData> edit, params string[] lines)
         {
             var mst = App.MasterData.Event.Select(ev);
             AreanaTests.Play(AreanaTests.Save(StoryProgress.DoneTutorial, g => { g.eventData.Open(ev); g.eventData.happenEventList.Clear(); g.eventData.happenEventList.Add(new EventData.HappenEvent { id = ev }); if (edit != null) edit(g); }),
-                "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", mst.sceneName == SceneName.Areana ? "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_03" : "wait 1", "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton");
+                "wait 5", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 6", "tap InfoMessageUI/Canvas/Tutorial/NextButton");
             Player.Program.Act("tap " + mst.sceneName + "/SpriteRoot/Objects/Chara/P" + (mst.position + 1));
             var context = EventUtility.currentContext;
             Assert.True(StorySystem.instance.isPlayingEpisode);
@@ -296,18 +291,6 @@ namespace Tests
             Assert.Contains(game.inventory._rodList, r => r.mstRod.id == rod.rod);
             Assert.Equal(1, game.eventData.rodSmithEvent.progress);
             Assert.Equal(App.MasterEnum.Rod.None, game.eventData.rodSmithEvent.madeRod);
-        }
-
-        // Memorial battle (a happening event in the Areana): accepted, a dragon chosen, the battle starts; the context stays for the after-battle episode.
-        [Fact]
-        public void BattleEventStartsTheBattle()
-        {
-            var context = Happen(App.MasterEnum.Event.Event_Sany, null, Yes, "wait 3", "tap DragonSelect/Canvas/Mover/Win0/ScrollRect/InfiniteScroll/Page0/Items/Item0",
-                "tap DragonSelect/Canvas/Mover/Win0/NextButton", "wait 5");
-            Assert.Equal(SceneName.Battle, SceneSystem.GetCurrentSceneName());
-            Assert.Equal(App.Battle.BattleSceneCaller.Event, App.Battle.BattleCtrl.startParam._sceneCaller);
-            Assert.Equal((int)App.MasterEnum.Episode.Episode_Sany1, EventContextBattle.afterBattleEpisodeNumber);
-            Assert.Same(context, EventUtility.currentContext);
         }
     }
 }

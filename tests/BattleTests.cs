@@ -45,18 +45,18 @@ namespace Tests
             return go != null && go.activeInHierarchy;
         }
 
-        const string TutorialNext = "InfoMessageUI/Canvas/Tutorial/NextButton", DialogOK = "DialogWindow/DialogCanvas/Root/YesButtonMid";
+        const string TutorialNext = "InfoMessageUI/Canvas/Tutorial/NextButton", StoryNext = "InfoMessageUI/Canvas/Story/NextButton", DialogOK = "DialogWindow/DialogCanvas/Root/YesButtonMid";
         // What the player presses through the result's layers.
         static readonly string[] ResultButtons = { TutorialNext, DialogOK, "touch", "GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "GrowUPUI/Canvas/UISpecialGrowUP/NextButton",
             "GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "Result/UIRoot/RankUp/FoodLimitDialog/Image/Button" };
 
         // An arena match as UIAreana_EnemySelect starts it, with the contracted dragon.
-        static App.Result.AreanaMatchMasterWrapper StartAreanaBattle(DragonData dragon)
+        static App.Result.AreanaMatchMasterWrapper StartAreanaBattle(DragonData dragon, App.MasterEnum.Areana areana = App.MasterEnum.Areana.Areana_0001)
         {
             GameData.current.currentDragon = dragon;
             var sp = BattleCtrl.startParam;
             sp.SetPlayerByGameData();
-            var w = new App.Result.AreanaMatchMasterWrapper(App.MasterData.Areana.Select(App.MasterEnum.Areana.Areana_0001));
+            var w = new App.Result.AreanaMatchMasterWrapper(App.MasterData.Areana.Select(areana));
             sp._enemyCharaID = w.chara;
             sp._enemyRod = Inventory.Rod.Create(w.rod);
             for (int i = 0; i < w.rounds.Length; ++i)
@@ -113,6 +113,45 @@ namespace Tests
             // The arena scene stays cached (DontDestroyOnLoad): leave it, so that a later test's boot that routes to it changes scene.
             SceneSystem.instance.ChangeScene(SceneName.Garden);
             Player.Program.Frames(90);
+        }
+
+        // Episode conditions: the main story's Chapter3_1 waits for both rank C wins (the second won plays it in the Areana), Chapter4_1 for a used cave map
+        // (its finished expedition's results, applied before the app left, end in the Garden, which plays it).
+        [Fact]
+        public void ConditionedEpisodesPlayAfterRankWinsAndCaveMap()
+        {
+            Boot();
+            var game = GameData.current;
+            game.storyProgress = StoryProgress.DoneTutorial;
+            var main = game.eventData.GetOpenData(App.MasterEnum.Event.Event_MainStory);
+            void PlayOut(App.MasterEnum.Episode episode)  // taps the episode (and any other still playing, e.g. the prologue of the Player's start) to its end
+            {
+                for (int i = 0; i < 20 && (main.nextEpisode == episode || StorySystem.instance.isPlayingEpisode); i++) { Player.Program.Frames(30); Press(StoryNext, DialogOK); }
+            }
+            PlayOut(App.MasterEnum.Episode.None);
+            for (var e = App.MasterEnum.Episode.Episode_Prologue; e < App.MasterEnum.Episode.Episode_Chapter3_1; e++) SystemFlagData.SetEpisodeFlag(e, true);
+            main.nextEpisode = App.MasterEnum.Episode.Episode_Chapter3_1;
+            game.areanaData.GetOrAddBattle(App.MasterEnum.Areana.Areana_0002).cleared = true;
+            var dragon = DragonData.Create(App.MasterEnum.DragonRace.Race_0101);
+            dragon.SetBaseStatusValues(AppConst.StatusMaxValueArray);
+            StartAreanaBattle(dragon, App.MasterEnum.Areana.Areana_0003);
+            RunWhile(SceneName.Battle, TutorialNext);
+            RunWhile(SceneName.Result, ResultButtons);
+            PlayOut(App.MasterEnum.Episode.Episode_Chapter3_1);
+            Assert.Equal(SceneName.Areana, SceneSystem.GetCurrentSceneName());
+            Assert.Equal(App.MasterEnum.Episode.Episode_Chapter3_2, main.nextEpisode);
+
+            SystemFlagData.SetEpisodeFlag(App.MasterEnum.Episode.Episode_Chapter3_2, true);
+            SystemFlagData.SetEpisodeFlag(App.MasterEnum.Episode.Episode_Chapter3_3, true);
+            main.nextEpisode = App.MasterEnum.Episode.Episode_Chapter4_1;
+            var map = Utility.CreateMapData(App.MasterEnum.MapCategory.Cave, MapLevel.Bronze);
+            game.inventory.AddMap(map);
+            game.advData.StartADV(new[] { new ADVData.Destination { mapUID = map.UID, status = ADVData.DestStatus.Finish, startTime = GameClock.Now.AddDays(-1), result = new ADVResult { applied = true } } });
+            SceneSystem.instance.ChangeScene(SceneName.World);
+            RunWhile(SceneName.World, "World/UIRoot/Result/Button");
+            PlayOut(App.MasterEnum.Episode.Episode_Chapter4_1);
+            Assert.Equal(SceneName.Garden, SceneSystem.GetCurrentSceneName());
+            Assert.Equal(App.MasterEnum.Episode.Episode_Chapter4_2, main.nextEpisode);
         }
     
         // Event battle: the happening battle event's character in the Areana, yes, a dragon chosen, the battle won; its result goes back to the

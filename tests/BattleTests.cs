@@ -120,18 +120,16 @@ namespace Tests
         [Fact]
         public void ConditionedEpisodesPlayAfterRankWinsAndCaveMap()
         {
-            Boot();
+            AreanaTests.Play(AreanaTests.Save(StoryProgress.DoneTutorial, g => {
+                for (var e = App.MasterEnum.Episode.Episode_Prologue; e < App.MasterEnum.Episode.Episode_Chapter3_1; e++) SystemFlagData.SetEpisodeFlag(e, true);
+                g.eventData.GetOpenData(App.MasterEnum.Event.Event_MainStory).nextEpisode = App.MasterEnum.Episode.Episode_Chapter3_1;
+                g.areanaData.GetOrAddBattle(App.MasterEnum.Areana.Areana_0002).cleared = true; }), "wait 5");
             var game = GameData.current;
-            game.storyProgress = StoryProgress.DoneTutorial;
             var main = game.eventData.GetOpenData(App.MasterEnum.Event.Event_MainStory);
-            void PlayOut(App.MasterEnum.Episode episode)  // taps the episode (and any other still playing, e.g. the prologue of the Player's start) to its end
+            void PlayOut(App.MasterEnum.Episode episode)  // taps the episode to its end
             {
                 for (int i = 0; i < 20 && (main.nextEpisode == episode || StorySystem.instance.isPlayingEpisode); i++) { Player.Program.Frames(30); Press(StoryNext, DialogOK); }
             }
-            PlayOut(App.MasterEnum.Episode.None);
-            for (var e = App.MasterEnum.Episode.Episode_Prologue; e < App.MasterEnum.Episode.Episode_Chapter3_1; e++) SystemFlagData.SetEpisodeFlag(e, true);
-            main.nextEpisode = App.MasterEnum.Episode.Episode_Chapter3_1;
-            game.areanaData.GetOrAddBattle(App.MasterEnum.Areana.Areana_0002).cleared = true;
             var dragon = DragonData.Create(App.MasterEnum.DragonRace.Race_0101);
             dragon.SetBaseStatusValues(AppConst.StatusMaxValueArray);
             StartAreanaBattle(dragon, App.MasterEnum.Areana.Areana_0003);

@@ -19,7 +19,6 @@ namespace App
 		public static string Common_Use { get { return TextID.Common_Use.Get(); } }
 		public static string Common_Buy { get { return TextID.Common_Buy.Get(); } }
 		public static string Common_Select { get { return TextID.Common_Select.Get(); } }
-		public static string Common_Get { get { return TextID.Common_Get.Get(); } }
 		public static string Common_Decide { get { return TextID.Common_Decide.Get(); } }
 		public static string Common_Detail { get { return TextID.Common_Detail.Get(); } }
 		public static string Common_RemainTurn { get { return TextID.Common_RemainTurn.Get(); } }
@@ -50,7 +49,6 @@ namespace App
 		public static string Common_ShowAdError { get { return TextID.Common_ShowAdError.Get(); } }
 		public static string Common_EarnAdReward { get { return TextID.Common_EarnAdReward.Get(); } }
 		public static string Common_SetupAd { get { return TextID.Common_SetupAd.Get(); } }
-		public static string Common_SpeedCheatDetect { get { return TextID.Common_SpeedCheatDetect.Get(); } }
 		public static string Garden_SeqWin { get { return TextID.Garden_SeqWin.Get(); } }
 		public static string Garden_SignboardMsg { get { return TextID.Garden_SignboardMsg.Get(); } }
 		public static string Garden_PlayerChange_Girl { get { return TextID.Garden_PlayerChange_Girl.Get(); } }
@@ -188,13 +186,8 @@ namespace App
 		public static string World_GetMap_List { get { return TextID.World_GetMap_List.Get(); } }
 		public static string World_GetMap_Input { get { return TextID.World_GetMap_Input.Get(); } }
 		public static string World_GetMap_LoadButton { get { return TextID.World_GetMap_LoadButton.Get(); } }
-		public static string World_GetMap_SeletWinTitle { get { return TextID.World_GetMap_SeletWinTitle.Get(); } }
 		public static string World_GetMap_ListSelectButton { get { return TextID.World_GetMap_ListSelectButton.Get(); } }
 		public static string World_GetMap_DirectInputButton { get { return TextID.World_GetMap_DirectInputButton.Get(); } }
-		public static string World_GetMap_ListWinTitle1 { get { return TextID.World_GetMap_ListWinTitle1.Get(); } }
-		public static string World_GetMap_ListWinTitle2 { get { return TextID.World_GetMap_ListWinTitle2.Get(); } }
-		public static string World_GetMap_InputWinTitle { get { return TextID.World_GetMap_InputWinTitle.Get(); } }
-		public static string World_GetMap_InputPlaceHolder { get { return TextID.World_GetMap_InputPlaceHolder.Get(); } }
 		public static string World_GetMap_WinTitle { get { return TextID.World_GetMap_WinTitle.Get(); } }
 		public static string World_GetMap_URLError { get { return TextID.World_GetMap_URLError.Get(); } }
 		public static string World_GetMap_MapDetail { get { return TextID.World_GetMap_MapDetail.Get(); } }
@@ -220,11 +213,8 @@ namespace App
 		public static string World_UseMap_WinTitle { get { return TextID.World_UseMap_WinTitle.Get(); } }
 		public static string World_UseMap_ShareButton { get { return TextID.World_UseMap_ShareButton.Get(); } }
 		public static string World_UseMap_UseButton { get { return TextID.World_UseMap_UseButton.Get(); } }
-		public static string World_UseMap_DropButton { get { return TextID.World_UseMap_DropButton.Get(); } }
 		public static string World_UseMap_Help { get { return TextID.World_UseMap_Help.Get(); } }
 		public static string World_UseMap_UseConfirm { get { return TextID.World_UseMap_UseConfirm.Get(); } }
-		public static string World_UseMap_DropConfirm { get { return TextID.World_UseMap_DropConfirm.Get(); } }
-		public static string World_UseMap_DoneDrop { get { return TextID.World_UseMap_DoneDrop.Get(); } }
 		public static string World_UseMap_CannotShareReason_Shared { get { return TextID.World_UseMap_CannotShareReason_Shared.Get(); } }
 		public static string World_UseMap_CannotShareReason_Limit { get { return TextID.World_UseMap_CannotShareReason_Limit.Get(); } }
 		public static string World_UseMap_ShareConfirm { get { return TextID.World_UseMap_ShareConfirm.Get(); } }
@@ -269,7 +259,6 @@ namespace App
 		public static string Areana_PvP_DragonSelect_Title { get { return TextID.Areana_PvP_DragonSelect_Title.Get(); } }
 		public static string Areana_PvP_DragonSelect_Help { get { return TextID.Areana_PvP_DragonSelect_Help.Get(); } }
 		public static string Areana_PvP_DragonSelect_Info { get { return TextID.Areana_PvP_DragonSelect_Info.Get(); } }
-		public static string Areana_PvP_DragonStatus_Title { get { return TextID.Areana_PvP_DragonStatus_Title.Get(); } }
 		public static string Areana_PvP_ModeSelect_CreateRoomButton { get { return TextID.Areana_PvP_ModeSelect_CreateRoomButton.Get(); } }
 		public static string Areana_PvP_ModeSelect_SearchRoomButton { get { return TextID.Areana_PvP_ModeSelect_SearchRoomButton.Get(); } }
 		public static string Areana_PvP_ModeSelect_WinTitle { get { return TextID.Areana_PvP_ModeSelect_WinTitle.Get(); } }
@@ -339,7 +328,6 @@ namespace App
 		public static string MISC_Record_AppearBalloonNum { get { return TextID.MISC_Record_AppearBalloonNum.Get(); } }
 		public static string MISC_Record_AppearRareBalloonNum { get { return TextID.MISC_Record_AppearRareBalloonNum.Get(); } }
 		public static string MISC_Record_AchievedNum { get { return TextID.MISC_Record_AchievedNum.Get(); } }
-		public static string MISC_Record_AdWatchNum { get { return TextID.MISC_Record_AdWatchNum.Get(); } }
 		public static string MISC_Record_BattleNum { get { return TextID.MISC_Record_BattleNum.Get(); } }
 		public static string MISC_Record_PvPNum { get { return TextID.MISC_Record_PvPNum.Get(); } }
 		public static string MISC_Record_BattlePoint { get { return TextID.MISC_Record_BattlePoint.Get(); } }
@@ -383,14 +371,10 @@ namespace App
 		public static string ItemGetDialog_GetMoney { get { return TextID.ItemGetDialog_GetMoney.Get(); } }
 		public static string ItemGetDialog_GetRod { get { return TextID.ItemGetDialog_GetRod.Get(); } }
 		public static string MasterData_Rod_RareText { get { return TextID.MasterData_Rod_RareText.Get(); } }
-		public static string MasterData_Ability_RareText { get { return TextID.MasterData_Ability_RareText.Get(); } }
-		public static string MasterData_Special_RareText1 { get { return TextID.MasterData_Special_RareText1.Get(); } }
-		public static string MasterData_Special_RareText2 { get { return TextID.MasterData_Special_RareText2.Get(); } }
 		public static string MedalGetDialog_Text1 { get { return TextID.MedalGetDialog_Text1.Get(); } }
 		public static string MedalGetDialog_Text2 { get { return TextID.MedalGetDialog_Text2.Get(); } }
 		public static string NotifyUI_GetMap { get { return TextID.NotifyUI_GetMap.Get(); } }
 		public static string TutorialUI_Help { get { return TextID.TutorialUI_Help.Get(); } }
-		public static string TurnIndicatorUI_Msg { get { return TextID.TurnIndicatorUI_Msg.Get(); } }
 		public static string Twitter_Progress { get { return TextID.Twitter_Progress.Get(); } }
 		public static string Twitter_LoginFailed { get { return TextID.Twitter_LoginFailed.Get(); } }
 		public static string Twitter_CancelPost { get { return TextID.Twitter_CancelPost.Get(); } }
@@ -431,7 +415,6 @@ namespace App
 		public static string BreederGrowUP_LevelMax { get { return TextID.BreederGrowUP_LevelMax.Get(); } }
 		public static string LeanAbility_DontLean { get { return TextID.LeanAbility_DontLean.Get(); } }
 		public static string LeanAbility_Forget { get { return TextID.LeanAbility_Forget.Get(); } }
-		public static string LeanAbility_HigherLevel { get { return TextID.LeanAbility_HigherLevel.Get(); } }
 		public static string LeanAbility_Lean { get { return TextID.LeanAbility_Lean.Get(); } }
 		public static string LeanAbility_NeedForget { get { return TextID.LeanAbility_NeedForget.Get(); } }
 		public static string LeanAbility_ConfirmForget { get { return TextID.LeanAbility_ConfirmForget.Get(); } }
@@ -440,7 +423,6 @@ namespace App
 		public static string LeanAbility_DoneGiveup { get { return TextID.LeanAbility_DoneGiveup.Get(); } }
 		public static string LeanSpecial_DontLean { get { return TextID.LeanSpecial_DontLean.Get(); } }
 		public static string LeanSpecial_Forget { get { return TextID.LeanSpecial_Forget.Get(); } }
-		public static string LeanSpecial_HigherLevel { get { return TextID.LeanSpecial_HigherLevel.Get(); } }
 		public static string LeanSpecial_Lean { get { return TextID.LeanSpecial_Lean.Get(); } }
 		public static string LeanSpecial_NeedForget { get { return TextID.LeanSpecial_NeedForget.Get(); } }
 		public static string LeanSpecial_ConfirmForget { get { return TextID.LeanSpecial_ConfirmForget.Get(); } }

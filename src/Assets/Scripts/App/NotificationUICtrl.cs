@@ -8,7 +8,7 @@ namespace App
 		/// 地図を得たお知らせ
 		public void AppearGetMap()
 		{
-			Appear(Localize.TextID.NotifyUI_GetMap.Get(), 0f, 3f);
+			Appear(LTX.NotifyUI_GetMap, 0f, 3f);
 		}
 	}
 }

@@ -51,7 +51,7 @@ namespace App
 		public IEnumerator CoCheckAchieve(MasterEnum.Medal id, Func<bool> condition)
 		{
 			if (CheckAchieve(id, condition)) {
-				yield return DialogWindow.CoOpenYes(Localize.TextID.MedalGetDialog_Text1.Get() + "\n" + Localize.TextID.MedalGetDialog_Text2.Get());
+				yield return DialogWindow.CoOpenYes(LTX.MedalGetDialog_Text1 + "\n" + LTX.MedalGetDialog_Text2);
 			}
 		}
 

@@ -59,40 +59,31 @@ namespace UnityEngine
             }
         }
 
-        // The app goes to the background (true) or comes back (false): OnApplicationPause(bool) to every behaviour.
-        public static void Pause(bool paused)
+        // The app goes to the background (true) or comes back (false).
+        public static void Pause(bool paused) { Send("OnApplicationPause", paused); }
+
+        // A message (with its arguments) to every started, active and enabled behaviour.
+        static void Send(string message, params object[] args)
         {
             foreach (var mb in behaviours.ToArray())
-            {
-                if (!mb.started || !mb || !mb.isActiveAndEnabled) continue;
-                MethodInfo m = null;
-                for (var t = mb.GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
-                    m = t.GetMethod("OnApplicationPause", Instance | BindingFlags.DeclaredOnly, null, new[] { typeof(bool) }, null);
-                if (m != null) m.Invoke(mb, new object[] { paused });
-            }
+                if (mb.started && mb && mb.isActiveAndEnabled) Call(mb, message, args);
         }
 
-        static void Send(string message)
+        internal static object Call(MonoBehaviour mb, string name, params object[] args)
         {
-            foreach (var mb in behaviours.ToArray())
-                if (mb.started && mb && mb.isActiveAndEnabled) Call(mb, message);
-        }
-
-        internal static object Call(MonoBehaviour mb, string name)
-        {
-            var m = Method(mb.GetType(), name);
+            var m = Method(mb.GetType(), name, args.Length == 0 ? Type.EmptyTypes : args.Select(a => a.GetType()).ToArray());
             if (m == null) return null;
-            try { return m.Invoke(mb, null); }
+            try { return m.Invoke(mb, args); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
         }
 
-        static MethodInfo Method(Type type, string name)
+        static MethodInfo Method(Type type, string name, Type[] parameters)
         {
-            var key = type.FullName + ":" + name;
+            var key = type.FullName + ":" + name + ":" + parameters.Length;
             MethodInfo m;
             if (methods.TryGetValue(key, out m)) return m;
             for (var t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                m = t.GetMethod(name, Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                m = t.GetMethod(name, Instance | BindingFlags.DeclaredOnly, null, parameters, null);
             return methods[key] = m;
         }
 

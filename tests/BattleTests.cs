@@ -170,9 +170,8 @@ namespace Tests
             Player.Program.Frames(90);
             GameObject.Find("Areana/SpriteRoot/Objects/Chara/P" + (App.MasterData.Event.Select(ev).position + 1)).GetComponent<TouchRect>().OnTouch();
             Assert.IsType<EventContextBattle>(EventUtility.currentContext);
-            foreach (var line in new[] { "wait 6", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3", "tap DragonSelect/Canvas/Mover/Win0/ScrollRect/InfiniteScroll/Page0/Items/Item0",
-                "tap DragonSelect/Canvas/Mover/Win0/NextButton", "wait 60" })
-                Player.Program.Frames(Player.Program.Act(line) * 30);
+            GardenTests.Play("wait 6", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3", "tap DragonSelect/Canvas/Mover/Win0/ScrollRect/InfiniteScroll/Page0/Items/Item0",
+                "tap DragonSelect/Canvas/Mover/Win0/NextButton", "wait 60");
             Assert.True(App.Result.ResultCtrl.startParam._won);
             RunWhile(SceneName.Result, ResultButtons);
             Assert.Equal(SceneName.Areana, SceneSystem.GetCurrentSceneName());

@@ -21,7 +21,7 @@ namespace Tests
         }
 
         // The Player's hand: each line as the Player carries it out, with its time passing.
-        static void Play(params string[] lines)
+        internal static void Play(params string[] lines)
         {
             foreach (var line in lines) Player.Program.Frames(Player.Program.Act(line) * 30);
         }

@@ -53,8 +53,7 @@ namespace Tests
                 for (var e = App.MasterEnum.Episode.Episode_Prologue; e < App.MasterEnum.Episode.Episode_Areana2; e++) SystemFlagData.SetEpisodeFlag(e, true);
                 g.eventData.GetOpenData(App.MasterEnum.Event.Event_MainStory).nextEpisode = App.MasterEnum.Episode.Episode_Areana2; }), "wait 5");
             Assert.True(StorySystem.instance.TryPlayEpisode(App.MasterEnum.Episode.Episode_Areana2, true, true));
-            foreach (var line in new[] { "wait 6", StoryNext, "wait 2", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 3", "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "wait 5" })
-                Player.Program.Frames(Player.Program.Act(line) * 30);
+            GardenTests.Play("wait 6", StoryNext, "wait 2", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "wait 3", "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "wait 5");
             var events = GameData.current.eventData;
             Assert.Equal(new[] { App.MasterEnum.Event.Event_MainStory, App.MasterEnum.Event.Event_SunnyStory }, events.openEventList.Select(o => o.id));
             Assert.Equal(StoryProgress.DoneTutorial, GameData.current.storyProgress);
@@ -246,7 +245,8 @@ namespace Tests
             Player.Program.Act("tap " + mst.sceneName + "/SpriteRoot/Objects/Chara/P" + (mst.position + 1));
             var context = EventUtility.currentContext;
             Assert.True(StorySystem.instance.isPlayingEpisode);
-            foreach (var line in new[] { "wait 6" }.Concat(lines)) Player.Program.Frames(Player.Program.Act(line) * 30);
+            GardenTests.Play("wait 6");
+            GardenTests.Play(lines);
             return context;
         }
 
@@ -287,7 +287,7 @@ namespace Tests
             Assert.Equal(rod.rod, game.eventData.rodSmithEvent.madeRod);
 
             Assert.True(EventUtility.StartHappenEvent(0, new EventData.HappenEvent { id = App.MasterEnum.Event.Event_MasterCalibur }));
-            foreach (var line in new[] { "wait 6", StoryNext, "wait 3", ItemOK, "wait 5" }) Player.Program.Frames(Player.Program.Act(line) * 30);
+            GardenTests.Play("wait 6", StoryNext, "wait 3", ItemOK, "wait 5");
             Assert.Contains(game.inventory._rodList, r => r.mstRod.id == rod.rod);
             Assert.Equal(1, game.eventData.rodSmithEvent.progress);
             Assert.Equal(App.MasterEnum.Rod.None, game.eventData.rodSmithEvent.madeRod);

@@ -119,6 +119,9 @@ namespace Player
             SceneManager.LoadScene("Boot");
             Engine.Frame();
             Frames(10 * FramesPerSecond);
+            // --scene: a scene played on its own (the debug auto-battle), as the editor plays it: after Boot's system setup the game changes to it.
+            var start = args.SkipWhile(a => a != "--scene").Skip(1).FirstOrDefault();
+            if (start != null) { App.SceneSystem.instance.ChangeScene((App.SceneName)Enum.Parse(typeof(App.SceneName), start)); Frames(2 * FramesPerSecond); }
             var shown = new Dictionary<string, string>();
             Show(shown);
             string line;
@@ -183,8 +186,12 @@ namespace Player
                     var ctor = click.GetParameters()[0].ParameterType.GetConstructors().OrderBy(x => x.GetParameters().Length).First();
                     var pointer = new[] { ctor.Invoke(new object[ctor.GetParameters().Length]) };
                     var down = c.GetType().GetMethod("OnPointerDown");
-                    if (down != null) down.Invoke(c, pointer);
-                    click.Invoke(c, pointer);
+                    try
+                    {
+                        if (down != null) down.Invoke(c, pointer);
+                        click.Invoke(c, pointer);
+                    }
+                    catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }  // as Unity's event system: logged, the game goes on
                     return;
                 }
             // A character in the scene (its TouchRect; the stand points all lie at one place here, so a touch can't single one out).

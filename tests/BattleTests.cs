@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using App;
 using App.Battle;
 using UnityEngine;
@@ -67,7 +68,7 @@ namespace Tests
             return w;
         }
 
-        // The debug auto-battle scene: one match-up run twice with the same seeds gives the same battle CRC.
+        // The debug auto-battle scene: each match-up run twice with the same seeds gives the same battle CRC; each match has dragons of its own.
         [Fact]
         public void AutoBattleRunsEachMatchTwiceWithTheSameCRC()
         {
@@ -75,7 +76,7 @@ namespace Tests
             SceneSystem.instance.ChangeScene(SceneName.AutoBattlePrepare);
             Player.Program.Frames(60);
             const string panel = "AutoBattlePrepare/Canvas/Panel/";
-            Player.Program.Act("type " + panel + "ExecuteNum 1");
+            Player.Program.Act("type " + panel + "ExecuteNum 2");
             Player.Program.Act("type " + panel + "ParamRandomSeed 11");
             Player.Program.Act("type " + panel + "BattleRandomSeed 777");
             var output = new StringWriter();
@@ -84,12 +85,14 @@ namespace Tests
             try
             {
                 Player.Program.Act("tap " + panel + "StartButton");
-                for (int i = 0; i < 1200 && !output.ToString().Contains("BattleCRC"); i++) Player.Program.Frames(30);
+                for (int i = 0; i < 2400 && output.ToString().Split("BattleCRC").Length < 3; i++) Player.Program.Frames(30);
             }
             finally { Console.SetOut(console); }
             Player.Program.Frames(90);
             UnityEngine.Random.InitState(Environment.TickCount);  // the scene seeded the engine's random for its match-ups
-            Assert.Contains("BattleCRC OK", output.ToString());
+            Assert.Equal(3, output.ToString().Split("BattleCRC OK").Length);
+            var seeds = output.ToString().Split('\n').Where(l => l.StartsWith("PlayerDragonRandomSeed:")).Distinct();
+            Assert.Equal(2, seeds.Count());
             Assert.NotEqual("0", GameObject.Find(panel + "CRC/Value").GetComponent<UnityEngine.UI.Text>().text);
         }
 
@@ -106,6 +109,7 @@ namespace Tests
             Assert.True(App.Result.ResultCtrl.startParam._won);
             RunWhile(SceneName.Result, ResultButtons);
             Assert.Equal(SceneName.Areana, SceneSystem.GetCurrentSceneName());
+            SaveDataTests.Load(Engine.dataPath);  // the turn indicator saved the result
             Assert.Equal(w.firstRwdMoney, GameData.current.GetMoney());
             Assert.True(GameData.current.areanaData.ranks[0].complete);
             Assert.Equal(w.winExp, (int)GameData.current.breederData.exp);

@@ -16,7 +16,7 @@ namespace Tests
         }
 
         // Loads the save of the folder (a new game when there is none), as system setup does (the game is started once).
-        static void Load(string data)
+        internal static void Load(string data)
         {
             if (GameData.current == null)
                 Player.Program.Run(new[] { "--data", NewDataFolder() }, new StringReader(""));

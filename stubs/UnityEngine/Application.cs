@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.Application and Random: a Linux player whose data folder is the Player's (--data),
-// Quit ends the Player, URLs are logged; Random is seeded by InitState.
+// Quit ends the Player, URLs are logged; Random is seeded by InitState and its seed moves with every draw.
 using System;
 using System.IO;
 
@@ -23,14 +23,22 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random(Environment.TickCount);
-        static int lastSeed = Environment.TickCount;
+        // The generator's state: the seed right after InitState, stepped by every draw (a linear congruential generator
+        // whose draws are its state mixed, so that near seeds give unlike draws).
+        static uint state = (uint)Environment.TickCount;
 
-        public static void InitState(int seed) { lastSeed = seed; random = new System.Random(seed); }
+        public static void InitState(int seed) { state = (uint)seed; }
         [Obsolete("Use InitState")]
-        public static int seed { get { return lastSeed; } set { InitState(value); } }
-        public static float value { get { return (float)random.NextDouble(); } }
-        public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
+        public static int seed { get { return (int)state; } set { InitState(value); } }
+        static uint Next()
+        {
+            state = state * 1664525u + 1013904223u;
+            var h = (state ^ (state >> 16)) * 0x85ebca6bu;
+            h = (h ^ (h >> 13)) * 0xc2b2ae35u;
+            return h ^ (h >> 16);
+        }
+        public static float value { get { return (Next() >> 8) / 16777216f; } }
+        public static int Range(int min, int max) { return max <= min ? min : min + (int)(((ulong)Next() * (ulong)((long)max - min)) >> 32); }
+        public static float Range(float min, float max) { return min + value * (max - min); }
     }
 }

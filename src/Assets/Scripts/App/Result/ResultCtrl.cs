@@ -691,7 +691,7 @@ namespace App.Result
                             Areana.AreanaCtrl.startParam.Clear();
                         }
 
-                        SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(sceneName, isNormalBattle);
+                        SingletoneMonoBehaviour<SceneSystem>.instance.ChangeScene(sceneName, isNormalBattle, 1);
                     }
 
                     ++_uiStep;

@@ -175,6 +175,7 @@ namespace App
 			long fromFree = Math.Min((long)__money, money);
 			__money -= fromFree;
 			PurchaseData.current.__money -= money - fromFree;
+			FooterUICtrl.instance.UpdateMoneyDisplay();
 		}
 
 		//=====================================================

@@ -96,11 +96,12 @@ namespace Tests
 
         const string InventoryItem0 = UI + "Inventory/Mover/Win/ScrollRect/InfiniteScroll/Page0/Items/Item0/Button";
 
-        // Food: a stat food raises the dragon's stat, is taken from the inventory and counts against the food limit.
+        // Food: a stat food raises the dragon's stat, is taken from the inventory and counts against the food limit; the level-up food that
+        // the Shop skill's level 2 opens raises an ability's level.
         [Fact]
         public void FoodRaisesAStat()
         {
-            var game = Garden(g => { g.foodConsumeData.Reset(); g.inventory.AddItem(Item.Item_0011, 2); });
+            var game = Garden(g => { g.foodConsumeData.Reset(); g.inventory.AddItem(Item.Item_0011, 2); g.inventory.AddItem(Item.Item_0604); g.breederData.DevelopSkill(BSkillKind.BSkillKind_Shop); });
             int hp = game.currentDragon.baseHP;
             int usable = game.foodConsumeData.GetUsableNum(1);
             Play("tap " + UI + "Default/Mover/item_button", "tap " + InventoryItem0, "tap " + UI + "Inventory/Mover/BuyButton",
@@ -108,11 +109,16 @@ namespace Tests
             Assert.True(game.currentDragon.baseHP > hp);
             Assert.Equal(1, game.inventory.GetItemNum(Item.Item_0011));
             Assert.Equal(usable - 1, game.foodConsumeData.GetUsableNum(1));
+            Play("tap " + InventoryItem0.Replace("Item0", "Item1"), "tap " + UI + "Inventory/Mover/BuyButton", "tap " + UI + "Inventory/Mover/UseDialog/Mover/YesButton",
+                "wait 4", "tap GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "wait 2");
+            Assert.Contains(game.shopOpenData.openedFoodList, p => p.masterID == (int)Item.Item_0604);
+            Assert.Contains(game.currentDragon.abilities, a => a.data.level == 2);
         }
 
         const string ShopItem0 = UI + "Shop/Win/ScrollRect/InfiniteScroll/Page0/Items/Item0";
 
-        // Shop: a rod bought is paid for, and "equip now?" equips it.
+        // Shop: a rod bought is paid for, and "equip now?" equips it; at Shop skill level 1 the special tab lists items and an ability
+        // bought from its tab is learned from the inventory (in place of a forgotten one).
         [Fact]
         public void ShopSellsARodAndEquipsIt()
         {
@@ -124,6 +130,13 @@ namespace Tests
             Assert.Equal(rods + 1, game.inventory.RodNum());
             Assert.True(game.GetMoney() < money);
             Assert.Equal(game.inventory._rodList.Count - 1, game.breederData.equipRodIndex);
+            Play("tap " + UI + "Shop/Tabs/Tab3");
+            Assert.NotNull(GameObject.Find(ShopItem0));
+            Play("tap " + UI + "Shop/Tabs/Tab2", "tap " + ShopItem0, "tap " + UI + "Shop/BuyButton", "tap " + UI + "Shop/BuyDialog/YesButton", "wait 2",
+                "tap " + UI + "Shop/CloseButton", "tap " + UI + "Default/Mover/item_button", "tap " + UI + "Inventory/Mover/Tabs/Tab1", "tap " + InventoryItem0,
+                "tap " + UI + "Inventory/Mover/BuyButton", "tap " + UI + "Inventory/Mover/UseDialog/Mover/YesButton", "wait 4", "tap GrowUPUI/Canvas/UIAbilityGrowUP/NextButton",
+                "tap GrowUPUI/Canvas/UIAbilityGrowUP/Item0/ForgetButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "tap GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "wait 2");
+            Assert.Contains(game.currentDragon.abilities, a => a.ID == Ability.Ability_0011);
         }
 
         // Equip: an accessory put on the boy breeder, then taken off again.
@@ -138,17 +151,26 @@ namespace Tests
             Assert.Equal(Accessory.None, game.breederData.boyEquipAcce);
         }
 
-        // Bye at contract end: album entry, breeder exp, PvP member registered; a second dragon of the race overwrites it (Diff).
+        // Bye at contract end: a rank 1 dragon's goods (the box bounce) and the present's ad offer (the ad's error, no gold), album entry,
+        // breeder exp, PvP member registered; a second dragon of the race overwrites it (Diff).
         [Fact]
         public void ContractEndSaysByeAndRegistersTheDragon()
         {
             foreach (var name in new[] { "Pochi", "Taro" })
             {
-                var game = Garden(g => { g.currentDragon.name = name; g.currentDragon.contractTurn = g.currentDragon.contractPeriod; });
-                int album = game.albumData.dragonHistory.Count, exp = game.breederData.exp;
+                var game = Garden(g => { g.currentDragon.name = name; g.currentDragon.contractTurn = g.currentDragon.contractPeriod; g.currentDragon.rank = 1; });
+                int album = game.albumData.dragonHistory.Count, exp = game.breederData.exp, items = game.inventory._itemDict.Values.Sum(i => i.num);
+                long money = game.GetMoney();
+                var adError = false;
                 for (var i = 0; i < 10 && (game.currentDragon != null || SceneSystem.GetCurrent<App.Garden.GardenCtrl>().uiCtrl.currentLayer.layerName != "Contract"); i++)
-                    Play("wait 3", "tap " + UI + "Bye/Mover/Button", "tap GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButtonMid",
-                        "tap " + UI + "Diff/Mover/YesButton", "tap " + UI + "Diff/Dialog/Canvas/Mover/YesButton");
+                {
+                    Play("tap " + UI + "Bye/Mover/Button", "tap GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButtonMid",
+                        "tap DialogWindow/DialogCanvas/Root/YesButton", "tap " + UI + "Diff/Mover/YesButton", "tap " + UI + "Diff/Dialog/Canvas/Mover/YesButton", "wait 3");
+                    adError |= GameObject.Find("DialogWindow/DialogCanvas/Root/MessageText")?.GetComponent<UnityEngine.UI.Text>().text == LTX.Common_ShowAdError;
+                }
+                Assert.True(adError);
+                Assert.Equal(money, game.GetMoney());
+                Assert.True(game.inventory._itemDict.Values.Sum(i => i.num) > items);
                 Assert.Null(game.currentDragon);
                 Assert.Equal(album + 1, game.albumData.dragonHistory.Count);
                 Assert.True(game.breederData.exp > exp);

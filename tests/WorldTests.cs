@@ -84,7 +84,7 @@ namespace Tests
             Assert.Null(URLSchemeUtil.Decode("https://example.com/?p=abc"));
         }
 
-        // Expedition: island -> course (paid) -> ADV, skipped with gold -> arrival in World -> results (growth, items, breeder exp) -> World, one turn on.
+        // Expedition: island -> course (paid) -> ADV, skipped with gold -> arrival in World -> results (growth, items with the present's ad offer ending in the ad error, breeder exp) -> World, one turn on.
         [Fact]
         public void ExpeditionFromIslandToResults()
         {
@@ -94,7 +94,7 @@ namespace Tests
                 "tap ADV/UIRoot/Default/win/AdvanceButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 10", "tap World/UIRoot/Result/Button", "wait 3" };
             for (var i = 0; i < 4; i++)
                 lines.AddRange(new[] { "tap GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "wait 2", "tap GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "wait 2",
-                    "tap GrowUPUI/Canvas/UIAbilityGrowUP/NewWindow/Item/ForgetButton", "wait 2", "tap World/UIRoot/ResultDetail/SA/Window/Item/NextButton", "wait 3",
+                    "tap GrowUPUI/Canvas/UIAbilityGrowUP/NewWindow/Item/ForgetButton", "wait 2", "tap World/UIRoot/ResultDetail/SA/Window/Item/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3",
                     "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "wait 3" });
             UnityEngine.Random.InitState(1); // the results' lotteries: no special learned here
             var log = AreanaTests.Play(data, lines.ToArray());
@@ -102,6 +102,7 @@ namespace Tests
             Assert.Contains("Click ADV Advance by money:1000", log);
             Assert.Contains("UIChagne => ResultDetail", log);
             Assert.Contains("[TurnIndicator/Canvas/Root/Text] 1", log);
+            Assert.Contains("[DialogWindow/DialogCanvas/Root/MessageText] " + LTX.Common_ShowAdError, log);
             Assert.DoesNotContain("Exception", log);
             var game = GameData.current;
             Assert.Equal(100000 - 100 - 1000, game.GetMoney());

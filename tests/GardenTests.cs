@@ -129,6 +129,7 @@ namespace Tests
                 "tap " + UI + "Shop/BuyDialog/YesButton", "wait 2", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 1");
             Assert.Equal(rods + 1, game.inventory.RodNum());
             Assert.True(game.GetMoney() < money);
+            Assert.Equal(game.GetMoney().ToString("#,0"), GameObject.Find("FooterUI/UIRoot/Canvas/Mover/Gold/value").GetComponent<UnityEngine.UI.Text>().text);
             Assert.Equal(game.inventory._rodList.Count - 1, game.breederData.equipRodIndex);
             Play("tap " + UI + "Shop/Tabs/Tab3");
             Assert.NotNull(GameObject.Find(ShopItem0));

@@ -96,7 +96,7 @@ namespace Tests
                 lines.AddRange(new[] { "tap GrowUPUI/Canvas/UIStatusGrowUP/NextButton", "wait 2", "tap GrowUPUI/Canvas/UIAbilityGrowUP/NextButton", "wait 2",
                     "tap GrowUPUI/Canvas/UIAbilityGrowUP/NewWindow/Item/ForgetButton", "wait 2", "tap World/UIRoot/ResultDetail/SA/Window/Item/NextButton", "tap DialogWindow/DialogCanvas/Root/YesButton", "wait 3",
                     "tap DialogWindow/DialogCanvas/Root/YesButtonMid", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap GrowUPUI/Canvas/UIBreederGrowUP/NextButton", "wait 3" });
-            UnityEngine.Random.InitState(3); // the results' lotteries: no special learned here
+            UnityEngine.Random.InitState(40); // the results' lotteries: a present, no special learned here
             var log = AreanaTests.Play(data, lines.ToArray());
             Assert.Contains("ChangeScene World ==> ADV", log);
             Assert.Contains("Click ADV Advance by money:1000", log);

@@ -18,9 +18,7 @@ namespace Tests
             if (!booted) Player.Program.Run(new[] { "--data", Path.Combine(Path.GetTempPath(), "battle_" + Guid.NewGuid()) }, new StringReader(""));
             booted = true;
             if (SceneSystem.GetCurrentSceneName() == SceneName.Result) RunWhile(SceneName.Result, ResultButtons);  // a result left by the test before ends first
-            Engine.dataPath = Path.Combine(Path.GetTempPath(), "battle_" + Guid.NewGuid());
-            var load = GameDataManager.instance.CoLoadGameData();
-            while (load.MoveNext()) { }
+            SaveDataTests.Load(Path.Combine(Path.GetTempPath(), "battle_" + Guid.NewGuid()));
         }
 
         // Runs frames while the scene is still the one named (at least two seconds), pressing what the player would press.

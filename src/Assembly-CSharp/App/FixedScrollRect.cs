@@ -56,7 +56,7 @@ namespace App
 		}
 		public float SizeDelta { get
 		{
-			return infinityScroll.direction == InfiniteScroll.Direction.Vertical ? - rectTransform.sizeDelta.y : rectTransform.sizeDelta.x;
+			return infinityScroll.direction == InfiniteScroll.Direction.Vertical ? rectTransform.sizeDelta.y : rectTransform.sizeDelta.x;
 		}}
 		private bool snap = false;
 		private float _targetAnchorPosition;

@@ -311,9 +311,9 @@ namespace App.Battle
                     var effect = _enableStatusList[idxOfArray];
 
                     var lastIdx = _enableStatusList.Count - 1;
-                    if (lastIdx != idxOfArray)
+                    var idxOfImage = GetIndexOfEffectImage(effect._image);
+                    if (lastIdx != idxOfImage)
                     {
-                        var idxOfImage = GetIndexOfEffectImage(effect._image);
                         var tempUIImg = _statusEffectImages[idxOfImage];
                         _statusEffectImages[idxOfImage] = _statusEffectImages[lastIdx];
                         _statusEffectImages[lastIdx] = tempUIImg;

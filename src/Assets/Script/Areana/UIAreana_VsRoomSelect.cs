@@ -280,6 +280,14 @@ namespace App
 						continue;
 					}
 					
+					if( i == _selectedItem )
+					{
+						SetSelectedItem(null);
+					}
+					else if( i < _selectedItem )
+					{
+						_selectedItem--;
+					}
 					_hostList.RemoveAt(i);
 					
 					_pageNum = Mathf.CeilToInt((float)_hostList.Count / (float)_uiItemNumInPage);

@@ -160,10 +160,10 @@ namespace App.AutoBattlePrepare
 				}
 				
 				// プレイヤー側ロッドのパラメータ
-				setData.playerRod = rodIDs[UnityEngine.Random.Range(0, rodIDs.Length - 1)];
+				setData.playerRod = rodIDs[UnityEngine.Random.Range(0, rodIDs.Length)];
 				
 				// 敵側ロッドのパラメータ
-				setData.enemyRod = rodIDs[UnityEngine.Random.Range(0, rodIDs.Length - 1)];
+				setData.enemyRod = rodIDs[UnityEngine.Random.Range(0, rodIDs.Length)];
 				dataList.Add(setData);
 			}
 

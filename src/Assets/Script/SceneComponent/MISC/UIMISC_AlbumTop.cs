@@ -285,6 +285,8 @@ namespace App.MISC
 
                         uiItem._cursor.enabled = _selectedItem == offset;
 
+                        uiItem._button.onClick.RemoveAllListeners();
+
                         uiItem._button.onClick.AddListener(() =>
                         {
                             SetSelectedItem(uiItem);
@@ -405,6 +407,8 @@ namespace App.MISC
                             uiItem._newMarkRoot.SetActive(albumData.IsNew(person.id));
                         }
                         uiItem._cursor.enabled = _selectedItem == offset;
+
+                        uiItem._button.onClick.RemoveAllListeners();
 
                         uiItem._button.onClick.AddListener(() =>
                         {

@@ -269,7 +269,7 @@ namespace App
 			{
 				peripheral._hostData = BLESystem.PlayerData.CreateFrom(data);
 
-				if (peripheral._hostData == null)
+				if (peripheral._hostData == null && result)
 				{
 					Debug.LogWarning(" - HostData is null");
 					return;

@@ -177,6 +177,7 @@ namespace App
 			int prevPositiveEff = -1;
 			for(int iPositive = 0; iPositive < rodData.__effects.Length; ++iPositive) {
 				List<int> rateList = new List<int>();
+				List<MasterData.RodEffect> candidateList = new List<MasterData.RodEffect>();
 				int total = 0;
 
 				int baseIndex = 0;
@@ -186,11 +187,12 @@ namespace App
 					if(mstEff.category == prevPositiveEff) { continue; }
 					if(baseIndex == 0) { baseIndex = iPositive; }
 					rateList.Add(mstEff.ratio);
+					candidateList.Add(mstEff);
 					total += mstEff.ratio;
 				}
 				int effIndexLottery = Utility.LotteryByRateArray<int[]>(rateList.ToArray(), total);
 
-				var select = MasterData.RodEffect.recoards[baseIndex + effIndexLottery];
+				var select = candidateList[effIndexLottery];
 				rodData.__effects[iPositive] = select.id;
 				prevPositiveEff = select.category;
 

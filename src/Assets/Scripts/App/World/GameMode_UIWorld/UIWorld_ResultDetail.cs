@@ -232,6 +232,7 @@ class UIWorld_ResultDetail : UILayer
 		// マップ使用回数の記録
 		for(var i=0; i<finishedNum; i++)
 		{
+			if(destinations[i].result == null)      { continue; }
 			if(!destinations[i].result.applied)      { continue; }
 			if(destinations[i].mapData == null)      { continue; }
 			
@@ -244,6 +245,7 @@ class UIWorld_ResultDetail : UILayer
 		var sceneName = SceneName.None;
 		for(var i=0; i<finishedNum; i++)
 		{
+			if(destinations[i].result == null)         { continue; }
 			if(!destinations[i].result.applied)         { continue; }
 			if(destinations[i].mapData == null)         { continue; }
 			if(destinations[i].IsCave() && destinations[i].result.caveBattleResult == ADVResult.CaveBattleResult.Lose) { continue; }
@@ -431,6 +433,10 @@ class UIWorld_ResultDetail : UILayer
 					if(result.mapDataIndexInItems == result.loseItemIndex)
 					{
 						result.mapDataIndexInItems = 0;
+					}
+					else
+					{
+						result.mapDataIndexInItems = -1;
 					}
 				}
 

@@ -275,6 +275,10 @@ namespace App.World {
 
 			MasterData.ADV mstADV = _courses[_selectedItem]._mstAdv;
 
+			if (GameData.current.breederData.GetSkillLevel(MasterEnum.BSkillKind.BSkillKind_ADVDest) < mstADV.BSkillLevel) {
+				return;
+			}
+
 			if (GameData.current.IsMoneyEnought(mstADV.cost) == false) {
 				DialogWindow.OpenYesNo(LTX.World_DestDetail_GoldNotEnough, LTX.Common_OK, null);
                 return;

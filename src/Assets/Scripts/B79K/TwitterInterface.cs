@@ -104,6 +104,7 @@ namespace App
 				// 待ち
 				yield return new WaitUntil(() => _lastResult != Result.None);
 				
+				DialogWindow.Close();
 				switch (_lastResult)
 				{
 				case Result.OK:

@@ -53,7 +53,7 @@ namespace App
 			si.date = DateTime.Now;
 			
 			if ( dragonHistory.Count >= MaxHistory ) {
-				dragonHistory.RemoveRange( 39, dragonHistory.Count - MaxHistory + 1 );
+				dragonHistory.RemoveRange( 0, dragonHistory.Count - MaxHistory + 1 );
 			}
 			dragonHistory.Add( si );
 

@@ -19,12 +19,21 @@ namespace App
 
         public static int Run(IEnumerator enumrator)
         {
-            Coroutine cor = instance.StartCoroutine(enumrator);
             Item item = new Item();
             instance._items.Add(item);
             item._hash = item.GetHashCode();
+            Coroutine cor = instance.StartCoroutine(instance.RunItem(enumrator, item));
             item._coroutine = cor;
             return item._hash;
+        }
+
+        private IEnumerator RunItem(IEnumerator enumrator, Item item)
+        {
+            while (enumrator.MoveNext())
+            {
+                yield return enumrator.Current;
+            }
+            _items.Remove(item);
         }
 
         public static void Stop(int hash)

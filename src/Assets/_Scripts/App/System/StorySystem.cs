@@ -166,7 +166,7 @@ namespace App
 			StoryUICtrl.instance.CloseBlackBand( -1f );
 
 			_isPlayingEpisode = false;
-			sceneCtrl.OnStartScene( SceneCtrl.SceneStartCause.RestartByStorySystem );
+			if( sceneCtrl != null ) { sceneCtrl.OnStartScene( SceneCtrl.SceneStartCause.RestartByStorySystem ); }
 
 			if( SceneSystem.instance.nowChangingScene ) { yield break; }
 			HeaderUICtrl.instance.OpenWithAnim();
@@ -233,6 +233,7 @@ namespace App
 			_playingEpisode = episode;
 			_isPlayingEpisode = true;
 			_episodePlayParam = param;
+			_eventCallbackContext.Clear();
 			StartCoroutine( this.CoUpdateEpisode() );
 		}
 		private IEnumerator CoUpdateEpisode()
@@ -528,7 +529,7 @@ namespace App
 
 				if( _episodePlayParam.withSceneReopen )
 				{
-					sceneCtrl.OnStartScene( SceneCtrl.SceneStartCause.RestartByStorySystem );
+					if( sceneCtrl != null ) { sceneCtrl.OnStartScene( SceneCtrl.SceneStartCause.RestartByStorySystem ); }
 					if( SceneSystem.instance.nowChangingScene ) { yield break; }
 					HeaderUICtrl.instance.OpenWithAnim();
 					FooterUICtrl.instance.OpenWithAnim();

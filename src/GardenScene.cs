@@ -293,6 +293,7 @@ namespace App.Garden {
 			}
 
 			void OnClickBuyDialogYes() {
+				_yesButton._button.interactable = false;
 				_shopUI.StartCoroutine(this.CoClickBuyDialogYes());
 			}
 

@@ -334,6 +334,7 @@ namespace App
 			else
 			{
                 instance.go.SetActive(true);
+				instance.hash = ++_hashSeed;
 
 				instance.used = true;
 

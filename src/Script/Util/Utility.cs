@@ -138,7 +138,7 @@ namespace App
 			StringBuilder sb = new StringBuilder();
 			foreach (var b in bytes)
 			{
-				sb.Append(b.ToString("X"));
+				sb.Append(b.ToString("X2"));
 			}
 			return sb.ToString();
 		}

@@ -53,6 +53,7 @@ namespace App.ADV
 
         // 風船の数.
         private int _balloonCount = 0;
+        private ADVBalloonCtrl[] _balloonUIOwners = new ADVBalloonCtrl[BalloonConcurrentlyNum];  // ステータスUIを使用中の風船.
 
         //風船ステータスUI.
         [Serializable]
@@ -170,6 +171,7 @@ namespace App.ADV
             }
             _balloonAppearStats = new bool[_destData._balloons != null ? _destData._balloons.Length : 0];
             _balloonCount = 0;
+            _balloonUIOwners = new ADVBalloonCtrl[BalloonConcurrentlyNum];
             _balloonSpawnedStats = null;   // 最大存在数が可変なので、スポーン位置の記録配列を動的生成にすることにしている.
 
             // タップ計測機能.
@@ -637,7 +639,9 @@ namespace App.ADV
 
                     // 風船に情報を渡す.
                     ADVBalloonCtrl balloonCtrl = newBalloon.GetComponent<ADVBalloonCtrl>();
-                    balloonCtrl.Initialize(i, balloon.rare, ChooseBalloonSpawnPos(), _balloonUIs[_balloonCount]);
+                    int uiIndex = Array.IndexOf(_balloonUIOwners, null);
+                    balloonCtrl.Initialize(i, balloon.rare, ChooseBalloonSpawnPos(), _balloonUIs[uiIndex]);
+                    _balloonUIOwners[uiIndex] = balloonCtrl;
 
                     // 出現したことで次回呼んでも大丈夫なように記録を取っておく.
                     _balloonAppearStats[i] = true;
@@ -734,6 +738,8 @@ namespace App.ADV
         public void DestroyBalloon(ADVBalloonCtrl balloonCtrl)
         {
             Destroy(balloonCtrl.gameObject);
+            int uiIndex = Array.IndexOf(_balloonUIOwners, balloonCtrl);
+            if (uiIndex >= 0) { _balloonUIOwners[uiIndex] = null; }
             _balloonCount--;
         }
         

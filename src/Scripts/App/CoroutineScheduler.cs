@@ -92,7 +92,7 @@ namespace App
                     coroutine.waitForFrame = (int)yieldInstruction;
                     coroutine.waitForFrame += _currentFrame;
                 } else if(yieldInstruction.GetType() == typeof(float)) {
-                    coroutine.waitForTime = (float)yieldInstruction;
+                    coroutine.waitForTime = ((float)yieldInstruction > 0.0f) ? (float)yieldInstruction : -1;
                 } else if(yieldInstruction.GetType() == typeof(CoroutineNode)) {
                     coroutine.waitForCoroutine = (CoroutineNode)yieldInstruction;
                 } else if(yieldInstruction is CustomYieldInstruction) {

@@ -310,6 +310,11 @@ namespace App
                     var position = (int)CharaPosition.P6 + i;
                     if (isDragonStayGarden == false)
                     {
+                        while (luckyEventsIndex < eventData.happenLuckyEventList.Count
+                               && (eventData.happenLuckyEventList[luckyEventsIndex].consume || eventData.happenLuckyEventList[luckyEventsIndex].index < i))
+                        {
+                            luckyEventsIndex++;
+                        }
                         var luckyEvent = (luckyEventsIndex < eventData.happenLuckyEventList.Count) ? eventData.happenLuckyEventList[luckyEventsIndex] : null;
                         if (luckyEvent != null && luckyEvent.index == i && luckyEvent.consume == false)
                         {

@@ -9,7 +9,7 @@ namespace App {
             if (length < 0) { length = This.Count - startIndex; }
             if (length == 0) { return; }
             for (int i = startIndex; i < startIndex + length; i++) {
-                var ri = UnityEngine.Random.Range(startIndex, startIndex + length);
+                var ri = UnityEngine.Random.Range(i, startIndex + length);
                 var tmp = This[i];
                 This[i] = This[ri];
                 This[ri] = tmp;

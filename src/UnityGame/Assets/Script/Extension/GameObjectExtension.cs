@@ -10,14 +10,14 @@ namespace App
         public static T GetComponentInParentWithInActive<T>(this GameObject This) where T : Component
         {
             var func = This.transform.parent;
-            do{
+            while(func!=null){
                 var target = func.GetComponent<T>();
                 if(target != null)
                 {
                     return target;
                 }
                 func = func.parent;
-            }while(func!=null);
+            }
             return null;
 		}
 
@@ -25,7 +25,7 @@ namespace App
 		{
 			T[] result = This.GetComponentsInChildren<T>(includeInactive);
 			T root = This.GetComponent<T>();
-			if(root != null)
+			if(root != null && !result.Contains(root))
 			{
 				T[] buf = new T[result.Length + 1];
 				result.CopyTo(buf, 0);

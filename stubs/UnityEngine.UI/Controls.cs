@@ -21,6 +21,8 @@ namespace UnityEngine.UI
 		}
 		public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
 
+		public virtual void OnPointerDown(PointerEventData eventData) { }
+
 		public virtual bool IsInteractable()
 		{
 			for (var t = transform; t != null; t = t.parent)

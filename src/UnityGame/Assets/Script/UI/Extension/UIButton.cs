@@ -92,8 +92,9 @@ namespace App
 		BackKeyObserver.Handler _backKeyHandler;
 
 		/// 押し始め（onClickDownを呼ぶ）
-		public virtual void OnPointerDown(PointerEventData eventData)
+		public override void OnPointerDown(PointerEventData eventData)
 		{
+			base.OnPointerDown(eventData);
 			if (Clickable())
 			{
 				onClickDown.Invoke();

@@ -71,6 +71,10 @@ namespace App.World.MapList
                     var val = Mathf.Clamp01(growRates[i] / AppConst.ADVStatusGrowRateMax);
                     item._guage.DOFillAmount(val, 0.3f).SetEase(Ease.OutExpo);
                 }
+                else
+                {
+                    item._guage.fillAmount = 0f;
+                }
                 item._value.text = Utility.MakeStatusGrowIndicateText(growRates[i]);
             }
         }

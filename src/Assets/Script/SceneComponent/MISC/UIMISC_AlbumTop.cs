@@ -285,9 +285,7 @@ namespace App.MISC
 
                         uiItem._cursor.enabled = _selectedItem == offset;
 
-                        uiItem._button.onClick.RemoveAllListeners();
-
-                        uiItem._button.onClick.AddListener(() =>
+                        uiItem._button.onClick.SetListener(() =>
                         {
                             SetSelectedItem(uiItem);
                         });
@@ -408,9 +406,7 @@ namespace App.MISC
                         }
                         uiItem._cursor.enabled = _selectedItem == offset;
 
-                        uiItem._button.onClick.RemoveAllListeners();
-
-                        uiItem._button.onClick.AddListener(() =>
+                        uiItem._button.onClick.SetListener(() =>
                         {
                             SetSelectedItem(uiItem);
                         });

@@ -317,8 +317,7 @@ namespace App.MISC
                         uiItem._cursor.enabled = _selectedItem == itemIndex ? true : false;
                         uiItem._newMarkRoot.SetActive( medalData.GetNewMark( item._mstData.id ) );
 
-                        uiItem._button.onClick.RemoveAllListeners();
-                        uiItem._button.onClick.AddListener( delegate()
+                        uiItem._button.onClick.SetListener( delegate()
                         {
                             SetSelectedItem( uiItem );
                         });

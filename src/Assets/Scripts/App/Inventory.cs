@@ -180,12 +180,9 @@ namespace App
 				List<MasterData.RodEffect> candidateList = new List<MasterData.RodEffect>();
 				int total = 0;
 
-				int baseIndex = 0;
-
 				foreach(var mstEff in MasterData.RodEffect.recoards) {
 					if(mstEff.id == MasterEnum.RodEffect.None) { continue; }
 					if(mstEff.category == prevPositiveEff) { continue; }
-					if(baseIndex == 0) { baseIndex = iPositive; }
 					rateList.Add(mstEff.ratio);
 					candidateList.Add(mstEff);
 					total += mstEff.ratio;

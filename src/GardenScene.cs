@@ -568,7 +568,7 @@ namespace App.Garden {
 					ui.SetColor(product.canBuy ? Color.white : Color.gray);
 					ui._cursor.enabled = _selectedItem == itemIndex;
 
-					ui._button.onClick.AddListener(() => SetSelectedItem(ui));
+					ui._button.onClick.SetListener(() => SetSelectedItem(ui));
 					itemIndex++;
 				} else {
 					ui._root.SetActive(false);

@@ -184,7 +184,7 @@ namespace App.MISC
 
                     uiItem._cursor.enabled = _selectedItem == itemIndex ? true : false;
 
-                    uiItem._button.onClick.AddListener( delegate()
+                    uiItem._button.onClick.SetListener( delegate()
                     {
                         SetSelectedItem( uiItem );
                     });

@@ -204,7 +204,7 @@ namespace App.World
 					}
 					uiItem._newMarkRoot.SetActive(listItem.newMark);
 					uiItem._cursor.enabled = ((_selectedItem == baseListIndex));
-					uiItem._button.onClick.AddListener(() => {
+					uiItem._button.onClick.SetListener(() => {
 						SetSelectedItem(uiItem);
 					});
 

@@ -278,7 +278,7 @@ namespace App
 					uiItem._rankIcon.sprite = iconsB.GetSprite(AppPath.RankIconName(dragon.data.rank));
 
 					uiItem._cursor.enabled = _selectedItem == dragonIndex;
-					uiItem._button.onClick.AddListener(() => SetSelectedItem(uiItem));
+					uiItem._button.onClick.SetListener(() => SetSelectedItem(uiItem));
 
 					uiItem._nowMarkRoot.SetActive(dragon.data == CurrentDragon);
 

@@ -266,7 +266,7 @@ namespace App.Header {
 
 					uiItem._cursor.enabled = (_selectedItem == uiItem.itemIndex);
 
-					uiItem._button.onClick.AddListener(() => {
+					uiItem._button.onClick.SetListener(() => {
 						SetSelectedItem(uiItem);
 					});
 

@@ -620,7 +620,7 @@ namespace App {
 			}
 
 			//ランダムで種族(ID)を決める
-			MasterEnum.DragonRace   		race	 = existList[UnityEngine.Random.Range(0, existList.Count-1)];
+			MasterEnum.DragonRace   		race	 = existList[UnityEngine.Random.Range(0, existList.Count)];
 
 		//性格
 			List<MasterEnum.DragonPersonality> existPList = new List<MasterEnum.DragonPersonality>();
@@ -632,7 +632,7 @@ namespace App {
 			}
 
 			//ランダムで性格(ID)を決める
-			MasterEnum.DragonPersonality	personality	= existPList[UnityEngine.Random.Range(0, existPList.Count-1)];
+			MasterEnum.DragonPersonality	personality	= existPList[UnityEngine.Random.Range(0, existPList.Count)];
 
 
 		//アビリティ

@@ -119,12 +119,16 @@ namespace Tests
             Assert.Null(BLEHostSystem.instance);
         }
 
-        // MISC: BGM/SE mute, records, medals, albums, credits with the rights text, and the replay of a seen tutorial from the tips.
+        // MISC: BGM/SE mute, records, medals, albums (a full history drops its oldest), credits with the rights text, and the replay of a seen tutorial from the tips.
         [Fact]
         public void MISCMenuRecordsAlbumsCreditsTipsAndMutes()
         {
             const string misc = "MISC/UIRoot/";
-            var data = Save(StoryProgress.DoneTutorial, game => game.recordData.bredNum = 3);
+            var data = Save(StoryProgress.DoneTutorial, game =>
+            {
+                game.recordData.bredNum = 3;
+                for (var i = 1; i <= 41; i++) game.albumData.AddDragon(DragonData.Create(App.MasterEnum.DragonRace.Race_0101)).data.name = "D" + i;
+            });
             var log = Play(data, "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap FooterUI/UIRoot/Canvas/Mover/Buttons/ui_mode_button_04", "wait 3",
                 "tap " + misc + "Default/BGM", "tap " + misc + "Default/SE",
                 "tap " + misc + "Default/Record", "tap " + misc + "Record/Tabs/Tab1", "tap InfoMessageUI/Canvas/Tutorial/NextButton", "tap " + misc + "Record/CloseButton",
@@ -139,6 +143,8 @@ namespace Tests
             Assert.Contains("[" + misc + "AlbumTop/Mover/WinPerson/ScrollRect/InfiniteScroll/Page0/Items/Item0]", log);
             Assert.Contains("[" + misc + "Credit/Mover/Win1] MessagePack for C#", log);
             Assert.True(StoryUICtrl.instance.showingTutorial);
+            var history = GameData.current.albumData.dragonHistory;  // full at 40: the oldest made room for the 41st
+            Assert.Equal(new[] { "D2", "D41" }, new[] { history[0].data.name, history[39].data.name });
         }
 
         // Header achievements: 12 wins reach Win levels 1 (100 G) and 2 (200 G); claim one takes level 1 only, claim all then takes level 2.

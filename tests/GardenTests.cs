@@ -196,7 +196,7 @@ namespace Tests
             Assert.Equal(Sex.Female, game.breederData.sex);
         }
 
-        // Lucky event: while the dragon is away, the lucky NPC's box gives the event's reward and the event is used up.
+        // Lucky event: while the dragon is away, the lucky NPC's box gives the event's reward and the event is used up; then the next one in the list.
         [Fact]
         public void LuckyBoxGivesItsReward()
         {
@@ -206,9 +206,18 @@ namespace Tests
             int items = game.inventory._itemDict.Values.Sum(i => i.num);
             TouchChara("P6");
             Play("wait 3", "tap ItemGetDialog/UIRoot/Canvas/Win/Button", "wait 1", "tap ItemGetDialog/UIRoot/Canvas/Win/Button", "wait 3");
-            game.advData.goingOn = false;
             Assert.True(lucky.consume);
             Assert.True(game.GetMoney() > money || game.inventory._itemDict.Values.Sum(i => i.num) > items);
+
+            // The used event at the head of the list doesn't hide the next one, at the next stand point.
+            var next = new EventData.LuckyEvent { index = 1, randomSeed = 5 };
+            game.eventData.happenLuckyEventList.Add(next);
+            SceneSystem.instance.ChangeSceneAcrossBlank(SceneName.Garden);
+            Play("wait 6");
+            TouchChara("P7");
+            Play("wait 3", "tap ItemGetDialog/UIRoot/Canvas/Win/Button", "wait 1", "tap ItemGetDialog/UIRoot/Canvas/Win/Button", "wait 3");
+            game.advData.goingOn = false;
+            Assert.True(next.consume);
         }
 
         // Money check: with too little money the shop sells nothing.

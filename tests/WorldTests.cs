@@ -278,7 +278,7 @@ namespace Tests
             Assert.True(GameData.current.eventData.happenEventList[0].consume);
         }
 
-        // Rod smith: the rod is paid for at one visit and handed over at the next (progress on).
+        // Rod smith: the rod is paid for at one visit and handed over at the next (progress on), with two effects of its lottery.
         [Fact]
         public void RodSmithEventMakesTheRodPaidFor()
         {
@@ -293,6 +293,14 @@ namespace Tests
             Assert.Contains(game.inventory._rodList, r => r.mstRod.id == rod.rod);
             Assert.Equal(1, game.eventData.rodSmithEvent.progress);
             Assert.Equal(App.MasterEnum.Rod.None, game.eventData.rodSmithEvent.madeRod);
+
+            // An ultimate rod's two effects: never the empty one, the second of another category than the first.
+            for (var i = 0; i < 50; i++)
+            {
+                var effects = Inventory.CreateUltimateRod(App.MasterData.Rod.ultimateRodIDs[0]).mstEffects;
+                Assert.DoesNotContain(effects, e => e.id == App.MasterEnum.RodEffect.None);
+                Assert.NotEqual(effects[0].category, effects[1].category);
+            }
         }
     }
 }

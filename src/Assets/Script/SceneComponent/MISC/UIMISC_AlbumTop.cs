@@ -285,7 +285,7 @@ namespace App.MISC
 
                         uiItem._cursor.enabled = _selectedItem == offset;
 
-                        uiItem._button.onClick.AddListener(() =>
+                        uiItem._button.onClick.SetListener(() =>
                         {
                             SetSelectedItem(uiItem);
                         });
@@ -406,7 +406,7 @@ namespace App.MISC
                         }
                         uiItem._cursor.enabled = _selectedItem == offset;
 
-                        uiItem._button.onClick.AddListener(() =>
+                        uiItem._button.onClick.SetListener(() =>
                         {
                             SetSelectedItem(uiItem);
                         });

@@ -1,6 +1,6 @@
 // Stands in for TwitterKit (TwitterKit.Unity), the Twitter sign-in and compose service: log-in always fails,
 // so there is never a session and nothing is posted. The session and error types are the game's own
-// (src/Assets/Expansion/Twitter/TwitterSession.cs); compiled into Assembly-CSharp beside them.
+// (src/TwitterKit/Unity/TwitterSession.cs); compiled into Assembly-CSharp beside them.
 using System;
 using System.Collections.Generic;
 

@@ -104,8 +104,7 @@ namespace App.MasterData
 
 		public static void Preprocess()
 		{
-			Effect[] array = recoards;
-			foreach (Effect effect in array)
+			foreach (Effect effect in recoards)
 			{
 				if (effect.id != 0)
 				{
@@ -127,46 +126,46 @@ namespace App.MasterData
 		static Effect()
 		{
 			Effect[] array = new Effect[40];
-			Effect effect = array[0] = new Effect(MasterEnum.Effect.None, 0, "0", 0, string.Empty);
-			Effect effect2 = array[1] = new Effect(MasterEnum.Effect.BattleHitLow, 1, "Effect", 0, "Effect/Battle/hit_01");
-			Effect effect3 = array[2] = new Effect(MasterEnum.Effect.BattleHitCritical, 2, "Effect", 0, "Effect/Battle/c_hit");
-			Effect effect4 = array[3] = new Effect(MasterEnum.Effect.BattleGuard, 3, "Effect", 0, "Effect/Battle/guard_01");
-			Effect effect5 = array[4] = new Effect(MasterEnum.Effect.BattleRoundStart, 4, "Effect", 0, "Effect/Battle/battlestart_font");
-			Effect effect6 = array[5] = new Effect(MasterEnum.Effect.BattleStart, 5, "Effect", 0, "Effect/Battle/battlestart_font02");
-			Effect effect7 = array[6] = new Effect(MasterEnum.Effect.BattleWinEnd, 6, "Effect", 0, "Effect/Battle/battleclear_font");
-			Effect effect8 = array[7] = new Effect(MasterEnum.Effect.BattleLooseEnd, 7, "Effect", 0, "Effect/Battle/battleloose_font");
-			Effect effect9 = array[8] = new Effect(MasterEnum.Effect.BattleDrawEnd, 8, "Effect", 0, "Effect/Battle/battledraw_font");
-			Effect effect10 = array[9] = new Effect(MasterEnum.Effect.BattleTimeupEnd, 9, "Effect", 0, "Effect/Battle/battletimeisup_font");
-			Effect effect11 = array[10] = new Effect(MasterEnum.Effect.BattleSaturated, 10, "Effect", 0, "Effect/Gousei/saturated");
-			Effect effect12 = array[11] = new Effect(MasterEnum.Effect.BattleSaturatedBlack, 11, "Effect", 0, "Effect/Gousei/saturated_black");
-			Effect effect13 = array[12] = new Effect(MasterEnum.Effect.BattleSpecialAction, 12, "Effect", 0, "Effect/Battle/c_hit");
-			Effect effect14 = array[13] = new Effect(MasterEnum.Effect.DragonLanding, 13, "Effect", 0, "Effect/Battle/ext");
-			Effect effect15 = array[14] = new Effect(MasterEnum.Effect.DragonLandingWing, 14, "Effect", 0, "Effect/Battle/ext_f");
-			Effect effect16 = array[15] = new Effect(MasterEnum.Effect.BattleDeathLightBall, 15, "Effect", 0, "Effect/Battle/death_light_ball");
-			Effect effect17 = array[16] = new Effect(MasterEnum.Effect.BattleBreederSkill, 16, "Effect", 0, "Effect/Battle/guard_03");
-			Effect effect18 = array[17] = new Effect(MasterEnum.Effect.HPHeal, 17, "Effect", 0, "Effect/Battle/revival");
-			Effect effect19 = array[18] = new Effect(MasterEnum.Effect.SleepMark, 18, "Effect", 0, "Effect/Garden/z_mark");
-			Effect effect20 = array[19] = new Effect(MasterEnum.Effect.GardenContractEstablished, 19, "Effect", 0, "Effect/Gousei/saturated");
-			Effect effect21 = array[20] = new Effect(MasterEnum.Effect.GardenItemUse, 20, "Effect", 0, "Effect/Common/use_item");
-			Effect effect22 = array[21] = new Effect(MasterEnum.Effect.GardenTurnUp, 21, "Effect", 0, "Effect/Garden/use_item_2");
-			Effect effect23 = array[22] = new Effect(MasterEnum.Effect.GardenDragonFlyawayWing, 22, "Effect", 0, "Effect/Battle/ext_f2");
-			Effect effect24 = array[23] = new Effect(MasterEnum.Effect.DragonRankupC, 23, "Effect", 0, "Effect/Common/rank_up_01");
-			Effect effect25 = array[24] = new Effect(MasterEnum.Effect.DragonRankupB, 24, "Effect", 0, "Effect/Common/rank_up_02");
-			Effect effect26 = array[25] = new Effect(MasterEnum.Effect.DragonRankupA, 25, "Effect", 0, "Effect/Common/rank_up_03");
-			Effect effect27 = array[26] = new Effect(MasterEnum.Effect.DragonRankupS, 26, "Effect", 0, "Effect/Common/rank_up_04");
-			Effect effect28 = array[27] = new Effect(MasterEnum.Effect.DragonRankupSS, 27, "Effect", 0, "Effect/Common/rank_up_05");
-			Effect effect29 = array[28] = new Effect(MasterEnum.Effect.DragonRankupAC, 28, "Effect", 0, "Effect/Common/rank_up_06");
-			Effect effect30 = array[29] = new Effect(MasterEnum.Effect.DragonRankupGC, 29, "Effect", 0, "Effect/Common/rank_up_07");
-			Effect effect31 = array[30] = new Effect(MasterEnum.Effect.DragonRankupSaturated, 30, "Effect", 0, "Effect/Common/saturated2");
-			Effect effect32 = array[31] = new Effect(MasterEnum.Effect.BreederLevelup, 31, "Default", 20, "Effect/Common/breeder_level_up");
-			Effect effect33 = array[32] = new Effect(MasterEnum.Effect.ADVBreakBalloon, 32, "Effect", 0, "Effect/Common/balloon_01");
-			Effect effect34 = array[33] = new Effect(MasterEnum.Effect.ADVWind1, 33, "Effect", 0, "Effect/Common/wind_01");
-			Effect effect35 = array[34] = new Effect(MasterEnum.Effect.ADVWind2, 34, "Effect", 0, "Effect/Common/wind_02");
-			Effect effect36 = array[35] = new Effect(MasterEnum.Effect.WorldDestinationOpen, 35, "Effect", 0, "Effect/Common/area_open");
-			Effect effect37 = array[36] = new Effect(MasterEnum.Effect.Chip, 36, "Effect", 0, "Effect/Common/chip01");
-			Effect effect38 = array[37] = new Effect(MasterEnum.Effect.Touch, 37, "Front", 1, "Effect/Common/touch");
-			Effect effect39 = array[38] = new Effect(MasterEnum.Effect.TreasureBoxOpen, 38, "Effect", 1, "Effect/Garden/use_item");
-			Effect effect40 = array[39] = new Effect(MasterEnum.Effect.TreasureBoxBounds, 39, "Effect", 1, "Effect/Battle/ext_f");
+			array[0] = new Effect(MasterEnum.Effect.None, 0, "0", 0, string.Empty);
+			array[1] = new Effect(MasterEnum.Effect.BattleHitLow, 1, "Effect", 0, "Effect/Battle/hit_01");
+			array[2] = new Effect(MasterEnum.Effect.BattleHitCritical, 2, "Effect", 0, "Effect/Battle/c_hit");
+			array[3] = new Effect(MasterEnum.Effect.BattleGuard, 3, "Effect", 0, "Effect/Battle/guard_01");
+			array[4] = new Effect(MasterEnum.Effect.BattleRoundStart, 4, "Effect", 0, "Effect/Battle/battlestart_font");
+			array[5] = new Effect(MasterEnum.Effect.BattleStart, 5, "Effect", 0, "Effect/Battle/battlestart_font02");
+			array[6] = new Effect(MasterEnum.Effect.BattleWinEnd, 6, "Effect", 0, "Effect/Battle/battleclear_font");
+			array[7] = new Effect(MasterEnum.Effect.BattleLooseEnd, 7, "Effect", 0, "Effect/Battle/battleloose_font");
+			array[8] = new Effect(MasterEnum.Effect.BattleDrawEnd, 8, "Effect", 0, "Effect/Battle/battledraw_font");
+			array[9] = new Effect(MasterEnum.Effect.BattleTimeupEnd, 9, "Effect", 0, "Effect/Battle/battletimeisup_font");
+			array[10] = new Effect(MasterEnum.Effect.BattleSaturated, 10, "Effect", 0, "Effect/Gousei/saturated");
+			array[11] = new Effect(MasterEnum.Effect.BattleSaturatedBlack, 11, "Effect", 0, "Effect/Gousei/saturated_black");
+			array[12] = new Effect(MasterEnum.Effect.BattleSpecialAction, 12, "Effect", 0, "Effect/Battle/c_hit");
+			array[13] = new Effect(MasterEnum.Effect.DragonLanding, 13, "Effect", 0, "Effect/Battle/ext");
+			array[14] = new Effect(MasterEnum.Effect.DragonLandingWing, 14, "Effect", 0, "Effect/Battle/ext_f");
+			array[15] = new Effect(MasterEnum.Effect.BattleDeathLightBall, 15, "Effect", 0, "Effect/Battle/death_light_ball");
+			array[16] = new Effect(MasterEnum.Effect.BattleBreederSkill, 16, "Effect", 0, "Effect/Battle/guard_03");
+			array[17] = new Effect(MasterEnum.Effect.HPHeal, 17, "Effect", 0, "Effect/Battle/revival");
+			array[18] = new Effect(MasterEnum.Effect.SleepMark, 18, "Effect", 0, "Effect/Garden/z_mark");
+			array[19] = new Effect(MasterEnum.Effect.GardenContractEstablished, 19, "Effect", 0, "Effect/Gousei/saturated");
+			array[20] = new Effect(MasterEnum.Effect.GardenItemUse, 20, "Effect", 0, "Effect/Common/use_item");
+			array[21] = new Effect(MasterEnum.Effect.GardenTurnUp, 21, "Effect", 0, "Effect/Garden/use_item_2");
+			array[22] = new Effect(MasterEnum.Effect.GardenDragonFlyawayWing, 22, "Effect", 0, "Effect/Battle/ext_f2");
+			array[23] = new Effect(MasterEnum.Effect.DragonRankupC, 23, "Effect", 0, "Effect/Common/rank_up_01");
+			array[24] = new Effect(MasterEnum.Effect.DragonRankupB, 24, "Effect", 0, "Effect/Common/rank_up_02");
+			array[25] = new Effect(MasterEnum.Effect.DragonRankupA, 25, "Effect", 0, "Effect/Common/rank_up_03");
+			array[26] = new Effect(MasterEnum.Effect.DragonRankupS, 26, "Effect", 0, "Effect/Common/rank_up_04");
+			array[27] = new Effect(MasterEnum.Effect.DragonRankupSS, 27, "Effect", 0, "Effect/Common/rank_up_05");
+			array[28] = new Effect(MasterEnum.Effect.DragonRankupAC, 28, "Effect", 0, "Effect/Common/rank_up_06");
+			array[29] = new Effect(MasterEnum.Effect.DragonRankupGC, 29, "Effect", 0, "Effect/Common/rank_up_07");
+			array[30] = new Effect(MasterEnum.Effect.DragonRankupSaturated, 30, "Effect", 0, "Effect/Common/saturated2");
+			array[31] = new Effect(MasterEnum.Effect.BreederLevelup, 31, "Default", 20, "Effect/Common/breeder_level_up");
+			array[32] = new Effect(MasterEnum.Effect.ADVBreakBalloon, 32, "Effect", 0, "Effect/Common/balloon_01");
+			array[33] = new Effect(MasterEnum.Effect.ADVWind1, 33, "Effect", 0, "Effect/Common/wind_01");
+			array[34] = new Effect(MasterEnum.Effect.ADVWind2, 34, "Effect", 0, "Effect/Common/wind_02");
+			array[35] = new Effect(MasterEnum.Effect.WorldDestinationOpen, 35, "Effect", 0, "Effect/Common/area_open");
+			array[36] = new Effect(MasterEnum.Effect.Chip, 36, "Effect", 0, "Effect/Common/chip01");
+			array[37] = new Effect(MasterEnum.Effect.Touch, 37, "Front", 1, "Effect/Common/touch");
+			array[38] = new Effect(MasterEnum.Effect.TreasureBoxOpen, 38, "Effect", 1, "Effect/Garden/use_item");
+			array[39] = new Effect(MasterEnum.Effect.TreasureBoxBounds, 39, "Effect", 1, "Effect/Battle/ext_f");
 			_recoards = array;
 			Dictionary<int, Effect> dictionary = new Dictionary<int, Effect>();
 			dictionary.Add(0, _recoards[0]);

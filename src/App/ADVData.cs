@@ -85,20 +85,20 @@ namespace App
 			{
 				return;
 			}
-			long num = DateTime.UtcNow.Ticks / 10000L;
-			if (num <= this.lastUpdateClockTicks)
+			long nowMilliseconds = DateTime.UtcNow.Ticks / 10000L;
+			if (nowMilliseconds <= this.lastUpdateClockTicks)
 			{
 				return;
 			}
-			this.lastUpdateClockTicks = num;
+			this.lastUpdateClockTicks = nowMilliseconds;
 			for (int i = 0; i < this.destinations.Length; i++)
 			{
 				ADVData.Destination destination = this.destinations[i];
 				if (destination.status != ADVData.DestStatus.Finish)
 				{
-					float num2 = destination.CalcElapsedSeconds();
-					float num3 = (float)destination.takeTime * 60f;
-					if (num2 >= num3)
+					float elapsedSeconds = destination.CalcElapsedSeconds();
+					float takeSeconds = (float)destination.takeTime * 60f;
+					if (elapsedSeconds >= takeSeconds)
 					{
 						destination.status = ADVData.DestStatus.Finish;
 						if (i + 1 < this.destinations.Length)
@@ -165,16 +165,16 @@ namespace App
 
 		public int GetFinishedDestinationNum()
 		{
-			int num = 0;
+			int finishedNum = 0;
 			for (int i = 0; i < this.destinations.Length; i++)
 			{
 				if (this.destinations[i].status != ADVData.DestStatus.Finish)
 				{
 					break;
 				}
-				num++;
+				finishedNum++;
 			}
-			return num;
+			return finishedNum;
 		}
 
 		public void ConsumeMaps()
@@ -199,23 +199,23 @@ namespace App
 		public static void DetermineResult(ADVData.Destination destData)
 		{
 			destData.result = null;
-			ADVResult aDVResult = null;
+			ADVResult result = null;
 			if (destData.status == ADVData.DestStatus.Finish)
 			{
 				if (destData.mapData != null)
 				{
-					aDVResult = ADVData.DetermineResultByMap(destData.mapData);
+					result = ADVData.DetermineResultByMap(destData.mapData);
 				}
 				else
 				{
-					aDVResult = ADVData.DetermineResultGeneral(destData.advID);
+					result = ADVData.DetermineResultGeneral(destData.advID);
 				}
 				AchievementUtil.AddProgress(MasterEnum.AchievementKind.ADVClear, 1);
 			}
-			if (aDVResult != null)
+			if (result != null)
 			{
-				aDVResult.initialize = true;
-				destData.result = aDVResult;
+				result.initialize = true;
+				destData.result = result;
 				GameData.Save();
 			}
 		}
@@ -236,7 +236,7 @@ namespace App
 
 		private static ADVResult DetermineResultByMap(MapData mapData)
 		{
-			ADVResult aDVResult = new ADVResult();
+			ADVResult result = new ADVResult();
 			Debug.Log("======== Begin | Determine Adventure Result (Map) ========");
 			switch (mapData.category)
 			{
@@ -247,187 +247,187 @@ namespace App
 				}
 				else
 				{
-					MapCave mapCave = MapCave.Select((MasterEnum.MapCave)((short)mapData.masterIDs[0].GetDecrypted()));
+					MapCave mapCave = MapCave.Select((MasterEnum.MapCave)mapData.masterIDs[0].GetDecrypted());
 					if (Utility.RandomRateCheck(mapCave.SPLvUpRate))
 					{
 						Debug.Log("Lottery levelup special");
-						List<MasterEnum.Special> list = new List<MasterEnum.Special>();
+						List<MasterEnum.Special> levelupSpecials = new List<MasterEnum.Special>();
 						DragonData currentDragon = GameData.current.currentDragon;
 						for (int i = 0; i < currentDragon.specials.Length; i++)
 						{
 							MasterEnum.Special special = currentDragon.specials[i];
 							if (special != MasterEnum.Special.None)
 							{
-								Special special2 = Special.Select(special);
-								if (special2.level != 3)
+								Special mstSpecial = Special.Select(special);
+								if (mstSpecial.level != 3)
 								{
-									list.Add(special);
+									levelupSpecials.Add(special);
 								}
 							}
 						}
-						if (list.Count > 0)
+						if (levelupSpecials.Count > 0)
 						{
-							aDVResult.levelupSpecial = list[UnityEngine.Random.Range(0, list.Count)];
-							Debug.Log(" Levelup special: " + aDVResult.levelupSpecial);
+							result.levelupSpecial = levelupSpecials[UnityEngine.Random.Range(0, levelupSpecials.Count)];
+							Debug.Log(" Levelup special: " + result.levelupSpecial);
 						}
 					}
 					if (Utility.RandomRateCheck(mapCave.ABILvUpRate))
 					{
 						Debug.Log("Lottery levelup ability");
-						List<MasterEnum.Ability> list2 = new List<MasterEnum.Ability>();
-						DragonData currentDragon2 = GameData.current.currentDragon;
-						for (int j = 0; j < currentDragon2.abilities.Length; j++)
+						List<MasterEnum.Ability> levelupAbilities = new List<MasterEnum.Ability>();
+						DragonData currentDragon = GameData.current.currentDragon;
+						for (int j = 0; j < currentDragon.abilities.Length; j++)
 						{
-							DragonData.AbilityData abilityData = currentDragon2.abilities[j];
+							DragonData.AbilityData abilityData = currentDragon.abilities[j];
 							if (abilityData.ID != MasterEnum.Ability.None)
 							{
 								if (abilityData.data.level != 3)
 								{
-									list2.Add(abilityData.ID);
+									levelupAbilities.Add(abilityData.ID);
 								}
 							}
 						}
-						if (list2.Count > 0)
+						if (levelupAbilities.Count > 0)
 						{
-							aDVResult.levelupAbility = list2[UnityEngine.Random.Range(0, list2.Count)];
-							Debug.Log(" Levelup ability: " + aDVResult.levelupAbility);
+							result.levelupAbility = levelupAbilities[UnityEngine.Random.Range(0, levelupAbilities.Count)];
+							Debug.Log(" Levelup ability: " + result.levelupAbility);
 						}
 					}
-					ObscuredShort obscuredShort = mapData.masterIDs[1];
-					MapStatus mapStatus = MapStatus.Select((MasterEnum.MapStatus)((short)obscuredShort.GetDecrypted()));
-					int[] array = ADVData.BSkillGrowValues();
+					ObscuredShort mapStatusID = mapData.masterIDs[1];
+					MapStatus mapStatus = MapStatus.Select((MasterEnum.MapStatus)mapStatusID.GetDecrypted());
+					int[] bSkillGrowValues = ADVData.BSkillGrowValues();
 					int[] growStatusValues = GameData.current.currentDragon.GetGrowStatusValues();
 					for (int k = 0; k < growStatusValues.Length; k++)
 					{
-						growStatusValues[k] = (int)((float)growStatusValues[k] * mapStatus.growRates[k] + (float)array[k]);
+						growStatusValues[k] = (int)((float)growStatusValues[k] * mapStatus.growRates[k] + (float)bSkillGrowValues[k]);
 					}
-					aDVResult.SetStatusValues(growStatusValues);
-					aDVResult.items = new MasterEnum.Item[4];
-					for (int l = 0; l < aDVResult.items.Length; l++)
+					result.SetStatusValues(growStatusValues);
+					result.items = new MasterEnum.Item[4];
+					for (int l = 0; l < result.items.Length; l++)
 					{
 						Debug.Log("Slot: " + l);
-						int num = UnityEngine.Random.Range(0, 2);
-						Debug.Log("Get item index: " + num);
-						MasterEnum.MapItem mapItem = (MasterEnum.MapItem)mapData.masterIDs[2 + num].GetDecrypted();
+						int itemIndex = UnityEngine.Random.Range(0, 2);
+						Debug.Log("Get item index: " + itemIndex);
+						MasterEnum.MapItem mapItem = (MasterEnum.MapItem)mapData.masterIDs[2 + itemIndex].GetDecrypted();
 						Debug.Log("Get MapItem masterID: " + mapItem);
-						MapItem itemNum = MapItem.Select(mapItem);
-						Debug.Log("Get Item masterID: " + itemNum.item);
-						aDVResult.items[l] = itemNum.item;
+						MapItem mstMapItem = MapItem.Select(mapItem);
+						Debug.Log("Get Item masterID: " + mstMapItem.item);
+						result.items[l] = mstMapItem.item;
 					}
-					aDVResult.loseItemIndex = UnityEngine.Random.Range(0, aDVResult.items.Length);
+					result.loseItemIndex = UnityEngine.Random.Range(0, result.items.Length);
 					break;
 				}
 				break;
 			case MasterEnum.MapCategory.Special:
 			{
 				DragonData.Specials specials = GameData.current.currentDragon.specials;
-				List<int> list3 = Enumerable.ToList<int>(Enumerable.Range(0, 3));
-				int num2 = (!Utility.RandomRateCheck(VarietyParam.instance.MapDoubleLearningRate)) ? 1 : 2;
-				List<MasterEnum.Special> list4 = new List<MasterEnum.Special>();
+				List<int> remainingIndices = Enumerable.ToList<int>(Enumerable.Range(0, 3));
+				int learnNum = (!Utility.RandomRateCheck(VarietyParam.instance.MapDoubleLearningRate)) ? 1 : 2;
+				List<MasterEnum.Special> candidates = new List<MasterEnum.Special>();
 				for (int m = 0; m < 3; m++)
 				{
 					Debug.Log("Learning special lottery: " + m);
-					int index = UnityEngine.Random.Range(0, list3.Count);
-					int num3 = list3[index];
-					list3.RemoveAt(index);
-					Debug.Log("Learning special index: " + num3);
-					MasterEnum.MapSpecial mapSpecial = (MasterEnum.MapSpecial)mapData.masterIDs[num3].GetDecrypted();
+					int index = UnityEngine.Random.Range(0, remainingIndices.Count);
+					int masterIDIndex = remainingIndices[index];
+					remainingIndices.RemoveAt(index);
+					Debug.Log("Learning special index: " + masterIDIndex);
+					MasterEnum.MapSpecial mapSpecial = (MasterEnum.MapSpecial)mapData.masterIDs[masterIDIndex].GetDecrypted();
 					Debug.Log("Learning MapSpecial masterID: " + mapSpecial);
 					MapSpecial mstMapSP = MapSpecial.Select(mapSpecial);
 					Debug.Log("Learning Special masterID: " + mstMapSP.special);
-					Special newNum = Special.Select(mstMapSP.special);
-					bool flag = true;
+					Special newSpecial = Special.Select(mstMapSP.special);
+					bool learnable = true;
 					for (int n = 0; n < specials.Length; n++)
 					{
 						if (specials[n] != MasterEnum.Special.None)
 						{
-							if (specials.mstAry[n].kind == newNum.kind)
+							if (specials.mstAry[n].kind == newSpecial.kind)
 							{
-								if (specials.mstAry[n].level >= newNum.level)
+								if (specials.mstAry[n].level >= newSpecial.level)
 								{
-									flag = false;
+									learnable = false;
 									Debug.Log("This special can't learn");
 									break;
 								}
 							}
 						}
 					}
-					if (list4.Any((MasterEnum.Special x) => x == mstMapSP.special))
+					if (candidates.Any((MasterEnum.Special x) => x == mstMapSP.special))
 					{
-						flag = false;
+						learnable = false;
 						Debug.Log("This special can't learn. Already contained in candidate list");
 					}
-					if (flag)
+					if (learnable)
 					{
-						list4.Add(mstMapSP.special);
-						if (list4.Count >= num2)
+						candidates.Add(mstMapSP.special);
+						if (candidates.Count >= learnNum)
 						{
 							break;
 						}
 					}
 				}
-				if (list4.Count == 0)
+				if (candidates.Count == 0)
 				{
 					Debug.LogError("Learning Special failed. Was there not any learnable candidates?");
 					return null;
 				}
-				aDVResult.learningSpecials = list4.ToArray();
+				result.learningSpecials = candidates.ToArray();
 				break;
 			}
 			case MasterEnum.MapCategory.Ability:
 			{
 				DragonData.AbilityData[] abilities = GameData.current.currentDragon.abilities;
-				List<int> list5 = Enumerable.ToList<int>(Enumerable.Range(0, 4));
-				int num4 = (!Utility.RandomRateCheck(VarietyParam.instance.MapDoubleLearningRate)) ? 1 : 2;
-				List<MasterEnum.Ability> list6 = new List<MasterEnum.Ability>();
-				for (int num5 = 0; num5 < 4; num5++)
+				List<int> remainingIndices = Enumerable.ToList<int>(Enumerable.Range(0, 4));
+				int learnNum = (!Utility.RandomRateCheck(VarietyParam.instance.MapDoubleLearningRate)) ? 1 : 2;
+				List<MasterEnum.Ability> candidates = new List<MasterEnum.Ability>();
+				for (int m = 0; m < 4; m++)
 				{
-					Debug.Log("Learning ability lottery: " + num5);
-					int index2 = UnityEngine.Random.Range(0, list5.Count);
-					int num6 = list5[index2];
-					list5.RemoveAt(index2);
-					Debug.Log("Learning ability index: " + num6);
-					MasterEnum.MapAbility mapAbility = (MasterEnum.MapAbility)mapData.masterIDs[num6].GetDecrypted();
+					Debug.Log("Learning ability lottery: " + m);
+					int index = UnityEngine.Random.Range(0, remainingIndices.Count);
+					int masterIDIndex = remainingIndices[index];
+					remainingIndices.RemoveAt(index);
+					Debug.Log("Learning ability index: " + masterIDIndex);
+					MasterEnum.MapAbility mapAbility = (MasterEnum.MapAbility)mapData.masterIDs[masterIDIndex].GetDecrypted();
 					Debug.Log("Learning MapAbility masterID: " + mapAbility);
 					MapAbility mstMapAbi = MapAbility.Select(mapAbility);
 					Debug.Log("Learning Ability masterID: " + mstMapAbi.ability);
 					Ability newAbi = Ability.Select(mstMapAbi.ability);
-					bool flag2 = true;
-					for (int num7 = 0; num7 < abilities.Length; num7++)
+					bool learnable = true;
+					for (int n = 0; n < abilities.Length; n++)
 					{
-						if (abilities[num7].ID != MasterEnum.Ability.None)
+						if (abilities[n].ID != MasterEnum.Ability.None)
 						{
-							if (abilities[num7].data.kind == newAbi.kind)
+							if (abilities[n].data.kind == newAbi.kind)
 							{
-								if (abilities[num7].data.level >= newAbi.level)
+								if (abilities[n].data.level >= newAbi.level)
 								{
-									flag2 = false;
+									learnable = false;
 									Debug.Log("This ability can't learn");
 									break;
 								}
 							}
 						}
 					}
-					if (list6.Any((MasterEnum.Ability x) => x == mstMapAbi.ability))
+					if (candidates.Any((MasterEnum.Ability x) => x == mstMapAbi.ability))
 					{
-						flag2 = false;
+						learnable = false;
 						Debug.Log("This ability can't learn. Already contained in candidate list");
 					}
-					if (flag2)
+					if (learnable)
 					{
-						list6.Add(mstMapAbi.ability);
-						if (list6.Count >= num4)
+						candidates.Add(mstMapAbi.ability);
+						if (candidates.Count >= learnNum)
 						{
 							break;
 						}
 					}
 				}
-				if (list6.Count == 0)
+				if (candidates.Count == 0)
 				{
 					Debug.LogError("Learning ability failed. Was there not any learnable candidates?");
 					return null;
 				}
-				aDVResult.learningAbilities = list6.ToArray();
+				result.learningAbilities = candidates.ToArray();
 				break;
 			}
 			default:
@@ -435,296 +435,294 @@ namespace App
 			}
 			GameData.current.advData.clearCountForPresent++;
 			Debug.Log("======== Finish | Determine Adventure Result (Map) ========");
-			return aDVResult;
+			return result;
 		}
 
 		private static ADVResult DetermineResultGeneral(MasterEnum.ADV advID)
 		{
-			ADVResult aDVResult = new ADVResult();
+			ADVResult result = new ADVResult();
 			Debug.Log("======== Begin | Determine Adventure Result ========");
 			MasterData.ADV selectedADV = MasterData.ADV.Select(advID);
 			DragonRace raceData = GameData.current.currentDragon.raceData;
 			int[] growStatusValues = GameData.current.currentDragon.GetGrowStatusValues();
 			float[] adjustRates = selectedADV.AdjustRates;
-			int[] array = ADVData.BSkillGrowValues();
+			int[] bSkillGrowValues = ADVData.BSkillGrowValues();
 			for (int i = 0; i < growStatusValues.Length; i++)
 			{
-				growStatusValues[i] = (int)((float)growStatusValues[i] * adjustRates[i] + (float)array[i]);
+				growStatusValues[i] = (int)((float)growStatusValues[i] * adjustRates[i] + (float)bSkillGrowValues[i]);
 			}
-			aDVResult.SetStatusValues(growStatusValues);
+			result.SetStatusValues(growStatusValues);
 			if (Utility.RandomRateCheck(selectedADV.SPLvUpRate))
 			{
 				Debug.Log("Lottery levelup special");
-				List<MasterEnum.Special> list = new List<MasterEnum.Special>();
+				List<MasterEnum.Special> levelupSpecials = new List<MasterEnum.Special>();
 				DragonData currentDragon = GameData.current.currentDragon;
 				for (int j = 0; j < currentDragon.specials.Length; j++)
 				{
 					MasterEnum.Special special = currentDragon.specials[j];
 					if (special != MasterEnum.Special.None)
 					{
-						Special special2 = Special.Select(special);
-						if (special2.level != 3)
+						Special mstSpecial = Special.Select(special);
+						if (mstSpecial.level != 3)
 						{
-							list.Add(special);
+							levelupSpecials.Add(special);
 						}
 					}
 				}
-				if (list.Count > 0)
+				if (levelupSpecials.Count > 0)
 				{
-					aDVResult.levelupSpecial = list[UnityEngine.Random.Range(0, list.Count)];
-					Debug.Log(" Levelup special: " + aDVResult.levelupSpecial);
+					result.levelupSpecial = levelupSpecials[UnityEngine.Random.Range(0, levelupSpecials.Count)];
+					Debug.Log(" Levelup special: " + result.levelupSpecial);
 				}
 			}
 			if (Utility.RandomRateCheck(selectedADV.SPLeanRate))
 			{
 				Debug.Log("Lottery new special");
-				List<SpecialLearningTable> list2 = new List<SpecialLearningTable>(SpecialLearningTable.recoards.Length);
-				int num = 0;
+				List<SpecialLearningTable> learnableTables = new List<SpecialLearningTable>(SpecialLearningTable.recoards.Length);
+				int totalRate = 0;
 				DragonData.Specials specials = GameData.current.currentDragon.specials;
 				for (int k = 0; k < SpecialLearningTable.recoards.Length; k++)
 				{
 					SpecialLearningTable specialLearningTable = SpecialLearningTable.recoards[k];
 					if (specialLearningTable.rates[raceData.seqNumber] != 0)
 					{
-						bool flag = true;
-						Special special3 = Special.Select(specialLearningTable.special);
+						bool learnable = true;
+						Special newSpecial = Special.Select(specialLearningTable.special);
 						for (int l = 0; l < specials.Length; l++)
 						{
 							if (specials[l] != MasterEnum.Special.None)
 							{
-								if (specials.mstAry[l].kind == special3.kind)
+								if (specials.mstAry[l].kind == newSpecial.kind)
 								{
-									int num2;
-									if (aDVResult.levelupSpecial != MasterEnum.Special.None && aDVResult.levelupSpecial == specials[l])
+									int levelupBonus;
+									if (result.levelupSpecial != MasterEnum.Special.None && result.levelupSpecial == specials[l])
 									{
-										num2 = 1;
+										levelupBonus = 1;
 									}
 									else
 									{
-										num2 = 0;
+										levelupBonus = 0;
 									}
-									int num3 = num2;
-									if (specials.mstAry[l].level + num3 >= special3.level)
+									if (specials.mstAry[l].level + levelupBonus >= newSpecial.level)
 									{
-										flag = false;
+										learnable = false;
 										break;
 									}
 								}
 							}
 						}
-						if (flag)
+						if (learnable)
 						{
-							list2.Add(specialLearningTable);
-							num += specialLearningTable.rates[raceData.seqNumber];
+							learnableTables.Add(specialLearningTable);
+							totalRate += specialLearningTable.rates[raceData.seqNumber];
 						}
 					}
 				}
-				int num4 = UnityEngine.Random.Range(0, num);
-				float num5 = 0f;
-				for (int m = 0; m < list2.Count; m++)
+				int lottery = UnityEngine.Random.Range(0, totalRate);
+				float rateSum = 0f;
+				for (int m = 0; m < learnableTables.Count; m++)
 				{
-					SpecialLearningTable specialLearningTable2 = list2[m];
-					if ((float)num4 < (float)specialLearningTable2.rates[raceData.seqNumber] + num5)
+					SpecialLearningTable learnableTable = learnableTables[m];
+					if ((float)lottery < (float)learnableTable.rates[raceData.seqNumber] + rateSum)
 					{
-						aDVResult.learningSpecials = new MasterEnum.Special[]
+						result.learningSpecials = new MasterEnum.Special[]
 						{
-							specialLearningTable2.special
+							learnableTable.special
 						};
-						Debug.Log(" Get special: " + aDVResult.learningSpecials);
+						Debug.Log(" Get special: " + result.learningSpecials);
 						break;
 					}
-					num5 += (float)specialLearningTable2.rates[raceData.seqNumber];
+					rateSum += (float)learnableTable.rates[raceData.seqNumber];
 				}
 			}
 			if (Utility.RandomRateCheck(selectedADV.ABILvUpRate))
 			{
 				Debug.Log("Lottery levelup ability");
-				List<MasterEnum.Ability> list3 = new List<MasterEnum.Ability>();
-				DragonData currentDragon2 = GameData.current.currentDragon;
-				for (int n = 0; n < currentDragon2.abilities.Length; n++)
+				List<MasterEnum.Ability> levelupAbilities = new List<MasterEnum.Ability>();
+				DragonData currentDragon = GameData.current.currentDragon;
+				for (int n = 0; n < currentDragon.abilities.Length; n++)
 				{
-					DragonData.AbilityData abilityData = currentDragon2.abilities[n];
+					DragonData.AbilityData abilityData = currentDragon.abilities[n];
 					if (abilityData.ID != MasterEnum.Ability.None)
 					{
 						if (abilityData.data.level != 3)
 						{
-							list3.Add(abilityData.ID);
+							levelupAbilities.Add(abilityData.ID);
 						}
 					}
 				}
-				if (list3.Count > 0)
+				if (levelupAbilities.Count > 0)
 				{
-					aDVResult.levelupAbility = list3[UnityEngine.Random.Range(0, list3.Count)];
-					Debug.Log(" Levelup ability: " + aDVResult.levelupAbility);
+					result.levelupAbility = levelupAbilities[UnityEngine.Random.Range(0, levelupAbilities.Count)];
+					Debug.Log(" Levelup ability: " + result.levelupAbility);
 				}
 			}
 			if (Utility.RandomRateCheck(selectedADV.ABILeanRate))
 			{
 				Debug.Log("Lottery new ability");
-				List<AbilityLearningTable> list4 = new List<AbilityLearningTable>(AbilityLearningTable.recoards.Length);
-				int num6 = 0;
+				List<AbilityLearningTable> learnableTables = new List<AbilityLearningTable>(AbilityLearningTable.recoards.Length);
+				int totalRate = 0;
 				DragonData.AbilityData[] abilities = GameData.current.currentDragon.abilities;
-				for (int num7 = 0; num7 < AbilityLearningTable.recoards.Length; num7++)
+				for (int k = 0; k < AbilityLearningTable.recoards.Length; k++)
 				{
-					AbilityLearningTable abilityLearningTable = AbilityLearningTable.recoards[num7];
+					AbilityLearningTable abilityLearningTable = AbilityLearningTable.recoards[k];
 					if (abilityLearningTable.rates[raceData.seqNumber] != 0)
 					{
-						bool flag2 = true;
-						Ability ability = Ability.Select(abilityLearningTable.ability);
-						for (int num8 = 0; num8 < abilities.Length; num8++)
+						bool learnable = true;
+						Ability newAbility = Ability.Select(abilityLearningTable.ability);
+						for (int l = 0; l < abilities.Length; l++)
 						{
-							if (abilities[num8].ID != MasterEnum.Ability.None)
+							if (abilities[l].ID != MasterEnum.Ability.None)
 							{
-								if (abilities[num8].data.kind == ability.kind)
+								if (abilities[l].data.kind == newAbility.kind)
 								{
-									int num2;
-									if (aDVResult.levelupAbility != MasterEnum.Ability.None && aDVResult.levelupAbility == abilities[num8].ID)
+									int levelupBonus;
+									if (result.levelupAbility != MasterEnum.Ability.None && result.levelupAbility == abilities[l].ID)
 									{
-										num2 = 1;
+										levelupBonus = 1;
 									}
 									else
 									{
-										num2 = 0;
+										levelupBonus = 0;
 									}
-									int num9 = num2;
-									if (abilities[num8].data.level + num9 >= ability.level)
+									if (abilities[l].data.level + levelupBonus >= newAbility.level)
 									{
-										flag2 = false;
+										learnable = false;
 										break;
 									}
 								}
 							}
 						}
-						if (flag2)
+						if (learnable)
 						{
-							list4.Add(abilityLearningTable);
-							num6 += abilityLearningTable.rates[raceData.seqNumber];
+							learnableTables.Add(abilityLearningTable);
+							totalRate += abilityLearningTable.rates[raceData.seqNumber];
 						}
 					}
 				}
-				int num10 = UnityEngine.Random.Range(0, num6);
-				float num11 = 0f;
-				for (int num12 = 0; num12 < list4.Count; num12++)
+				int lottery = UnityEngine.Random.Range(0, totalRate);
+				float rateSum = 0f;
+				for (int m = 0; m < learnableTables.Count; m++)
 				{
-					AbilityLearningTable abilityLearningTable2 = list4[num12];
-					if ((float)num10 < (float)abilityLearningTable2.rates[raceData.seqNumber] + num11)
+					AbilityLearningTable learnableTable = learnableTables[m];
+					if ((float)lottery < (float)learnableTable.rates[raceData.seqNumber] + rateSum)
 					{
-						aDVResult.learningAbilities = new MasterEnum.Ability[]
+						result.learningAbilities = new MasterEnum.Ability[]
 						{
-							abilityLearningTable2.ability
+							learnableTable.ability
 						};
-						Debug.Log(" Get new ability: " + aDVResult.learningAbilities);
+						Debug.Log(" Get new ability: " + result.learningAbilities);
 						break;
 					}
-					num11 += (float)abilityLearningTable2.rates[raceData.seqNumber];
+					rateSum += (float)learnableTable.rates[raceData.seqNumber];
 				}
 			}
-			aDVResult.items = null;
-			ADVData.IADVMasterWrapper iADVMasterWrapper;
+			result.items = null;
+			ADVData.IADVMasterWrapper masterWrapper;
 			if (AppConst.IsRareADVDestCave(selectedADV.location))
 			{
-				iADVMasterWrapper = new ADVData.RareADVCaveMasterWrapper(selectedADV.level);
+				masterWrapper = new ADVData.RareADVCaveMasterWrapper(selectedADV.level);
 			}
 			else
 			{
-				iADVMasterWrapper = new ADVData.GeneralADVMasterWrapper(selectedADV);
+				masterWrapper = new ADVData.GeneralADVMasterWrapper(selectedADV);
 			}
-			int num13 = 0;
-			int num14 = UnityEngine.Random.Range(0, 100) + 1;
-			int num15 = 0;
-			for (int num16 = 0; num16 < iADVMasterWrapper.itemFindNumRates.Length; num16++)
+			int foundItemNum = 0;
+			int findNumLottery = UnityEngine.Random.Range(0, 100) + 1;
+			int findNumRateSum = 0;
+			for (int i = 0; i < masterWrapper.itemFindNumRates.Length; i++)
 			{
-				if (num14 <= iADVMasterWrapper.itemFindNumRates[num16] + num15)
+				if (findNumLottery <= masterWrapper.itemFindNumRates[i] + findNumRateSum)
 				{
-					num13 = num16 + 1;
+					foundItemNum = i + 1;
 					break;
 				}
-				num15 += iADVMasterWrapper.itemFindNumRates[num16];
+				findNumRateSum += masterWrapper.itemFindNumRates[i];
 			}
-			Debug.Log("Item lottery found num: " + num13);
-			aDVResult.items = new MasterEnum.Item[num13];
-			AchievementUtil.AddProgress(MasterEnum.AchievementKind.ADVGetItem, num13);
-			int num17 = -1;
+			Debug.Log("Item lottery found num: " + foundItemNum);
+			result.items = new MasterEnum.Item[foundItemNum];
+			AchievementUtil.AddProgress(MasterEnum.AchievementKind.ADVGetItem, foundItemNum);
+			int presentIndex = -1;
 			bool rareLocation = ADVLocation.Select(selectedADV.location).rareLocation;
 			if (!rareLocation)
 			{
-				for (int num18 = 0; num18 < num13; num18++)
+				for (int i = 0; i < foundItemNum; i++)
 				{
 					float[] aDVPresentLotteryRateTable = VarietyParam.instance.ADVPresentLotteryRateTable;
-					int num19 = Mathf.Max(0, Mathf.Min(GameData.current.advData.clearCountForPresent, aDVPresentLotteryRateTable.Length - 1));
-					float num20 = aDVPresentLotteryRateTable[num19];
-					if (Utility.RandomRateCheck(num20))
+					int rateIndex = Mathf.Max(0, Mathf.Min(GameData.current.advData.clearCountForPresent, aDVPresentLotteryRateTable.Length - 1));
+					float presentRate = aDVPresentLotteryRateTable[rateIndex];
+					if (Utility.RandomRateCheck(presentRate))
 					{
-						aDVResult.items[num18] = MasterEnum.Item.Item_0900;
-						num17 = num18;
+						result.items[i] = MasterEnum.Item.Item_0900;
+						presentIndex = i;
 						Debug.Log("Won PresentItem");
 						break;
 					}
 				}
 			}
-			int num21 = -1;
-			if (num17 < 0 || num13 >= 2)
+			int mapIndex = -1;
+			if (presentIndex < 0 || foundItemNum >= 2)
 			{
 				MapLevel mapLevel = MapLevel.None;
-				int num22 = UnityEngine.Random.Range(0, 100) + 1;
-				int num23 = 0;
-				for (int num24 = 0; num24 < iADVMasterWrapper.mapFindRates.Length; num24++)
+				int mapLottery = UnityEngine.Random.Range(0, 100) + 1;
+				int mapRateSum = 0;
+				for (int i = 0; i < masterWrapper.mapFindRates.Length; i++)
 				{
-					if (num22 <= iADVMasterWrapper.mapFindRates[num24] + num23)
+					if (mapLottery <= masterWrapper.mapFindRates[i] + mapRateSum)
 					{
-						mapLevel = (MapLevel)num24;
+						mapLevel = (MapLevel)i;
 						break;
 					}
-					num23 += iADVMasterWrapper.mapFindRates[num24];
+					mapRateSum += masterWrapper.mapFindRates[i];
 				}
 				Debug.Log("GotMapLevel: " + mapLevel);
 				if (mapLevel != MapLevel.None)
 				{
 					MasterEnum.MapCategory randomCategory = (MasterEnum.MapCategory)UnityEngine.Random.Range(1, 4);
 					Debug.Log("MapCategory: " + randomCategory);
-					num21 = UnityEngine.Random.Range(0, num13);
-					if (num21 == num17)
+					mapIndex = UnityEngine.Random.Range(0, foundItemNum);
+					if (mapIndex == presentIndex)
 					{
-						num21 = (num17 + 1) % num13;
+						mapIndex = (presentIndex + 1) % foundItemNum;
 					}
-					aDVResult.mapData = Utility.CreateMapData(randomCategory, mapLevel);
-					aDVResult.items[num21] = Utility.MakeMapItemID(randomCategory, mapLevel);
+					result.mapData = Utility.CreateMapData(randomCategory, mapLevel);
+					result.items[mapIndex] = Utility.MakeMapItemID(randomCategory, mapLevel);
 				}
 			}
-			aDVResult.mapDataIndexInItems = num21;
-			Debug.Log("GotMapIndex: " + num21);
-			int[] itemRatioTable = iADVMasterWrapper.itemRatioTable;
-			MasterEnum.Item[] itemIDTable = iADVMasterWrapper.itemIDTable;
-			for (int num25 = 0; num25 < num13; num25++)
+			result.mapDataIndexInItems = mapIndex;
+			Debug.Log("GotMapIndex: " + mapIndex);
+			int[] itemRatioTable = masterWrapper.itemRatioTable;
+			MasterEnum.Item[] itemIDTable = masterWrapper.itemIDTable;
+			for (int i = 0; i < foundItemNum; i++)
 			{
-				if (num25 != num17)
+				if (i != presentIndex)
 				{
-					if (num25 != num21)
+					if (i != mapIndex)
 					{
-						int num26 = UnityEngine.Random.Range(0, 100) + 1;
-						int num27 = 0;
-						for (int num28 = 0; num28 < itemRatioTable.Length; num28++)
+						int itemLottery = UnityEngine.Random.Range(0, 100) + 1;
+						int itemRateSum = 0;
+						for (int j = 0; j < itemRatioTable.Length; j++)
 						{
-							if (num26 <= itemRatioTable[num28] + num27)
+							if (itemLottery <= itemRatioTable[j] + itemRateSum)
 							{
-								aDVResult.items[num25] = itemIDTable[num28];
+								result.items[i] = itemIDTable[j];
 								Debug.LogFormat(" Found Item[{0}]: {1}", new object[]
 								{
-									num25,
-									aDVResult.items[num25]
+									i,
+									result.items[i]
 								});
 								break;
 							}
-							num27 += itemRatioTable[num28];
+							itemRateSum += itemRatioTable[j];
 						}
 					}
 				}
 			}
 			if (AppConst.IsRareADVDestCave(selectedADV.location))
 			{
-				aDVResult.loseItemIndex = UnityEngine.Random.Range(0, num13);
+				result.loseItemIndex = UnityEngine.Random.Range(0, foundItemNum);
 			}
-			if (num17 >= 0)
+			if (presentIndex >= 0)
 			{
 				GameData.current.advData.clearCountForPresent = 0;
 			}
@@ -733,7 +731,7 @@ namespace App
 				GameData.current.advData.clearCountForPresent++;
 			}
 			Debug.Log("======== Finish | Determine Adventure Result ========");
-			return aDVResult;
+			return result;
 		}
 
 		[MessagePackObject(false)]
@@ -834,22 +832,22 @@ namespace App
 			{
 				if (this.advID != MasterEnum.ADV.None)
 				{
-					MasterData.ADV aDV = MasterData.ADV.Select(this.advID);
-					return AppConst.IsRareADVDestCave(aDV.location);
+					MasterData.ADV mstADV = MasterData.ADV.Select(this.advID);
+					return AppConst.IsRareADVDestCave(mstADV.location);
 				}
 				return this.mapData != null && this.mapData.category == MasterEnum.MapCategory.Cave;
 			}
 
 			public float CalcRemainSeconds(bool considerFastTimeSpender)
 			{
-				float num = this.CalcElapsedSeconds();
-				float num2 = (float)this.takeTime * 60f;
-				float num3 = Mathf.Max(0f, num2 - num);
+				float elapsedSeconds = this.CalcElapsedSeconds();
+				float takeSeconds = (float)this.takeTime * 60f;
+				float remainSeconds = Mathf.Max(0f, takeSeconds - elapsedSeconds);
 				if (considerFastTimeSpender && this.itemUseFastSpendner)
 				{
-					num3 /= 1f + VarietyParam.instance.ADVFastTimeSpendnerEffect;
+					remainSeconds /= 1f + VarietyParam.instance.ADVFastTimeSpendnerEffect;
 				}
-				return num3;
+				return remainSeconds;
 			}
 
 			public float CalcElapsedSeconds()
@@ -858,42 +856,42 @@ namespace App
 				{
 					return 0f;
 				}
-				float num = (float)(GameClock.Now - this.startTime).TotalSeconds;
-				num += this.extraElapsedSec;
+				float elapsedSeconds = (float)(GameClock.Now - this.startTime).TotalSeconds;
+				elapsedSeconds += this.extraElapsedSec;
 				if (this.itemUseFastSpendner)
 				{
-					float num2 = (float)(GameClock.Now - this.fastSpendnerUseTime).TotalSeconds;
-					num += num2 * VarietyParam.instance.ADVFastTimeSpendnerEffect;
+					float secondsSinceFastSpender = (float)(GameClock.Now - this.fastSpendnerUseTime).TotalSeconds;
+					elapsedSeconds += secondsSinceFastSpender * VarietyParam.instance.ADVFastTimeSpendnerEffect;
 				}
-				return num;
+				return elapsedSeconds;
 			}
 
 			public bool IsTimeExpired()
 			{
-				float num = this.CalcElapsedSeconds();
-				float num2 = (float)this.takeTime * 60f;
-				return num >= num2;
+				float elapsedSeconds = this.CalcElapsedSeconds();
+				float takeSeconds = (float)this.takeTime * 60f;
+				return elapsedSeconds >= takeSeconds;
 			}
 
 			public DateTime CalcFinishedDateTime()
 			{
-				DateTime dateTime;
+				DateTime predictEndTime;
 				if (this.itemUseFastSpendner)
 				{
-					float num = this.extraElapsedSec - this.extraElapsedSecBeforeFastSpender;
-					float num2 = this.fastSpendnerUsedRemainSeconds - num;
-					dateTime = this.fastSpendnerUseTime + TimeSpan.FromSeconds((double)(num2 / (1f + VarietyParam.instance.ADVFastTimeSpendnerEffect)));
+					float extraSinceFastSpender = this.extraElapsedSec - this.extraElapsedSecBeforeFastSpender;
+					float remainSeconds = this.fastSpendnerUsedRemainSeconds - extraSinceFastSpender;
+					predictEndTime = this.fastSpendnerUseTime + TimeSpan.FromSeconds((double)(remainSeconds / (1f + VarietyParam.instance.ADVFastTimeSpendnerEffect)));
 				}
 				else
 				{
-					float num3 = Mathf.Min(this.extraElapsedSec, (float)this.takeTime * 60f);
-					dateTime = this.startTime + TimeSpan.FromMinutes((double)this.takeTime) - TimeSpan.FromSeconds((double)num3);
+					float extraSeconds = Mathf.Min(this.extraElapsedSec, (float)this.takeTime * 60f);
+					predictEndTime = this.startTime + TimeSpan.FromMinutes((double)this.takeTime) - TimeSpan.FromSeconds((double)extraSeconds);
 				}
-				if (dateTime < this.startTime)
+				if (predictEndTime < this.startTime)
 				{
 					Debug.LogErrorFormat("predictEndTime is under startTime.\npredictEndTime={0}\nstartTime={1}\ntakeTime={2}\nitemUseFastSpendner={3}\nfastSpendnerUseTime={4}\nextraElapsedSec={5}\nfastSpendnerUsedRemainSeconds={6}\nextraElapsedSecBeforeFastSpender={7}", new object[]
 					{
-						dateTime,
+						predictEndTime,
 						this.startTime,
 						this.takeTime,
 						this.itemUseFastSpendner,
@@ -902,13 +900,13 @@ namespace App
 						this.fastSpendnerUsedRemainSeconds,
 						this.extraElapsedSecBeforeFastSpender
 					});
-					dateTime = this.startTime;
+					predictEndTime = this.startTime;
 				}
-				if (dateTime > GameClock.Now + TimeSpan.FromMinutes(1.0))
+				if (predictEndTime > GameClock.Now + TimeSpan.FromMinutes(1.0))
 				{
 					Debug.LogErrorFormat("predictEndTime is over Now.\npredictEndTime={0}\nstartTime={1}\ntakeTime={2}\nitemUseFastSpendner={3}\nfastSpendnerUseTime={4}\nextraElapsedSec={5}\nfastSpendnerUsedRemainSeconds={6}\nextraElapsedSecBeforeFastSpender={7}", new object[]
 					{
-						dateTime,
+						predictEndTime,
 						this.startTime,
 						this.takeTime,
 						this.itemUseFastSpendner,
@@ -918,16 +916,16 @@ namespace App
 						this.extraElapsedSecBeforeFastSpender
 					});
 				}
-				return dateTime;
+				return predictEndTime;
 			}
 
 			public void UseFastSpender()
 			{
-				int a = (int)this.CalcElapsedSeconds();
-				int b = this.takeTime * 60;
-				int num = Mathf.Max(0, b - a);
+				int elapsedSeconds = (int)this.CalcElapsedSeconds();
+				int takeSeconds = this.takeTime * 60;
+				int remainSeconds = Mathf.Max(0, takeSeconds - elapsedSeconds);
 				this.fastSpendnerUseTime = GameClock.Now;
-				this.fastSpendnerUsedRemainSeconds = (float)num;
+				this.fastSpendnerUsedRemainSeconds = (float)remainSeconds;
 				this.extraElapsedSecBeforeFastSpender = this.extraElapsedSec;
 				this.itemUseFastSpendner = true;
 			}
@@ -938,8 +936,8 @@ namespace App
 				{
 					return this.mapData.MakeName(null);
 				}
-				MasterData.ADV aDV = MasterData.ADV.Select(this.advID);
-				return aDV.name;
+				MasterData.ADV mstADV = MasterData.ADV.Select(this.advID);
+				return mstADV.name;
 			}
 
 			public void InitializeBalloon(MasterData.ADV mstADV)
@@ -955,22 +953,22 @@ namespace App
 
 			private void InitializeBalloon(int takeTime, int balMinNum, int balMaxNum, int balRareRate, int balGoldR, int balGoldN)
 			{
-				int num = takeTime - 5;
-				if (num <= 0)
+				int balloonTimeRange = takeTime - 5;
+				if (balloonTimeRange <= 0)
 				{
 					this._balloons = new ADVData.Balloon[0];
 					return;
 				}
-				int num2 = UnityEngine.Random.Range(balMinNum, balMaxNum + 1);
-				this._balloons = new ADVData.Balloon[num2];
-				for (int i = 0; i < num2; i++)
+				int balloonNum = UnityEngine.Random.Range(balMinNum, balMaxNum + 1);
+				this._balloons = new ADVData.Balloon[balloonNum];
+				for (int i = 0; i < balloonNum; i++)
 				{
-					bool flag = UnityEngine.Random.Range(0, 100) < balRareRate;
+					bool isRare = UnityEngine.Random.Range(0, 100) < balRareRate;
 					ADVData.Balloon balloon = new ADVData.Balloon
 					{
-						rare = flag,
-						prize = ((!flag) ? balGoldN : balGoldR),
-						time = UnityEngine.Random.Range(0, num),
+						rare = isRare,
+						prize = ((!isRare) ? balGoldN : balGoldR),
+						time = UnityEngine.Random.Range(0, balloonTimeRange),
 						broken = false,
 						seenByPlayer = false
 					};
@@ -1095,8 +1093,8 @@ namespace App
 
 			public RareADVCaveMasterWrapper(int level)
 			{
-				int num = level - 1;
-				MasterEnum.ADVRareCave id = GameData.current.eventData.advRareDestCaveIDs[num];
+				int levelIndex = level - 1;
+				MasterEnum.ADVRareCave id = GameData.current.eventData.advRareDestCaveIDs[levelIndex];
 				this._mstADV = ADVRareCave.Select(id);
 				this._itemRatioTable = new int[]
 				{

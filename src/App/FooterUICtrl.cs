@@ -84,12 +84,12 @@ namespace App
                 if(this._moneyTween != null)
                 {
                     this._moneyTween.Kill();
-                    this._moneyTween = (Tween)null;
+                    this._moneyTween = null;
                 }
-                int num1 = Utility.ParseMoneyTextToInt(this._moneyText.text);
+                int shownMoney = Utility.ParseMoneyTextToInt(this._moneyText.text);
                 long money = GameData.current.GetMoney();
-                this._moneyTween = (Tween)DOTween.To((DOSetter<float>)(x => this._moneyText.text = Mathf.RoundToInt(x).ToString("#,0")), (float)num1, (float)money, 0.8f).SetUpdate<Tweener>(UpdateType.Fixed, true).SetEase<Tweener>(Ease.Linear);
-                if(num1 >= money)
+                this._moneyTween = DOTween.To(x => this._moneyText.text = Mathf.RoundToInt(x).ToString("#,0"), shownMoney, money, 0.8f).SetUpdate(UpdateType.Fixed, true).SetEase(Ease.Linear);
+                if(shownMoney >= money)
                     return;
                 this.StartCoroutine(this.CoCountUpSE(0.8f));
             }
@@ -114,13 +114,13 @@ namespace App
             if(this._turnTextSeq != null)
             {
                 this._turnTextSeq.Kill();
-                this._turnTextSeq = (Sequence)null;
+                this._turnTextSeq = null;
             }
             if(GameData.current.currentDragon == null)
             {
                 this._turnText.text = "---";
-                this._turnTextStr1 = (string)null;
-                this._turnTextStr2 = (string)null;
+                this._turnTextStr1 = null;
+                this._turnTextStr2 = null;
             }
             else
             {
@@ -132,15 +132,15 @@ namespace App
                 this._turnText.text = this._turnTextStr1;
                 this._turnText.color = Color.white.SetAlpha(0.0f);
                 this._turnTextSeq = DOTween.Sequence();
-                this._turnTextSeq.Append((Tween)this._turnText.DOFade(1f, 0.3f));
+                this._turnTextSeq.Append(this._turnText.DOFade(1f, 0.3f));
                 this._turnTextSeq.AppendInterval(3f);
-                this._turnTextSeq.Append((Tween)this._turnText.DOFade(0.0f, 0.3f));
-                this._turnTextSeq.AppendCallback((TweenCallback)(() => this._turnText.text = this._turnTextStr2));
-                this._turnTextSeq.Append((Tween)this._turnText.DOFade(1f, 0.3f));
+                this._turnTextSeq.Append(this._turnText.DOFade(0.0f, 0.3f));
+                this._turnTextSeq.AppendCallback(() => this._turnText.text = this._turnTextStr2);
+                this._turnTextSeq.Append(this._turnText.DOFade(1f, 0.3f));
                 this._turnTextSeq.AppendInterval(3f);
-                this._turnTextSeq.Append((Tween)this._turnText.DOFade(0.0f, 0.3f));
-                this._turnTextSeq.AppendCallback((TweenCallback)(() => this._turnText.text = this._turnTextStr1));
-                this._turnTextSeq.SetLoops<Sequence>(-1, LoopType.Restart);
+                this._turnTextSeq.Append(this._turnText.DOFade(0.0f, 0.3f));
+                this._turnTextSeq.AppendCallback(() => this._turnText.text = this._turnTextStr1);
+                this._turnTextSeq.SetLoops(-1, LoopType.Restart);
             }
         }
 

@@ -107,7 +107,7 @@ namespace App
                     else
                         uiItem._newMark.SetActive(false);
                     int indexForCapture = index;
-                    uiItem._button.onClick.SetListener((UnityAction)(() => this.SetSelectedItem(indexForCapture, rodData, mstRod)));
+                    uiItem._button.onClick.SetListener(() => this.SetSelectedItem(indexForCapture, rodData, mstRod));
                 }
                 else
                     uiItem._root.SetActive(false);

@@ -293,11 +293,11 @@ namespace App.Areana
         {
             if (_selectedItem < 0)
             {
-                DialogWindow.OpenYesNo(LTX.Areana_EnemySelect_NotSelectedError, LTX.Common_OK, (string)null);
+                DialogWindow.OpenYesNo(LTX.Areana_EnemySelect_NotSelectedError, LTX.Common_OK, null);
             }
             else if (GameData.current.advData.goingOn)
             {   // ADV進行中
-                DialogWindow.OpenYesNo(LTX.Areana_EnemySelect_GoingADVError, LTX.Common_OK, (string)null);
+                DialogWindow.OpenYesNo(LTX.Areana_EnemySelect_GoingADVError, LTX.Common_OK, null);
             }
             else
             {

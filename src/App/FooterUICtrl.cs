@@ -27,37 +27,32 @@ namespace App
         protected override void Awake()
         {
             base.Awake();
-            Transform transform1 = this.transform.Find("UIRoot/Canvas");
-            Transform transform2 = transform1.Find("Mover");
-            this._uiAnimator = transform2.GetComponent<UIAnimator>();
-            this._breederLevelText = transform2.Find("BLevel/lv_base/value").GetComponent<Text>();
-            this._breederLevelGuage = transform2.Find("BLevel/lv_base/guage/front").GetComponent<Image>();
-            this._moneyText = transform2.Find("Gold/value").GetComponent<Text>();
-            this._turnText = transform2.Find("Turn/value").GetComponent<Text>();
-            UnityAction action1 = new UnityAction(this.OnClickGardenButton);
-            UnityAction action2 = new UnityAction(this.OnClickAdventureButton);
-            UnityAction action3 = new UnityAction(this.OnClickBattleButton);
-            UnityAction action4 = new UnityAction(this.OnClickMISCButton);
-            UnityAction[] unityActionArray = new UnityAction[4]
+            Transform mover = this.transform.Find("UIRoot/Canvas/Mover");
+            this._uiAnimator = mover.GetComponent<UIAnimator>();
+            this._breederLevelText = mover.Find("BLevel/lv_base/value").GetComponent<Text>();
+            this._breederLevelGuage = mover.Find("BLevel/lv_base/guage/front").GetComponent<Image>();
+            this._moneyText = mover.Find("Gold/value").GetComponent<Text>();
+            this._turnText = mover.Find("Turn/value").GetComponent<Text>();
+            UnityAction[] onClicks = new UnityAction[4]
             {
-                action1,
-                action2,
-                action3,
-                action4
+                this.OnClickGardenButton,
+                this.OnClickAdventureButton,
+                this.OnClickBattleButton,
+                this.OnClickMISCButton
             };
-            string[] strArray = new string[4]
+            string[] texts = new string[4]
             {
                 LTX.Footer_Garden,
                 LTX.Footer_ADV,
                 LTX.Footer_Areana,
                 LTX.Footer_MISC
             };
-            Transform transform3 = transform2.Find(string.Format("Buttons"));
-            for(int index = 0; index < transform3.childCount; ++index)
+            Transform buttons = mover.Find("Buttons");
+            for(int index = 0; index < buttons.childCount; ++index)
             {
-                Transform transform4 = transform3.Find("ui_mode_button_0" + (object)(index + 1));
-                this._menuButtons[index] = new ButtonProxy(transform4, unityActionArray[index], strArray[index]);
-                this._menuExlamMarks[index] = transform4.Find("Exclam").GetComponent<Image>();
+                Transform button = buttons.Find("ui_mode_button_0" + (index + 1));
+                this._menuButtons[index] = new ButtonProxy(button, onClicks[index], texts[index]);
+                this._menuExlamMarks[index] = button.Find("Exclam").GetComponent<Image>();
                 this._nonActiveSceneButtonSprites[index] = this._menuButtons[index]._button.image.sprite;
             }
             this.SetMenuExclamation(FooterMenu._All, false);
@@ -160,8 +155,8 @@ namespace App
         {
             for(int index = 0; index < 4; ++index)
             {
-                bool flag = button == (FooterMenu)(1 << index);
-                this._menuButtons[index]._button.image.sprite = flag ? this._activeSceneButtonSprites[index] : this._nonActiveSceneButtonSprites[index];
+                bool active = button == (FooterMenu)(1 << index);
+                this._menuButtons[index]._button.image.sprite = active ? this._activeSceneButtonSprites[index] : this._nonActiveSceneButtonSprites[index];
             }
         }
 
@@ -172,7 +167,7 @@ namespace App
                 if(button == (FooterMenu)(1 << index))
                     return this._menuButtons[index]._button;
             }
-            return (UIButton)null;
+            return null;
         }
 
         public void SetMenuExclamation(FooterMenu button, bool active)

@@ -85,16 +85,16 @@ namespace App
             this._icon.SetNativeSize();
             this._iconTransform.anchoredPosition = AppConst.ItemIconOffset;
             this._numText.enabled = true;
-            this._numText.text = "x" + (object)num;
+            this._numText.text = "x" + num;
             if(mstItem.category == MasterEnum.ItemCategory.ItemCategory_Contract)
             {
                 App.MasterData.ContractItem contractItem = App.MasterData.ContractItem.Select(mstItem.id);
-                this._text.text = string.Format(LTX.ItemGetDialog_GetContractItem, (object)mstItem.name, (object)contractItem.getText);
+                this._text.text = string.Format(LTX.ItemGetDialog_GetContractItem, mstItem.name, contractItem.getText);
                 SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.JingleGetContractItem);
             }
             else
             {
-                this._text.text = num <= 1 ? string.Format(LTX.ItemGetDialog_GetItem, (object)mstItem.name) : string.Format(LTX.ItemGetDialog_GetSomeItem, (object)mstItem.name, (object)num);
+                this._text.text = num <= 1 ? string.Format(LTX.ItemGetDialog_GetItem, mstItem.name) : string.Format(LTX.ItemGetDialog_GetSomeItem, mstItem.name, num);
                 SingletoneMonoBehaviour<AudioManager>.instance.PlaySE(MasterEnum.SoundEffect.JingleGetItemDialog);
             }
         }
@@ -107,7 +107,7 @@ namespace App
             this._icon.sprite = this._moneyIcon;
             this._icon.SetNativeSize();
             this._iconTransform.anchoredPosition = AppConst.ItemIconOffset;
-            this._text.text = string.Format(LTX.ItemGetDialog_GetMoney, (object)Utility.MakeMoneyText(gold));
+            this._text.text = string.Format(LTX.ItemGetDialog_GetMoney, Utility.MakeMoneyText(gold));
         }
 
         private void Setup(App.MasterData.Rod mstRod)
@@ -118,7 +118,7 @@ namespace App
             this._icon.sprite = SpriteManager.GetOrLoadAtlas(SpriteAtlasID.IconsP).GetSprite(mstRod.iconName);
             this._icon.SetNativeSize();
             this._iconTransform.anchoredPosition = Vector2.zero;
-            this._text.text = string.Format(LTX.ItemGetDialog_GetRod, (object)mstRod.name);
+            this._text.text = string.Format(LTX.ItemGetDialog_GetRod, mstRod.name);
         }
 
         private void Close()

@@ -54,7 +54,7 @@ namespace App
             this._uiItems = new UIDropRodSelect.UIItem[parent.childCount];
             for(int index = 0; index < parent.childCount; ++index)
             {
-                Transform child = parent.Find("Item" + (object)index);
+                Transform child = parent.Find("Item" + index);
                 UIDropRodSelect.UIItem uiItem = new UIDropRodSelect.UIItem()
                 {
                     _root = child.gameObject,
@@ -80,7 +80,7 @@ namespace App
             uiDropRodSelect._selectedIndex = -1;
             uiDropRodSelect._selectedRodData = (Inventory.Rod)null;
             uiDropRodSelect._selectedMstRod = (App.MasterData.Rod)null;
-            yield return (object)new WaitForEndOfFrame();
+            yield return new WaitForEndOfFrame();
             uiDropRodSelect._root.SetActive(true);
             uiDropRodSelect._uiAnimator.Open();
             for(int index = 0; index < uiDropRodSelect._uiItems.Length; ++index)
@@ -163,9 +163,9 @@ namespace App
             StringBuilder rodEffectText = new StringBuilder();
             for(int index = 0; index < uiDropRodSelect._selectedRodData.mstEffects.Length; ++index)
                 rodEffectText.AppendLine(uiDropRodSelect._selectedRodData.mstEffects[index].text);
-            string msg = string.Format(LTX.Event_RodSmith_ConfirmDropRod, (object)rodEffectText.ToString());
+            string msg = string.Format(LTX.Event_RodSmith_ConfirmDropRod, rodEffectText.ToString());
             Sprite rodSprite = SpriteManager.GetOrLoadAtlas(SpriteAtlasID.IconsP).GetSprite(uiDropRodSelect._selectedMstRod.iconName);
-            yield return (object)DialogWindowWithIcon.CoOpenYesNo(msg, rodSprite, Vector2.zero);
+            yield return DialogWindowWithIcon.CoOpenYesNo(msg, rodSprite, Vector2.zero);
             if(DialogWindowWithIcon.result == DialogWindowWithIcon.Result.No)
                 yield break;
             uiDropRodSelect.Close();
